@@ -1,0 +1,17 @@
+namespace GarveLin.Data.DataModel.WebIntegration
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class DefaultValuePlantationReference
+    {
+
+    }
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class DefaultValuePlantationReferenceForAdmin
+    {
+
+    }
+}

@@ -1,0 +1,12 @@
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Data.Entity;
+
+namespace GarveLin.Data.DataModel.WebIntegration
+{
+    /// <summary>
+    /// Has no members, so an instance carries no data.
+    /// </summary>
+    public class DefaultValuesMillReferenceForAdmin
+    {
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Data.Entity;
+
+namespace GarveLin.Data.DataModel.WebIntegration
+{
+    /// <summary>
+    /// POME amount for one mill assessment.
+    /// </summary>
+    public class MillPome
+    {
+        public long? id;
+        public double? descriptionValue;
+        public DateTime? createdDate;
+        public DateTime? modifiedDateTime;
+        public MillAssessment millAssessment;
+        public Mill mill;
+        public Pome pome;
+    }
+}
