@@ -7,7 +7,6 @@ using GarveLin.Data.Sql;
 using GarveLin.Data.ORMMapper;
 using GarveLin.Data.VirtualModel;
 using System.Data.Common;
-using GarveLin.Data.DataClient;
 
 namespace GarveLin.Data.DataAccess
 {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.OleDb;
 using GarveLin.Data.Sql;
 using GarveLin.Data.DataModel;
-using GarveLin.Data.Helper;
 using GarveLin.Data.ORMMapper;
 
 namespace GarveLin.Data.DataAccess

@@ -60,7 +60,7 @@ namespace GarveLin.Data.DataAccess
                 command.Connection.Open();
                 // CloseConnection ties the connection's lifetime to the reader, so the connection
                 // closes when the mapper or caller closes the reader.
-                IDataReader datareader = command.ExecuteReader(CommandBehavior.CloseConnection);
+                OleDbDataReader datareader = command.ExecuteReader(CommandBehavior.CloseConnection);
                 MillFuelVM mille = new MillFuelVM();
                 // The mapper reads from the open reader; returning before mapping would leave
                 // nothing to read once the using blocks dispose the command.
