@@ -139,6 +139,8 @@ namespace GarveLin.Data.CustomClass
                 millModel.MillName = drMill["MillName"].ToString();
                 millModel.CompanyName = drMill["CompanyName"].ToString();
                 millModel.GroupID = groupModel.GroupID;
+                // InsertMill makes the mill's group itself from this name.
+                millModel.GroupName = groupModel.GroupName;
                 millModel.Country = drMill["Country"].ToString();
                 millModel.Street = drMill["StreetName"].ToString();
                 millModel.District = drMill["District"].ToString();
@@ -389,12 +391,12 @@ namespace GarveLin.Data.CustomClass
                 }
             }
 
-            // Every custom fertiliser row is inserted under a new ID of max plus one, without
-            // checking the custom value. The nutrient fields stay as text, and the breakdowns by
-            // source compound are all zero.
+            // Every custom fertiliser row is inserted under 100 plus its number, so "C12" becomes
+            // 112 as in the consumption rows below, without checking the custom value. The
+            // nutrient fields stay as text, and the breakdowns by source compound are all zero.
             foreach (DataRow drFertiliserPara in dtCustomFertiliserParameter.Rows)
             {
-                dvFertiliserModel.ID = defaultValueFertiliserService.GetMaxIDForUser() + 1;
+                dvFertiliserModel.ID = 100 + int.Parse(drFertiliserPara["ParamID"].ToString().Substring(1));
                 dvFertiliserModel.ShortName = drFertiliserPara["ShortName"].ToString();
                 dvFertiliserModel.CommonName = drFertiliserPara["CommonName"].ToString();
                 dvFertiliserModel.ScientificName = drFertiliserPara["ScientificName"].ToString();
@@ -580,9 +582,8 @@ namespace GarveLin.Data.CustomClass
 
             #region Insert FFB Supplier Crop Production for OMG
 
-            // Production rows whose year is not an assessment year are skipped. SupplierListID and
-            // AssessmentID are set before the insert, and the value is written afterwards by the
-            // update.
+            // Production rows whose year is not an assessment year are skipped. Each row is inserted
+            // with its own value.
             foreach (DataRow dr in dtSalesProductionValue.Rows)
             {
                 cropProductionModel.SupplierListID = int.Parse(dr["SourceId"].ToString());
@@ -593,11 +594,6 @@ namespace GarveLin.Data.CustomClass
                     {
                         cropProductionModel.AssessmentID = int.Parse(ass["AssessmentID"].ToString());
 
-                        // The insert runs before FFBCropProduction is set, so it carries whatever
-                        // value the previous row left. The update on the following lines then
-                        // writes the correct one.
-                        supplierService.InsertFFBCropProduction(cropProductionModel);
-
                         if (dr["Val"].ToString() == "N/A")
                         {
                             cropProductionModel.FFBCropProduction = 0;
@@ -606,7 +602,7 @@ namespace GarveLin.Data.CustomClass
                         {
                             cropProductionModel.FFBCropProduction = double.Parse(dr["Val"].ToString());
                         }
-                        supplierService.UpdateFFBCropProduction(cropProductionModel);
+                        supplierService.InsertFFBCropProduction(cropProductionModel);
 
                         break;
                     }
@@ -629,7 +625,8 @@ namespace GarveLin.Data.CustomClass
                 plantingDataModel.ConservationType = int.Parse(dr["TypeID"].ToString());
                 plantingDataModel.OtherLU = double.Parse(dr["OtherLU"].ToString());
                 plantingDataModel.PlantedArea = double.Parse(dr["PlantedHa"].ToString());
-                plantingDataModel.PreviousLU = int.Parse(dr["LanduseID"].ToString());
+                // Land-use types 7 and 9 become 6 and 7, as for the custom land-use values above.
+                plantingDataModel.PreviousLU = dr["LanduseID"].ToString() == "7" ? 6 : dr["LanduseID"].ToString() == "9" ? 7 : int.Parse(dr["LanduseID"].ToString());
                 // Only the year is kept. For example, a planting date read as March 2005 gives
                 // 2005. The text must be a date that DateTime.Parse accepts in the current
                 // culture.
@@ -646,10 +643,9 @@ namespace GarveLin.Data.CustomClass
                 supplierService.InsertPlantingData(plantingDataModel);
 
                 // PeatManagementValue is set after the insert and written by the update. When the
-                // management value is empty, PeatDefaultValue is used instead, and one of the two
-                // must be an integer.
+                // management value is empty, PeatDefaultValue is used instead.
                 plantingDataModel.PeatManagementValue = dr["PeatManagementValue"].ToString() == "" ?
-                                                            int.Parse(dr["PeatDefaultValue"].ToString()) : int.Parse(dr["PeatManagementValue"].ToString());
+                                                            double.Parse(dr["PeatDefaultValue"].ToString()) : double.Parse(dr["PeatManagementValue"].ToString());
 
                 supplierService.UpdatePlantingData(plantingDataModel);
             }
@@ -658,8 +654,10 @@ namespace GarveLin.Data.CustomClass
 
             #region Insert FFB Supplier Fertiliser Source
 
-            // Fertiliser sources keep their old IDs and are tied to the last mill read. Both
-            // distances must parse as numbers.
+            // Fertiliser sources get new IDs from the table and are tied to the last mill read; the
+            // new ID of each old one is kept for the consumption rows. Both distances must parse
+            // as numbers.
+            System.Collections.Generic.Dictionary<int, int> newFertiliserSourceIDs = new System.Collections.Generic.Dictionary<int, int>();
             foreach (DataRow dr in dtFertiliserSource.Rows)
             {
                 fertiliserSourceModel.FertiliserSourceID = int.Parse(dr["FertiliserSourceID"].ToString());
@@ -672,6 +670,7 @@ namespace GarveLin.Data.CustomClass
                 fertiliserSourceModel.RoadTransportDistance = double.Parse(dr["LandDistance"].ToString());
 
                 supplierService.InsertFertiliserSource(fertiliserSourceModel);
+                newFertiliserSourceIDs[fertiliserSourceModel.FertiliserSourceID] = supplierService.GetMaxFertiliserSourceID();
             }
 
             #endregion
@@ -682,7 +681,7 @@ namespace GarveLin.Data.CustomClass
             {
                 fertiliserConsumptionModel.FertiliserConsumptionID = int.Parse(dr["FertiliserID"].ToString());
                 fertiliserConsumptionModel.SupplierListID = int.Parse(dr["SourceId"].ToString());
-                fertiliserConsumptionModel.FertiliserSourceID = int.Parse(dr["FertiliserSourceID"].ToString());
+                fertiliserConsumptionModel.FertiliserSourceID = newFertiliserSourceIDs[int.Parse(dr["FertiliserSourceID"].ToString())];
                 // A fertiliser type starting with "C" is a custom type and is offset by 100, so
                 // "C12" becomes 112. Plain numeric IDs pass through unchanged. An empty type ID
                 // throws on Substring.

@@ -304,9 +304,9 @@ namespace GarveLin.Data.DataAccess
                 dataAdapter.SelectCommand.Connection = new OleDbConnection(ConnectionString);
                 dataAdapter.SelectCommand.CommandType = CommandType.Text;
                 dataAdapter.SelectCommand.CommandText = MillScript.sqlGetSummaryFFB;
-                dataAdapter.SelectCommand.Parameters.AddWithValue("@MillAssessmentID", MillAssessmentID);
                 dataAdapter.SelectCommand.Parameters.AddWithValue("@SummaryID", SummaryID);
                 dataAdapter.SelectCommand.Parameters.AddWithValue("@Association", Assocation);
+                dataAdapter.SelectCommand.Parameters.AddWithValue("@MillAssessmentID", MillAssessmentID);
                 dataAdapter.Fill(dataTable);
 
                 return dataTable;

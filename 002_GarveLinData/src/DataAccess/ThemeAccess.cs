@@ -20,7 +20,7 @@ namespace GarveLin.Data.DataAccess
                 copyCommand.Fill(dt);
                 if (dt.Rows.Count == 0)
                 {
-                    return "#fffff";
+                    return "#ffffff";
                 }
 
 

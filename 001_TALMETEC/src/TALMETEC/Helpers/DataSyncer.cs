@@ -136,9 +136,9 @@ namespace TALMETEC.Helpers
                 return userAuthVm.body;
             }
         }
-        public List<Mill> pullMillList(string userName)
+        public List<GarveLin.Data.DataModel.WebIntegration.Mill> pullMillList(string userName)
         {
-            List<Mill> millList = new List<Mill>();
+            List<GarveLin.Data.DataModel.WebIntegration.Mill> millList = new List<GarveLin.Data.DataModel.WebIntegration.Mill>();
             try
             {
                 HttpClient client = new HttpClient();
@@ -151,7 +151,7 @@ namespace TALMETEC.Helpers
 
                 if (response.IsSuccessStatusCode || response.StatusCode == HttpStatusCode.NotAcceptable || response.StatusCode.ToString() == "Not Acceptable")
                 {
-                    millList = response.Content.ReadAsAsync<List<Mill>>().Result;
+                    millList = response.Content.ReadAsAsync<List<GarveLin.Data.DataModel.WebIntegration.Mill>>().Result;
                 }
                 return millList;
             }

@@ -1,10 +1,8 @@
 using TALMETEC.View.Popups;
 using WELVIRIO.Constants;
-using WELVIRIO.Objects;
 using GarveLin.Data.DataAccess;
 using GarveLin.Data.DataModel;
 using GarveLin.Data.DataService;
-using GarveLin.Data.Objects;
 using GarveLin.Data.VirtualModel;
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using WELVIRIO.ViewModel.Controls;
 using GarveLin.Data.VirtualModel;
 using System.Windows.Controls.Primitives;
 using WELVIRIO.Helpers;

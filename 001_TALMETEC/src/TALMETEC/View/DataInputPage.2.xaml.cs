@@ -9,16 +9,13 @@ using System.Windows.Controls.DataVisualization;
 using System.Windows.Controls.DataVisualization.Charting;
 using System.Windows.Controls.DataVisualization.Charting.Primitives;
 
-using SummaryViewForm;
 
 using WELVIRIO;
 using GarveLin.Data.DataAccess;
 using GarveLin.Data.DataService;
 using GarveLin.Data.VirtualModel;
 using GarveLin.Data.DataModel;
-using GarveLin.Data.Constants;
 using TALMETEC.View.Popups;
-using TALMETEC.Services;
 using GarveLin.Data.Formula;
 using GarveLin.Data;
 using System.Windows.Media.Effects;

@@ -1,8 +1,4 @@
-using GarveLin.Data.Constants;
-using GarveLin.Data.DataGenerationToXML;
 using GarveLin.Data.DataService;
-using GarveLin.Data.Models;
-using GarveLin.Data.Utilities;
 using System;
 using System.Net.Http;
 using System.Web.Script.Serialization;

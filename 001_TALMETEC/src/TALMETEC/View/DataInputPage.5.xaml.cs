@@ -5,7 +5,6 @@ using GarveLin.Data.DataAccess;
 using GarveLin.Data.DataModel;
 using GarveLin.Data.DataService;
 using GarveLin.Data.Formula;
-using GarveLin.Data.ReportModels;
 using GarveLin.Data.VirtualModel;
 using System;
 using System.Collections.Generic;

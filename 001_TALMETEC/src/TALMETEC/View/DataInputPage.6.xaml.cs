@@ -1,5 +1,4 @@
 using WELVIRIO.Constants;
-using WELVIRIO.Language;
 using WELVIRIO.Helpers;
 using GarveLin.Data.DataAccess;
 using GarveLin.Data.DataModel;

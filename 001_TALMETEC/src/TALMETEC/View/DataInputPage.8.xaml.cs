@@ -10,7 +10,6 @@ using System.Windows.Input;
 using System.Linq;
 using Xceed.Wpf.Toolkit;
 using WELVIRIO.Helpers;
-using WELVIRIO.FileIO;
 using WELVIRIO.Constants;
 using GarveLin.Data.VirtualModel;
 using GarveLin.Data.Formula;
@@ -300,7 +299,7 @@ namespace TALMETEC.View
         {
             List<FFBSupplierFertiliserConsumptionModel> consumptionList = supplierService.GetFertiliserConsumptionAsList(int.Parse(Application.Current.Properties[Constants.APP_PROPERTY_SELECTEDSUPPLIER_LIST_ID].ToString()), 1);
 
-            List<FertiliserSourceModel> sourceList = supplierService.GetFertiliserSourceAsList(int.Parse(Application.Current.Properties[Constants.APP_PROPERTY_SELECTEDMILLID].ToString()), int.Parse(Application.Current.Properties[Constants.APP_PROPERTY_SELECTEDSUPPLIER_LIST_ID].ToString()));
+            List<FFBSupplierFertiliserSourceModel> sourceList = supplierService.GetFertiliserSourceAsList(int.Parse(Application.Current.Properties[Constants.APP_PROPERTY_SELECTEDMILLID].ToString()), int.Parse(Application.Current.Properties[Constants.APP_PROPERTY_SELECTEDSUPPLIER_LIST_ID].ToString()));
 
             DataTable dtNScombo = defaultValueFertiliserService.GetFertiliserListForComboBox();
 

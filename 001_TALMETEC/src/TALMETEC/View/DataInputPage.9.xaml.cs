@@ -1,13 +1,11 @@
 using TALMETEC.View.Popups;
 using WELVIRIO.Constants;
-using WELVIRIO.Export;
 using WELVIRIO.Helpers;
 using GarveLin.Data;
 using GarveLin.Data.DataModel;
 using GarveLin.Data.DataService;
 using GarveLin.Data.ORMMapper;
 using GarveLin.Data.VirtualModel;
-using GarveLin.Export;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -15,7 +13,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using static WELVIRIO.Enums.DropdownEnums;
 using MessageBox = Xceed.Wpf.Toolkit.MessageBox;
 
 namespace TALMETEC.View
@@ -553,7 +550,7 @@ namespace TALMETEC.View
 
             int supListID = int.Parse(Application.Current.Properties[Constants.APP_PROPERTY_SELECTEDSUPPLIER_LIST_ID].ToString());
 
-            if (Constants.APP_PROPERTY_SUPPLIER_TYPE_ID.ToString() == "3")
+            if (Application.Current.Properties[Constants.APP_PROPERTY_SUPPLIER_TYPE_ID].ToString() == "3")
             {
                 if (radio2.IsChecked == true)
                 {

@@ -407,6 +407,8 @@ namespace TALMETEC.View
                 // The language is saved first. If the auto sync part then fails, the language
                 // change stays saved even though the error message is shown.
                 this.languageTranslationService.UpdateSelectedLanguage(languageCode);
+                // The reference translations of the default values read the session's code.
+                Application.Current.Properties[Constants.APP_PROPERTY_SELECTEDLANCODE] = languageCode;
                 if (Application.Current.Properties[Constants.USER_TYPE].ToString() != Constants.GUEST)
                 {
                     int autoSyncVal = int.Parse(comBxAutoSync.SelectedValue.ToString());

@@ -45,7 +45,7 @@ namespace WELVIRIO.Helpers
         /// </summary>
         /// <param name="textBox"></param>
         /// <returns></returns>
-        public static Double getDoubleValue(TextBox textBox)
+        public static Double getDoubleValue(this TextBox textBox)
         {
             // Empty, non-numeric or out-of-range text returns 0, the same as a real zero. Parsing
             // follows the current culture, so the decimal separator depends on the machine.
@@ -64,7 +64,7 @@ namespace WELVIRIO.Helpers
         /// </summary>
         /// <param name="obj"></param>
         /// <returns></returns>
-        public static Double getDoubleValue(object obj)
+        public static Double getDoubleValue(this object obj)
         {
             // A null obj also returns 0, because ToString on null throws inside the try.
             try
@@ -100,7 +100,7 @@ namespace WELVIRIO.Helpers
         /// </summary>
         /// <param name="obj"></param>
         /// <returns></returns>
-        public static Int32 getIntValue(object obj)
+        public static Int32 getIntValue(this object obj)
         {
             // Text with a fraction, e.g. "2.5", or outside the Int32 range returns 0 rather than a
             // rounded value.

@@ -1,4 +1,3 @@
-using WELVIRIO.Utils;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -4,11 +4,9 @@ using System.Windows;
 using System.Windows.Controls;
 using Xceed.Wpf.Toolkit;
 using GarveLin.Data.Formula;
-using GarveLin.Data.ReportingModel;
 using WELVIRIO.Constants;
 using GarveLin.Data;
 using GarveLin.Data.DataModel;
-using GarveLin.Data.JoinModel;
 using GarveLin.Data.VirtualModel;
 using WELVIRIO.Helpers;
 

@@ -1,5 +1,4 @@
 using GarveLin.Data.DataService;
-using GarveLin.Data.JoinModel;
 using GarveLin.Data.VirtualModel;
 using System;
 using System.Windows;

@@ -1,5 +1,4 @@
 using WELVIRIO.Helpers;
-using GarveLin.Data.DataManager;
 using GarveLin.Data.DataModel;
 using GarveLin.Data.DataService;
 using GarveLin.Data.Formula;

@@ -2,7 +2,6 @@ using TALMETEC.View;
 using WELVIRIO.Helpers;
 using GarveLin.Data.DataModel;
 using GarveLin.Data.DataService;
-using GarveLin.Data.DB;
 using GarveLin.Data.Formula;
 using System;
 using System.Collections.Generic;

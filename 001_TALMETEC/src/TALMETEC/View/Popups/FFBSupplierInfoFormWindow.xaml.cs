@@ -5,7 +5,6 @@ using WELVIRIO.Helpers;
 using GarveLin.Data;
 using GarveLin.Data.DataModel;
 using GarveLin.Data.DataService;
-using GarveLin.Data.DatabaseMigration;
 using System;
 using System.Collections.Generic;
 using System.Data;

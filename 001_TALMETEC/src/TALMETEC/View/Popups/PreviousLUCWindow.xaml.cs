@@ -62,7 +62,7 @@ namespace TALMETEC.View.Popups
 
         private void BtnLUCAdd_Click(object sender, RoutedEventArgs e)
         {
-            addEditPrevLucWindow = new AddEditPrevLucWindow(this, millAssessmentModel, editId: -1, startPage: 0);
+            addEditPrevLucWindow = new AddEditPrevLucWindow(this, millAssessmentModel, _editId: -1, _defaultId: 0);
             addEditPrevLucWindow.Show();
         }
 
@@ -86,7 +86,7 @@ namespace TALMETEC.View.Popups
                 System.Windows.MessageBox.Show(languageTranslationService.TranslateString("this value is not editable"));
                 return;
             }
-            addEditPrevLucWindow = new AddEditPrevLucWindow(this, millAssessmentModel, editId: editId, startPage: 0);
+            addEditPrevLucWindow = new AddEditPrevLucWindow(this, millAssessmentModel, _editId: editId, _defaultId: 0);
             addEditPrevLucWindow.Show();
         }
 

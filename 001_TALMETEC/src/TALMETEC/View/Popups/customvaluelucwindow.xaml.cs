@@ -1,6 +1,5 @@
 using WELVIRIO.Constants;
 using WELVIRIO.Helpers;
-using GarveLin.Data.DataGridModel;
 using GarveLin.Data.DataModel;
 using GarveLin.Data.DataService;
 using GarveLin.Data.Formula;
