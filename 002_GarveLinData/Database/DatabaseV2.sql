@@ -1,6 +1,6 @@
 -- DatabaseV2: tables of the older database format that ConvertDatabase.ConvertToVersion3 reads
 -- (through OtherDatabaseAccess and Sql/DatabaseV2Script.cs), as plain SQLite SQL. Tables only,
--- no rows; a conversion source is filled by whoever makes it.
+-- no rows; a conversion source is filled by whoever makes it. Numbers are DOUBLE (read as System.Double).
 -- Yearly value columns are TEXT because the old format stores "N/A" in them, which the
 -- conversion reads as 0. Column order matters for T_GHG_FollowingYear (exactly 2 columns, in a
 -- UNION ALL with T_GHG_Mill) and T_GHG_FuelCustomValue (exactly 5, in a UNION ALL with T_GHG_Fuel).
@@ -18,7 +18,7 @@ CREATE TABLE T_GHG_SourceFeedStock (SourceID INTEGER PRIMARY KEY, SourceName TEX
   SourceCountry TEXT COLLATE NOCASE, SourcePostCode TEXT COLLATE NOCASE, SourceXcoor TEXT COLLATE NOCASE,
   SourceYcoor TEXT COLLATE NOCASE, SourceEmail TEXT COLLATE NOCASE, SourceTel TEXT COLLATE NOCASE,
   SourceFax TEXT COLLATE NOCASE, MembershipNo TEXT COLLATE NOCASE, ZENBERELCert TEXT COLLATE NOCASE,
-  AssociationType TEXT COLLATE NOCASE, PlantingDataStatus INTEGER, Totaltco2ha REAL, Totaltco2ffb REAL,
+  AssociationType TEXT COLLATE NOCASE, PlantingDataStatus INTEGER, Totaltco2ha DOUBLE, Totaltco2ffb DOUBLE,
   PlantingDataReference TEXT COLLATE NOCASE, ProfileID INTEGER);
 CREATE TABLE T_GHG_SourceFeedStockValue (SourceID INTEGER, Year INTEGER, Value TEXT COLLATE NOCASE);
 CREATE TABLE T_GHG_CollectionCenter (CollectionId INTEGER PRIMARY KEY, CollectionName TEXT COLLATE NOCASE,
@@ -34,15 +34,15 @@ CREATE TABLE T_GHG_OilMill (OilMillId INTEGER PRIMARY KEY, OilMillName TEXT COLL
   Email TEXT COLLATE NOCASE, RSPOcertified TEXT COLLATE NOCASE, SourceID INTEGER, TypeName TEXT COLLATE NOCASE,
   MembershipNo TEXT COLLATE NOCASE);
 CREATE TABLE T_GHG_SalesOilValue (OilMillId INTEGER, Years INTEGER, Val TEXT COLLATE NOCASE);
-CREATE TABLE T_GHG_Conservation (ConservationID INTEGER PRIMARY KEY, SourceId INTEGER, Size REAL, MeanCSeq REAL);
+CREATE TABLE T_GHG_Conservation (ConservationID INTEGER PRIMARY KEY, SourceId INTEGER, Size DOUBLE, MeanCSeq DOUBLE);
 CREATE TABLE T_GHG_SalesProductionValue (SourceId INTEGER, Years INTEGER, Val TEXT COLLATE NOCASE);
-CREATE TABLE T_GHG_PlantingStatistic (SourceId INTEGER, FieldNo TEXT COLLATE NOCASE, GrossHa REAL, Conservation REAL,
-  TypeID INTEGER, OtherLU REAL, PlantedHa REAL, LanduseID INTEGER, MonthPlanted DATETIME, Peat REAL, Mineral REAL,
-  PeatManagementCB TEXT COLLATE NOCASE, PeatManagementValue REAL);
-CREATE TABLE T_GHG_PeatParameters (ID INTEGER PRIMARY KEY, DefaultValue REAL);
+CREATE TABLE T_GHG_PlantingStatistic (SourceId INTEGER, FieldNo TEXT COLLATE NOCASE, GrossHa DOUBLE, Conservation DOUBLE,
+  TypeID INTEGER, OtherLU DOUBLE, PlantedHa DOUBLE, LanduseID INTEGER, MonthPlanted DATETIME, Peat DOUBLE, Mineral DOUBLE,
+  PeatManagementCB TEXT COLLATE NOCASE, PeatManagementValue DOUBLE);
+CREATE TABLE T_GHG_PeatParameters (ID INTEGER PRIMARY KEY, DefaultValue DOUBLE);
 CREATE TABLE T_GHG_FertiliserSource (FertiliserSourceID INTEGER PRIMARY KEY, FertiliserSourceName TEXT COLLATE NOCASE,
-  OriginPort TEXT COLLATE NOCASE, LocalPort TEXT COLLATE NOCASE, Warehouse TEXT COLLATE NOCASE, SeaDistance REAL,
-  LandDistance REAL);
+  OriginPort TEXT COLLATE NOCASE, LocalPort TEXT COLLATE NOCASE, Warehouse TEXT COLLATE NOCASE, SeaDistance DOUBLE,
+  LandDistance DOUBLE);
 CREATE TABLE T_GHG_Fertiliser (FertiliserID INTEGER PRIMARY KEY, SourceId INTEGER, FertiliserSourceID INTEGER,
   FertiliserTypeID TEXT COLLATE NOCASE, GroupID INTEGER);
 CREATE TABLE T_GHG_FertiliserValue (FertiliserID INTEGER, Years INTEGER, Val TEXT COLLATE NOCASE);
@@ -50,8 +50,8 @@ CREATE TABLE T_GHG_FuelFeedStock (FuelID INTEGER PRIMARY KEY, SourceId INTEGER, 
 CREATE TABLE T_GHG_FuelFeedStockValue (FuelID INTEGER, Years INTEGER, Val TEXT COLLATE NOCASE);
 CREATE TABLE T_GHG_ProfileParameters (ProfileID INTEGER PRIMARY KEY, ProfileName TEXT COLLATE NOCASE,
   Criteria TEXT COLLATE NOCASE, SourceRef TEXT COLLATE NOCASE);
-CREATE TABLE T_GHG_CropSeqValue (ProfileID INTEGER, PlantingYear INTEGER, PalmRoots REAL, GroundCover REAL,
-  FrontPiles REAL, PalmLitter REAL, CropSeqBiomass REAL, CropSeqCO2e REAL);
+CREATE TABLE T_GHG_CropSeqValue (ProfileID INTEGER, PlantingYear INTEGER, PalmRoots DOUBLE, GroundCover DOUBLE,
+  FrontPiles DOUBLE, PalmLitter DOUBLE, CropSeqBiomass DOUBLE, CropSeqCO2e DOUBLE);
 CREATE TABLE T_GHG_ExtractionValue (ExtractionID INTEGER, Years INTEGER, Val TEXT COLLATE NOCASE);
 CREATE TABLE T_GHG_CrushingValue (CrushingID INTEGER, Years INTEGER, Val TEXT COLLATE NOCASE);
 CREATE TABLE T_GHG_KernelShell (KernelID INTEGER PRIMARY KEY, KernelDescription TEXT COLLATE NOCASE);
@@ -64,10 +64,10 @@ CREATE TABLE T_GHG_FuelCustomValue (FuelID INTEGER, FuelCustomID INTEGER, Year I
 CREATE TABLE T_GHG_EFBValue (EfbID INTEGER, EfbYear INTEGER, EfbValue TEXT COLLATE NOCASE);
 CREATE TABLE T_GHG_EFBFeedStockValue (EfbID INTEGER, EfbYear INTEGER, EfbValue TEXT COLLATE NOCASE);
 CREATE TABLE T_GHG_PomeValue (PomeID INTEGER, PomeYear INTEGER, PomeValue TEXT COLLATE NOCASE);
-CREATE TABLE T_GHG_PlantationParameters (ParamID INTEGER, CustomValue REAL, CustomReference TEXT COLLATE NOCASE);
-CREATE TABLE T_GHG_MillParameters (ParamID INTEGER, CustomValue REAL, CustomReference TEXT COLLATE NOCASE);
+CREATE TABLE T_GHG_PlantationParameters (ParamID INTEGER, CustomValue DOUBLE, CustomReference TEXT COLLATE NOCASE);
+CREATE TABLE T_GHG_MillParameters (ParamID INTEGER, CustomValue DOUBLE, CustomReference TEXT COLLATE NOCASE);
 CREATE TABLE T_GHG_FertiliserParameters (ParamID TEXT COLLATE NOCASE, ShortName TEXT COLLATE NOCASE,
   CommonName TEXT COLLATE NOCASE, ScientificName TEXT COLLATE NOCASE, ChemicalFormula TEXT COLLATE NOCASE,
-  N REAL, MGO REAL, K2O REAL, P2O5 REAL, MaterialKgCO2et REAL, NlostRunoff REAL, NVolatilLoss REAL,
+  N DOUBLE, MGO DOUBLE, K2O DOUBLE, P2O5 DOUBLE, MaterialKgCO2et DOUBLE, NlostRunoff DOUBLE, NVolatilLoss DOUBLE,
   CustomReference TEXT COLLATE NOCASE);
-CREATE TABLE T_GHG_PLType (TypeID INTEGER PRIMARY KEY, CtHaCustom REAL, CO2tHaCustom REAL, ReferenceCustom TEXT COLLATE NOCASE);
+CREATE TABLE T_GHG_PLType (TypeID INTEGER PRIMARY KEY, CtHaCustom DOUBLE, CO2tHaCustom DOUBLE, ReferenceCustom TEXT COLLATE NOCASE);

@@ -4,6 +4,8 @@
 -- relies on, then only the rows the program must find already there (fixed-key defaults and
 -- lookup lists). Everything else is written by the program itself.
 -- Text columns compare without case (COLLATE NOCASE), as Access does. Yes/No flags are INTEGER 0/1.
+-- Numbers are declared DOUBLE (SQLite REAL affinity): Mono.Data.Sqlite reads a column declared REAL
+-- as System.Single, DOUBLE as System.Double like Access's Double.
 -- Column order matters where the code reads by position:
 --   settings[1] = auto_sync; T_GHG_Theme[2] = colour; T_GHG_LanguageTranslation[3] = Translation;
 --   T_GHG_MillPOMEStatus[1] = Status; T_GHG_Supplier[2] = SupplierID, [3] = SupplierName;
@@ -34,7 +36,7 @@ CREATE TABLE T_GHG_Mill (MillID INTEGER PRIMARY KEY, DatabaseType INTEGER, MillN
 CREATE TABLE T_GHG_AssessmentYear (AssessmentID INTEGER PRIMARY KEY, AssessmentYear INTEGER, SyncedOn TEXT COLLATE NOCASE,
   createdDate DATETIME, modifiedDateTime DATETIME, CreatedUserID INTEGER);
 CREATE TABLE T_GHG_MillAssessment (MillAssessmentID INTEGER PRIMARY KEY, MillID INTEGER, AssessmentID INTEGER,
-  AssessmentStatus INTEGER, [Value] REAL, DataSynced INTEGER, createdDate DATETIME, assessmentYearID INTEGER,
+  AssessmentStatus INTEGER, [Value] DOUBLE, DataSynced INTEGER, createdDate DATETIME, assessmentYearID INTEGER,
   AssessmentYear INTEGER);
 CREATE TABLE T_GHG_User (ID INTEGER PRIMARY KEY, email TEXT COLLATE NOCASE, userName TEXT COLLATE NOCASE,
   firstName TEXT COLLATE NOCASE, lastName TEXT COLLATE NOCASE, [password] TEXT COLLATE NOCASE, profileId INTEGER,
@@ -63,53 +65,53 @@ CREATE TABLE T_GHG_Supplier (MillAssessmentID INTEGER, supplierTypeID INTEGER, S
   Fax TEXT COLLATE NOCASE, ZENBERELMembershipNo TEXT COLLATE NOCASE, ZENBERELCertifiedStatus INTEGER,
   UpdatedUserId INTEGER, wrefId INTEGER);
 CREATE TABLE T_GHG_SupplierList (SupplierListID INTEGER PRIMARY KEY, MillID INTEGER, SupplierID INTEGER, [Type] INTEGER,
-  CompleteDatasetForOutgrower INTEGER, [%ofOtherLandUse] REAL, TotaltCO2eha REAL, TotaltCO2etFFB REAL,
+  CompleteDatasetForOutgrower INTEGER, [%ofOtherLandUse] DOUBLE, TotaltCO2eha DOUBLE, TotaltCO2etFFB DOUBLE,
   DataSource TEXT COLLATE NOCASE, UserComment TEXT COLLATE NOCASE, CreatedUserID INTEGER, wrefId INTEGER);
-CREATE TABLE T_GHG_SupplierProductionValue (SupplierListID INTEGER, AssessmentID INTEGER, SupplierProduction REAL,
+CREATE TABLE T_GHG_SupplierProductionValue (SupplierListID INTEGER, AssessmentID INTEGER, SupplierProduction DOUBLE,
   createdDate DATETIME, modifiedDateTime DATETIME, CreatedUserID INTEGER, wrefId INTEGER);
 CREATE TABLE T_GHG_MillSupplier (MillID INTEGER, SupplierID INTEGER, [Type] INTEGER, MillAssessmentID INTEGER);
-CREATE TABLE T_GHG_FFBCropProduction (SupplierListID INTEGER, AssessmentID INTEGER, FFBCropProduction REAL,
-  FFBCropProductionThisMill REAL, createdDate DATETIME, modifiedDateTime DATETIME, wrefId INTEGER);
+CREATE TABLE T_GHG_FFBCropProduction (SupplierListID INTEGER, AssessmentID INTEGER, FFBCropProduction DOUBLE,
+  FFBCropProductionThisMill DOUBLE, createdDate DATETIME, modifiedDateTime DATETIME, wrefId INTEGER);
 CREATE TABLE T_GHG_FFBOilMill (FFBOilMillID INTEGER PRIMARY KEY, SupplierListID INTEGER, [Type] INTEGER,
   FFBOilMillName TEXT COLLATE NOCASE, FFBPurchaseLicense TEXT COLLATE NOCASE, Company TEXT COLLATE NOCASE,
   [Group] TEXT COLLATE NOCASE, MembershipNo TEXT COLLATE NOCASE, ZENBERELCertified INTEGER, Street TEXT COLLATE NOCASE,
   District TEXT COLLATE NOCASE, [State] TEXT COLLATE NOCASE, Country TEXT COLLATE NOCASE, PostCode TEXT COLLATE NOCASE,
   Phone TEXT COLLATE NOCASE, Fax TEXT COLLATE NOCASE, ContactPerson TEXT COLLATE NOCASE, Email TEXT COLLATE NOCASE,
-  CoordinateX TEXT COLLATE NOCASE, CoordinateY TEXT COLLATE NOCASE, OilMillValue REAL, Contact TEXT COLLATE NOCASE,
+  CoordinateX TEXT COLLATE NOCASE, CoordinateY TEXT COLLATE NOCASE, OilMillValue DOUBLE, Contact TEXT COLLATE NOCASE,
   createdDate DATETIME, CreatedUserId INTEGER, SupplierTypeId INTEGER, wrefId INTEGER);
-CREATE TABLE T_GHG_FFBOilMillValue (FFBOilMillID INTEGER, AssessmentID INTEGER, FFBOilMillValue REAL,
+CREATE TABLE T_GHG_FFBOilMillValue (FFBOilMillID INTEGER, AssessmentID INTEGER, FFBOilMillValue DOUBLE,
   createdDate DATETIME, MillId INTEGER, CreatedUserID INTEGER);
 CREATE TABLE T_GHG_FFBCollectionCenter (FFBCollectionCenterID INTEGER PRIMARY KEY, SupplierListID INTEGER,
   FFBCollectionCenterName TEXT COLLATE NOCASE, FFBPurchaseLicense TEXT COLLATE NOCASE, Company TEXT COLLATE NOCASE,
   [Group] TEXT COLLATE NOCASE, Street TEXT COLLATE NOCASE, District TEXT COLLATE NOCASE, [State] TEXT COLLATE NOCASE,
   Country TEXT COLLATE NOCASE, PostCode TEXT COLLATE NOCASE, Phone TEXT COLLATE NOCASE, Fax TEXT COLLATE NOCASE,
   ContactPerson TEXT COLLATE NOCASE, Email TEXT COLLATE NOCASE, CoordinateX TEXT COLLATE NOCASE,
-  CoordinateY TEXT COLLATE NOCASE, CollectionCenterValue REAL, wrefId INTEGER);
-CREATE TABLE T_GHG_FFBCollectionCenterValue (FFBCollectionCenterID INTEGER, AssessmentID INTEGER, FFBCollectionCenterValue REAL);
+  CoordinateY TEXT COLLATE NOCASE, CollectionCenterValue DOUBLE, wrefId INTEGER);
+CREATE TABLE T_GHG_FFBCollectionCenterValue (FFBCollectionCenterID INTEGER, AssessmentID INTEGER, FFBCollectionCenterValue DOUBLE);
 CREATE TABLE T_GHG_FFBPlantingData (PlantingDataID INTEGER PRIMARY KEY, SupplierListID INTEGER, FieldID TEXT COLLATE NOCASE,
-  GrossHa REAL, ConservationHa REAL, ConservationType INTEGER, OtherLU REAL, PlantedArea REAL, PreviousLU INTEGER,
-  YearPlanted INTEGER, [%Peat] REAL, [%Mineral] REAL, PeatDefaultValue INTEGER, PeatManagementValue REAL,
+  GrossHa DOUBLE, ConservationHa DOUBLE, ConservationType INTEGER, OtherLU DOUBLE, PlantedArea DOUBLE, PreviousLU INTEGER,
+  YearPlanted INTEGER, [%Peat] DOUBLE, [%Mineral] DOUBLE, PeatDefaultValue INTEGER, PeatManagementValue DOUBLE,
   createdDate DATETIME, modifiedDateTime DATETIME, CreatedUserId INTEGER, wrefId INTEGER, UserSelectedLUC INTEGER);
 CREATE TABLE T_GHG_FFBConservationType (TypeID INTEGER PRIMARY KEY, TypeName TEXT COLLATE NOCASE);
-CREATE TABLE T_GHG_FFBConservation (ConservationID INTEGER PRIMARY KEY, SupplierListID INTEGER, Calculation REAL,
-  MeanCSeq REAL, createdDate DATETIME, modifiedDate DATETIME, CreatedUserId INTEGER, MillId INTEGER);
+CREATE TABLE T_GHG_FFBConservation (ConservationID INTEGER PRIMARY KEY, SupplierListID INTEGER, Calculation DOUBLE,
+  MeanCSeq DOUBLE, createdDate DATETIME, modifiedDate DATETIME, CreatedUserId INTEGER, MillId INTEGER);
 CREATE TABLE T_GHG_FFBCropSequestration (CropSequestrationID INTEGER PRIMARY KEY, SupplierListID INTEGER, SequestrationProfile INTEGER);
 CREATE TABLE T_GHG_FFBFertiliserSource (FertiliserSourceID INTEGER PRIMARY KEY AUTOINCREMENT, MillID INTEGER,
   SupplierListId INTEGER, FertiliserSourceName TEXT COLLATE NOCASE, OriginPort TEXT COLLATE NOCASE,
-  LocalPort TEXT COLLATE NOCASE, FertiliserStorage TEXT COLLATE NOCASE, ShippingDistance REAL,
-  RoadTransportDistance REAL, createdDate DATETIME, modifiedDateTime DATETIME, CreatedUserId INTEGER);
+  LocalPort TEXT COLLATE NOCASE, FertiliserStorage TEXT COLLATE NOCASE, ShippingDistance DOUBLE,
+  RoadTransportDistance DOUBLE, createdDate DATETIME, modifiedDateTime DATETIME, CreatedUserId INTEGER);
 CREATE TABLE T_GHG_FFBFertiliserConsumption (FertiliserConsumptionID INTEGER PRIMARY KEY, SupplierListID INTEGER,
   FertiliserGroupID INTEGER, FertiliserSourceID INTEGER, FertiliserType INTEGER, createdDate DATETIME,
   modifiedDateTime DATETIME, CreatedUserID INTEGER);
 CREATE TABLE T_GHG_FFBFertiliserConsumptionValue (FertiliserConsumptionID INTEGER, AssessmentID INTEGER,
-  FertiliserConsumptionValue REAL, createdDate DATETIME, modifiedDate DATETIME);
+  FertiliserConsumptionValue DOUBLE, createdDate DATETIME, modifiedDate DATETIME);
 CREATE TABLE T_GHG_FFBFieldFuel (FieldFuelID INTEGER PRIMARY KEY, SupplierListID INTEGER, FuelType INTEGER,
   createdDate DATETIME, CreatedUserId INTEGER);
-CREATE TABLE T_GHG_FFBFieldFuelValue (FieldFuelID INTEGER, AssessmentID INTEGER, FieldFuelValue REAL,
+CREATE TABLE T_GHG_FFBFieldFuelValue (FieldFuelID INTEGER, AssessmentID INTEGER, FieldFuelValue DOUBLE,
   createdDate DATETIME, modifiedDateTime DATETIME, CreatedUserId INTEGER);
 CREATE TABLE T_GHG_FFBSummary (FFBSummaryID INTEGER PRIMARY KEY, SupplierListID INTEGER, SummaryID INTEGER,
-  TotalEmission REAL, TotalEmissionPerHa REAL, TotalEmissionPerFFB REAL, TotalEmissionAllocated REAL,
-  PlantedHaAllocated REAL, FFBAllocated REAL);
+  TotalEmission DOUBLE, TotalEmissionPerHa DOUBLE, TotalEmissionPerFFB DOUBLE, TotalEmissionAllocated DOUBLE,
+  PlantedHaAllocated DOUBLE, FFBAllocated DOUBLE);
 
 -- Mill activity data: lookups (ID 9999 holds a shared description text) and values per assessment
 CREATE TABLE T_GHG_Extraction (ID INTEGER PRIMARY KEY, Description TEXT COLLATE NOCASE, UOM TEXT COLLATE NOCASE);
@@ -120,26 +122,26 @@ CREATE TABLE T_GHG_Electricity (ID INTEGER PRIMARY KEY, Description TEXT COLLATE
 CREATE TABLE T_GHG_EFB (ID INTEGER PRIMARY KEY, Description TEXT COLLATE NOCASE, UOM TEXT COLLATE NOCASE);
 CREATE TABLE T_GHG_Compost (ID INTEGER PRIMARY KEY, Description TEXT COLLATE NOCASE, UOM TEXT COLLATE NOCASE);
 CREATE TABLE T_GHG_Fuel (ID INTEGER PRIMARY KEY, Description TEXT COLLATE NOCASE);
-CREATE TABLE T_GHG_MillExtraction (MillAssessmentID INTEGER, ID INTEGER, DescriptionValue REAL, createdDate DATETIME,
+CREATE TABLE T_GHG_MillExtraction (MillAssessmentID INTEGER, ID INTEGER, DescriptionValue DOUBLE, createdDate DATETIME,
   modifiedDateTime DATETIME, MillId INTEGER, CreatedUserID INTEGER, extractionID INTEGER);
-CREATE TABLE T_GHG_MillPKCrushing (MillAssessmentID INTEGER, ID INTEGER, DescriptionValue REAL, createdDate DATETIME,
+CREATE TABLE T_GHG_MillPKCrushing (MillAssessmentID INTEGER, ID INTEGER, DescriptionValue DOUBLE, createdDate DATETIME,
   modifiedDateTime DATETIME, pkCrushingID INTEGER, CreatedUserID INTEGER, MillId INTEGER);
 CREATE TABLE T_GHG_MillPKCrushingStatus (MillAssessmentID INTEGER, Status INTEGER, createdDate DATETIME);
-CREATE TABLE T_GHG_MillPalmKernelShell (MillAssessmentID INTEGER, ID INTEGER, DescriptionValue REAL,
+CREATE TABLE T_GHG_MillPalmKernelShell (MillAssessmentID INTEGER, ID INTEGER, DescriptionValue DOUBLE,
   DescriptionInfo TEXT COLLATE NOCASE, createdDate DATETIME, modifiedDateTime DATETIME, CreatedUserID INTEGER,
   MillId INTEGER, palmKernelShellID INTEGER);
-CREATE TABLE T_GHG_MillPOME (MillAssessmentID INTEGER, ID INTEGER, DescriptionValue REAL, createdDate DATETIME,
+CREATE TABLE T_GHG_MillPOME (MillAssessmentID INTEGER, ID INTEGER, DescriptionValue DOUBLE, createdDate DATETIME,
   modifiedDateTime DATETIME, MillId INTEGER, pomeID INTEGER);
 CREATE TABLE T_GHG_MillPOMEStatus (MillAssessmentID INTEGER, Status INTEGER, createdDate DATETIME,
   modifiedDateTime DATETIME, MillId INTEGER);
-CREATE TABLE T_GHG_MillElectricity (MillAssessmentID INTEGER, ID INTEGER, DescriptionValue REAL, createdDate DATETIME,
+CREATE TABLE T_GHG_MillElectricity (MillAssessmentID INTEGER, ID INTEGER, DescriptionValue DOUBLE, createdDate DATETIME,
   modifiedDateTime DATETIME, MillId INTEGER, electricityID INTEGER);
-CREATE TABLE T_GHG_MillEFB (MillAssessmentID INTEGER, ID INTEGER, DescriptionValue REAL, DescriptionInfo TEXT COLLATE NOCASE,
+CREATE TABLE T_GHG_MillEFB (MillAssessmentID INTEGER, ID INTEGER, DescriptionValue DOUBLE, DescriptionInfo TEXT COLLATE NOCASE,
   createdDate DATETIME, MillId INTEGER, efbID INTEGER);
-CREATE TABLE T_GHG_MillCompost (MillAssessmentID INTEGER, ID INTEGER, DescriptionValue REAL, CreatedUserID INTEGER,
+CREATE TABLE T_GHG_MillCompost (MillAssessmentID INTEGER, ID INTEGER, DescriptionValue DOUBLE, CreatedUserID INTEGER,
   MillId INTEGER, CompostID INTEGER);
 CREATE TABLE T_GHG_MillFuel (MillFuelID INTEGER PRIMARY KEY, MillAssessmentID INTEGER, ID INTEGER, TypeID INTEGER,
-  DescriptionValue REAL, createdDate DATETIME, UserCreatedID INTEGER, MillId INTEGER, FuelID INTEGER,
+  DescriptionValue DOUBLE, createdDate DATETIME, UserCreatedID INTEGER, MillId INTEGER, FuelID INTEGER,
   defaultValuePlantationID INTEGER);
 
 -- Summary, report, comments
@@ -152,27 +154,27 @@ CREATE TABLE T_GHG_FinalReport (ID INTEGER PRIMARY KEY, MillAssessmentID INTEGER
 CREATE TABLE user_comment (ID INTEGER PRIMARY KEY AUTOINCREMENT, comment_constants TEXT COLLATE NOCASE,
   jhi_comment TEXT COLLATE NOCASE, created_date DATETIME, mill_assessment_id INTEGER, created_by_id INTEGER,
   index_id INTEGER, user_name TEXT COLLATE NOCASE);
-CREATE TABLE summary_emission_table1 (ID INTEGER PRIMARY KEY AUTOINCREMENT, cpo REAL, pk REAL, pko REAL, pke REAL,
+CREATE TABLE summary_emission_table1 (ID INTEGER PRIMARY KEY AUTOINCREMENT, cpo DOUBLE, pk DOUBLE, pko DOUBLE, pke DOUBLE,
   mill_assessment_id INTEGER);
-CREATE TABLE summary_emission_table2 (ID INTEGER PRIMARY KEY AUTOINCREMENT, oil_palm_planted_on_mineral_soil REAL,
-  oil_palm_planted_on_peat REAL, conservtion_forested REAL, conservation_non_forested REAL, total_planted_area REAL,
-  conservation_area REAL, oer REAL, ker REAL, mill_assessment_id INTEGER);
+CREATE TABLE summary_emission_table2 (ID INTEGER PRIMARY KEY AUTOINCREMENT, oil_palm_planted_on_mineral_soil DOUBLE,
+  oil_palm_planted_on_peat DOUBLE, conservtion_forested DOUBLE, conservation_non_forested DOUBLE, total_planted_area DOUBLE,
+  conservation_area DOUBLE, oer DOUBLE, ker DOUBLE, mill_assessment_id INTEGER);
 CREATE TABLE summary_mill_ffb_table6 (ID INTEGER PRIMARY KEY AUTOINCREMENT, supplier_name TEXT COLLATE NOCASE,
-  production_by_plantation REAL, ffb_supplied_by_plantation REAL, percentage_of_ffb REAL, mill_assessment_id INTEGER);
-CREATE TABLE summary_mill_pie_chart (ID INTEGER PRIMARY KEY AUTOINCREMENT, own_emission REAL, group_emission REAL,
-  outgrower_emission REAL, mill_emission REAL, mill_assessment_id INTEGER);
+  production_by_plantation DOUBLE, ffb_supplied_by_plantation DOUBLE, percentage_of_ffb DOUBLE, mill_assessment_id INTEGER);
+CREATE TABLE summary_mill_pie_chart (ID INTEGER PRIMARY KEY AUTOINCREMENT, own_emission DOUBLE, group_emission DOUBLE,
+  outgrower_emission DOUBLE, mill_emission DOUBLE, mill_assessment_id INTEGER);
 
 -- Default values: developer table, ...ForAdmin (identical columns), ...ForUser, CustomValue...
 CREATE TABLE T_GHG_DefaultValuePlantation (ID INTEGER PRIMARY KEY, EmissionSource TEXT COLLATE NOCASE, UOM TEXT COLLATE NOCASE,
-  DefaultValue REAL, MinDefaultValue REAL, MaxDefaultValue REAL, AllowCustomValue INTEGER, Reference TEXT COLLATE NOCASE,
+  DefaultValue DOUBLE, MinDefaultValue DOUBLE, MaxDefaultValue DOUBLE, AllowCustomValue INTEGER, Reference TEXT COLLATE NOCASE,
   createdDate DATETIME, modifiedDateTime DATETIME, CreatedUserID INTEGER);
 CREATE TABLE T_GHG_DefaultValuePlantationForAdmin (ID INTEGER PRIMARY KEY, EmissionSource TEXT COLLATE NOCASE,
-  UOM TEXT COLLATE NOCASE, DefaultValue REAL, MinDefaultValue REAL, MaxDefaultValue REAL, AllowCustomValue INTEGER,
+  UOM TEXT COLLATE NOCASE, DefaultValue DOUBLE, MinDefaultValue DOUBLE, MaxDefaultValue DOUBLE, AllowCustomValue INTEGER,
   Reference TEXT COLLATE NOCASE, createdDate DATETIME, modifiedDateTime DATETIME, CreatedUserID INTEGER);
 CREATE TABLE T_GHG_DefaultValueMill (ID INTEGER PRIMARY KEY, ParameterName TEXT COLLATE NOCASE, UOM TEXT COLLATE NOCASE,
-  DefaultValue REAL, MinDefaultValue REAL, MaxDefaultValue REAL, AllowCustomValue INTEGER, Reference TEXT COLLATE NOCASE);
+  DefaultValue DOUBLE, MinDefaultValue DOUBLE, MaxDefaultValue DOUBLE, AllowCustomValue INTEGER, Reference TEXT COLLATE NOCASE);
 CREATE TABLE T_GHG_DefaultValueMillForAdmin (ID INTEGER PRIMARY KEY, ParameterName TEXT COLLATE NOCASE, UOM TEXT COLLATE NOCASE,
-  DefaultValue REAL, MinDefaultValue REAL, MaxDefaultValue REAL, AllowCustomValue INTEGER, Reference TEXT COLLATE NOCASE);
+  DefaultValue DOUBLE, MinDefaultValue DOUBLE, MaxDefaultValue DOUBLE, AllowCustomValue INTEGER, Reference TEXT COLLATE NOCASE);
 CREATE TABLE T_GHG_DefaultValuePlantationReference (ID INTEGER, LanguageCode TEXT COLLATE NOCASE, Reference TEXT COLLATE NOCASE);
 CREATE TABLE T_GHG_DefaultValuePlantationReferenceForAdmin (ID INTEGER, LanguageCode TEXT COLLATE NOCASE, Reference TEXT COLLATE NOCASE);
 CREATE TABLE T_GHG_DefaultValueMillReference (ID INTEGER, LanguageCode TEXT COLLATE NOCASE, Reference TEXT COLLATE NOCASE);
@@ -181,41 +183,41 @@ CREATE TABLE T_GHG_DefaultValuePreviousLandUseCategoryReference (ID INTEGER, Lan
   Reference TEXT COLLATE NOCASE);
 CREATE TABLE T_GHG_DefaultValuePreviousLandUseCategoryReferenceForAdmin (ID INTEGER, LanguageCode TEXT COLLATE NOCASE,
   Reference TEXT COLLATE NOCASE);
-CREATE TABLE T_GHG_CustomValuePlantation (CustomID INTEGER PRIMARY KEY, MillID INTEGER, ID INTEGER, CustomValue REAL,
+CREATE TABLE T_GHG_CustomValuePlantation (CustomID INTEGER PRIMARY KEY, MillID INTEGER, ID INTEGER, CustomValue DOUBLE,
   CustomReference TEXT COLLATE NOCASE, MillAssessmentId INTEGER);
-CREATE TABLE T_GHG_CustomValueMill (CustomID INTEGER PRIMARY KEY, MillID INTEGER, ID INTEGER, CustomValue REAL,
+CREATE TABLE T_GHG_CustomValueMill (CustomID INTEGER PRIMARY KEY, MillID INTEGER, ID INTEGER, CustomValue DOUBLE,
   CustomReference TEXT COLLATE NOCASE, MillAssessmentId INTEGER);
 CREATE TABLE T_GHG_DefaultValueFertiliser (ID INTEGER PRIMARY KEY, ShortName TEXT COLLATE NOCASE, CommonName TEXT COLLATE NOCASE,
-  ScientificName TEXT COLLATE NOCASE, ChemicalFormula TEXT COLLATE NOCASE, [%N] REAL, [%MgO] REAL, [%K2O] REAL,
-  [%P2O5] REAL, MaterialKgCO2et REAL, NLostThroughRunOff REAL, NLostThroughVolatilisation REAL, Reference TEXT COLLATE NOCASE);
+  ScientificName TEXT COLLATE NOCASE, ChemicalFormula TEXT COLLATE NOCASE, [%N] DOUBLE, [%MgO] DOUBLE, [%K2O] DOUBLE,
+  [%P2O5] DOUBLE, MaterialKgCO2et DOUBLE, NLostThroughRunOff DOUBLE, NLostThroughVolatilisation DOUBLE, Reference TEXT COLLATE NOCASE);
 CREATE TABLE T_GHG_DefaultValueFertiliserForAdmin (ID INTEGER PRIMARY KEY, ShortName TEXT COLLATE NOCASE,
   CommonName TEXT COLLATE NOCASE, ScientificName TEXT COLLATE NOCASE, ChemicalFormula TEXT COLLATE NOCASE,
-  N TEXT COLLATE NOCASE, [%N] REAL, MgO TEXT COLLATE NOCASE, [%MgO] REAL, K2O TEXT COLLATE NOCASE, [%K2O] REAL,
-  P2O5 TEXT COLLATE NOCASE, [%P2O5] REAL, [%Ca] REAL, [%S] REAL, [%CuO] REAL, [%FeSO4] REAL, [%B2O3] REAL, [%ZnO] REAL,
-  MaterialKgCO2et REAL, NLostThroughRunOff REAL, NLostThroughVolatilisation REAL, Reference TEXT COLLATE NOCASE,
+  N TEXT COLLATE NOCASE, [%N] DOUBLE, MgO TEXT COLLATE NOCASE, [%MgO] DOUBLE, K2O TEXT COLLATE NOCASE, [%K2O] DOUBLE,
+  P2O5 TEXT COLLATE NOCASE, [%P2O5] DOUBLE, [%Ca] DOUBLE, [%S] DOUBLE, [%CuO] DOUBLE, [%FeSO4] DOUBLE, [%B2O3] DOUBLE, [%ZnO] DOUBLE,
+  MaterialKgCO2et DOUBLE, NLostThroughRunOff DOUBLE, NLostThroughVolatilisation DOUBLE, Reference TEXT COLLATE NOCASE,
   NFromUrea INTEGER, NFromAmmoniumNitrate INTEGER, NFromAmmoniumSulphate INTEGER, NFromAmmoniumChloride INTEGER,
   NFromDiammoniumPhosphate INTEGER, P2O5FromDiammoniumPhosphate INTEGER, P2O5FromTripleSuperPhosphate INTEGER,
   P2O5FromRockPhosphate INTEGER, K2OFromPotassiumChloride INTEGER, K2OFromPotassiumSulphate INTEGER,
   createdDate DATETIME, modifiedDateTime DATETIME, CreatedUserID INTEGER, MillId INTEGER, MillAssessmentId INTEGER);
 CREATE TABLE T_GHG_DefaultValueFertiliserForUser (ID INTEGER PRIMARY KEY, ShortName TEXT COLLATE NOCASE,
   CommonName TEXT COLLATE NOCASE, ScientificName TEXT COLLATE NOCASE, ChemicalFormula TEXT COLLATE NOCASE,
-  N TEXT COLLATE NOCASE, [%N] REAL, MgO TEXT COLLATE NOCASE, [%MgO] REAL, K2O TEXT COLLATE NOCASE, [%K2O] REAL,
-  P2O5 TEXT COLLATE NOCASE, [%P2O5] REAL, [%Ca] REAL, [%S] REAL, [%CuO] REAL, [%FeSO4] REAL, [%B2O3] REAL, [%ZnO] REAL,
-  MaterialKgCO2et REAL, NLostThroughRunOff REAL, NLostThroughVolatilisation REAL, Reference TEXT COLLATE NOCASE,
+  N TEXT COLLATE NOCASE, [%N] DOUBLE, MgO TEXT COLLATE NOCASE, [%MgO] DOUBLE, K2O TEXT COLLATE NOCASE, [%K2O] DOUBLE,
+  P2O5 TEXT COLLATE NOCASE, [%P2O5] DOUBLE, [%Ca] DOUBLE, [%S] DOUBLE, [%CuO] DOUBLE, [%FeSO4] DOUBLE, [%B2O3] DOUBLE, [%ZnO] DOUBLE,
+  MaterialKgCO2et DOUBLE, NLostThroughRunOff DOUBLE, NLostThroughVolatilisation DOUBLE, Reference TEXT COLLATE NOCASE,
   NFromUrea INTEGER, NFromAmmoniumNitrate INTEGER, NFromAmmoniumSulphate INTEGER, NFromAmmoniumChloride INTEGER,
   NFromDiammoniumPhosphate INTEGER, P2O5FromDiammoniumPhosphate INTEGER, P2O5FromTripleSuperPhosphate INTEGER,
   P2O5FromRockPhosphate INTEGER, K2OFromPotassiumChloride INTEGER, K2OFromPotassiumSulphate INTEGER,
   createdDate DATETIME, modifiedDateTime DATETIME, CreatedUserID INTEGER, MillId INTEGER, MillAssessmentId INTEGER);
 CREATE TABLE T_GHG_DefaultValueFertilizerNutrient (id INTEGER PRIMARY KEY, nutrient TEXT COLLATE NOCASE,
-  category TEXT COLLATE NOCASE, [value] REAL);
+  category TEXT COLLATE NOCASE, [value] DOUBLE);
 CREATE TABLE T_GHG_DefaultValuePreviousLandUseCategory (ID INTEGER PRIMARY KEY, [Type] TEXT COLLATE NOCASE,
-  Reference TEXT COLLATE NOCASE, tCHa REAL, tCO2Ha REAL, AllowCustom INTEGER);
+  Reference TEXT COLLATE NOCASE, tCHa DOUBLE, tCO2Ha DOUBLE, AllowCustom INTEGER);
 CREATE TABLE T_GHG_DefaultValuePreviousLandUseCategoryForAdmin (ID INTEGER PRIMARY KEY, [Type] TEXT COLLATE NOCASE,
-  Reference TEXT COLLATE NOCASE, tCHa REAL, tCO2Ha REAL, AllowCustom INTEGER);
+  Reference TEXT COLLATE NOCASE, tCHa DOUBLE, tCO2Ha DOUBLE, AllowCustom INTEGER);
 CREATE TABLE T_GHG_DefaultValuePreviousLandUseCategoryForUser (ID INTEGER PRIMARY KEY, [Type] TEXT COLLATE NOCASE,
-  Reference TEXT COLLATE NOCASE, tCHa REAL, tCO2Ha REAL, MillAssessmentId INTEGER);
+  Reference TEXT COLLATE NOCASE, tCHa DOUBLE, tCO2Ha DOUBLE, MillAssessmentId INTEGER);
 CREATE TABLE T_GHG_CustomValuePreviousLandUseCategory (CustomID INTEGER PRIMARY KEY, MillID INTEGER, ID INTEGER,
-  Reference TEXT COLLATE NOCASE, tCHa REAL, tCO2Ha REAL);
+  Reference TEXT COLLATE NOCASE, tCHa DOUBLE, tCO2Ha DOUBLE);
 CREATE TABLE T_GHG_DefaultValueProfile (ProfileID INTEGER PRIMARY KEY, ProfileName TEXT COLLATE NOCASE,
   Criteria TEXT COLLATE NOCASE, SourceReference TEXT COLLATE NOCASE);
 CREATE TABLE T_GHG_DefaultValueProfileForAdmin (ProfileID INTEGER PRIMARY KEY, ProfileName TEXT COLLATE NOCASE,
@@ -223,18 +225,18 @@ CREATE TABLE T_GHG_DefaultValueProfileForAdmin (ProfileID INTEGER PRIMARY KEY, P
 CREATE TABLE T_GHG_CustomValueProfile (ProfileID INTEGER PRIMARY KEY, MillID INTEGER, ProfileName TEXT COLLATE NOCASE,
   Criteria TEXT COLLATE NOCASE, SourceReference TEXT COLLATE NOCASE);
 CREATE TABLE T_GHG_DefaultValueCropProfile (ID INTEGER PRIMARY KEY, ProfileID INTEGER, PlantingYear INTEGER,
-  PalmRoots REAL, GroundCover REAL, FrontPiles REAL, PalmLitter REAL, BiomassPerHaYear REAL, CO2ePerHaYear REAL,
-  tBiomassHaYear25Avg REAL, tCO2eHaYear25Avg REAL);
+  PalmRoots DOUBLE, GroundCover DOUBLE, FrontPiles DOUBLE, PalmLitter DOUBLE, BiomassPerHaYear DOUBLE, CO2ePerHaYear DOUBLE,
+  tBiomassHaYear25Avg DOUBLE, tCO2eHaYear25Avg DOUBLE);
 CREATE TABLE T_GHG_DefaultValueCropProfileForAdmin (ID INTEGER PRIMARY KEY, ProfileID INTEGER, PlantingYear INTEGER,
-  PalmRoots REAL, GroundCover REAL, FrontPiles REAL, PalmLitter REAL, BiomassPerHaYear REAL, CO2ePerHaYear REAL,
-  tBiomassHaYear25Avg REAL, tCO2eHaYear25Avg REAL);
+  PalmRoots DOUBLE, GroundCover DOUBLE, FrontPiles DOUBLE, PalmLitter DOUBLE, BiomassPerHaYear DOUBLE, CO2ePerHaYear DOUBLE,
+  tBiomassHaYear25Avg DOUBLE, tCO2eHaYear25Avg DOUBLE);
 CREATE TABLE T_GHG_CustomValueCropProfile (ID INTEGER PRIMARY KEY, ProfileID INTEGER, PlantingYear INTEGER,
-  PalmRoots REAL, GroundCover REAL, FrontPiles REAL, PalmLitter REAL, BiomassPerHaYear REAL, CO2ePerHaYear REAL,
-  tBiomassHaYear25Avg REAL, tCO2eHaYear25Avg REAL, MillAssessmentId INTEGER);
+  PalmRoots DOUBLE, GroundCover DOUBLE, FrontPiles DOUBLE, PalmLitter DOUBLE, BiomassPerHaYear DOUBLE, CO2ePerHaYear DOUBLE,
+  tBiomassHaYear25Avg DOUBLE, tCO2eHaYear25Avg DOUBLE, MillAssessmentId INTEGER);
 CREATE TABLE T_GHG_DefaultValuePeat (ID INTEGER PRIMARY KEY AUTOINCREMENT, ParameterName TEXT COLLATE NOCASE,
-  DefaultDepthOfWater REAL, defValue REAL, Remarks TEXT COLLATE NOCASE, MillAssessmentId INTEGER, CreatedUserID INTEGER);
+  DefaultDepthOfWater DOUBLE, defValue DOUBLE, Remarks TEXT COLLATE NOCASE, MillAssessmentId INTEGER, CreatedUserID INTEGER);
 CREATE TABLE T_GHG_DefaultValuePeatForAdmin (ID INTEGER PRIMARY KEY AUTOINCREMENT, ParameterName TEXT COLLATE NOCASE,
-  DefaultDepthOfWater REAL, defValue REAL, Remarks TEXT COLLATE NOCASE, MillAssessmentId INTEGER, CreatedUserID INTEGER);
+  DefaultDepthOfWater DOUBLE, defValue DOUBLE, Remarks TEXT COLLATE NOCASE, MillAssessmentId INTEGER, CreatedUserID INTEGER);
 
 -- ===================== Rows the program must find already there =====================
 INSERT INTO settings (ID, auto_sync) VALUES (1, 0);

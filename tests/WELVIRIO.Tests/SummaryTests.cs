@@ -1,25 +1,409 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using GarveLin.Data.DataAccess;
+using GarveLin.Data.DataModel;
+using GarveLin.Data.DataService;
 using GarveLin.Data.Formula;
+using GarveLin.Data.ORMMapper;
+using GarveLin.Data.VirtualModel;
 using Xunit;
 
 namespace WELVIRIO.Tests
 {
     /// <summary>
-    /// Supplier and mill emission summaries and their calculation sheets (J51-J54).
+    /// Supplier and mill emission summaries and their calculation sheets (J51-J54). The WPF handlers
+    /// cannot run here, so each test makes the library calls they make, in their order. Seeded
+    /// defaults used below: sea/road transport 1, diesel 2.68 kg/l, GWP N2O 298, direct and both
+    /// indirect N2O factors 1, urea carbon 1, peat 60 cm x 0.91, profile 1 rows all 1 (TotalBiomass 4),
+    /// fertiliser UREA 46 %N / 1518 kg, AS 21 %N / 567 kg (run-off 30 %, volatilisation 10 %), every
+    /// mill default 1.
     /// </summary>
-    public class SummaryAllocationTests
+    [Collection("Database")]
+    public class SummaryTests
     {
+        const string Lang = "EN";
+        readonly SupplierService sup = new SupplierService();
+        readonly FFBSupplierFormula ffb = new FFBSupplierFormula();
+        readonly SummaryFinalMillFormula2 f2 = new SummaryFinalMillFormula2();
+        int millId, assessmentId, maId;
+
+        public SummaryTests()
+        {
+            TestDatabase.Create();
+        }
+
         [Fact]
         public void MillEmissionIsSharedOverProductsByMass()
         {
-            // The product grid and summary_emission_table1 take CPO/PK and PKO/PKE from these four
-            // calls (DataInputPage.11). Allocation by mass gives every product the same intensity:
-            // 8000 tCO2e over 1000 t FFB at OER 20 / KER 5 = 200 t CPO + 50 t PK -> 32 t/t;
+            // 8000 tCO2e over 1000 t FFB at OER 20 / KER 5 = 200 t CPO + 50 t PK -> 32 t/t each;
             // 95 tCO2e over 200 t kernel crushed at PKO 45 % / PKE 50 % = 90 t + 100 t -> 0.5 t/t.
-            var f = new SummaryFinalMillFormula2();
-            Assert.Equal(32, f.calculateCPO(8000, 0, 5, 20, 1000), 9);
-            Assert.Equal(32, f.calculatePK(8000, 0, 5, 20, 1000), 9);
-            Assert.Equal(0.5, f.calculatePKO(95, 50, 45, 200), 9);
-            Assert.Equal(0.5, f.calculatePKE(95, 50, 45, 200), 9);
+            Assert.Equal(32, f2.calculateCPO(8000, 0, 5, 20, 1000), 9);
+            Assert.Equal(32, f2.calculatePK(8000, 0, 5, 20, 1000), 9);
+            Assert.Equal(0.5, f2.calculatePKO(95, 50, 45, 200), 9);
+            Assert.Equal(0.5, f2.calculatePKE(95, 50, 45, 200), 9);
         }
+
+        [Fact]
+        public void SupplierSummaryIsWorkedOutAndSaved()
+        {
+            NewMill(1);
+            var a = EstateA();
+            var b = OutgrowerB();
+            SaveSupplierSummary(a.id, a.list);
+            SaveSupplierSummary(b.id, b.list);
+            // Estate A: total, per ha (150), per t FFB produced (500), allocated (400 / 500).
+            var expected = new double[,]
+            {
+                { 2112.11, 14.08, 4.22, 1689.69 },  // land conversion (100 x 500 + 50 x 1) / 25 x 1.055
+                { -150, -1, -0.3, -120 },           // crop sequestration -(100 + 50) ha x 1
+                { 56.07, 0.37, 0.11, 44.86 },       // (10 x (100 + 2 x 20 + 1518) + 4 x (140 + 567)) / 1000 + 10 x 1 x 44/12
+                { 149.72, 1, 0.3, 119.77 },         // N2O peat 20 ha x 16 x 1.57 x 298 / 1000
+                { 3563.22, 23.75, 7.13, 2850.58 },  // N2O fertiliser (10 x 46 + 4 x 21) x 10 x 1.57 x 1.4 x 298 / 1000
+                { 2.68, 0.02, 0.01, 2.14 },         // 1000 l x 2.68 / 1000
+                { 1092, 7.28, 2.18, 873.6 },        // peat oxidation 20 ha x 60 x 0.91
+                { -20, -0.13, -0.04, -16 },         // conservation -10 x 2
+                { 6805.8, 45.37, 13.61, 5444.64 },  // total
+            };
+            DataRow[] rows = new MillService().GetSummaryFFBBySupplierListID(a.list).Select("", "SummaryID");
+            Assert.Equal(9, rows.Length);
+            string[] cols = { "TotalEmission", "TotalEmissionPerHa", "TotalEmissionPerFFB", "TotalEmissionAllocated" };
+            for (int i = 0; i < 9; i++)
+            {
+                for (int c = 0; c < 4; c++)
+                    Assert.Equal(expected[i, c], D(rows[i][cols[c]]), 2);
+                Assert.Equal(150, D(rows[i]["PlantedHaAllocated"]));
+                Assert.Equal(500, D(rows[i]["FFBAllocated"]));
+            }
+            // Outgrower B, incomplete data: 0.5 x 200 t = 100, allocated 200 / 400 -> 50, stored as line 1.
+            DataRow bRow = new MillService().GetSummaryFFBBySupplierListID(b.list).Rows.Cast<DataRow>().Single();
+            Assert.Equal(new[] { 1, 100, 0, 0.5, 50, 0, 400 }, new[] { "SummaryID", "TotalEmission", "TotalEmissionPerHa", "TotalEmissionPerFFB", "TotalEmissionAllocated", "PlantedHaAllocated", "FFBAllocated" }.Select(n => D(bRow[n])));
+        }
+
+        [Fact]
+        public void SupplierCalculationSheetShowsTheSummaryFigures()
+        {
+            NewMill(1);
+            var a = EstateA();
+            int year = new AssessmentService().GetAssesmentYearById(assessmentId, millId);
+            // Planting grid: LUC per year (x 1.055 with 5.5 % other land use), mineral and peat ha.
+            DataRow[] plant = sup.GetPlantingDataCalculationSheet(year, a.list).Select();
+            Assert.Equal(new[] { 10, 500, 50000, 2000, 2110, 100, 0 }, new[] { "Age", "tCO2Ha", "TotaltCO2Ha", "tCO2HaPerYear", "tCO2HaPerYearIncludeOtherLand", "MineralHa", "PeatHa" }.Select(n => D(plant[0][n])));
+            Assert.Equal(new[] { 1, 2.11, 30, 20 }, new[] { "tCO2Ha", "tCO2HaPerYearIncludeOtherLand", "MineralHa", "PeatHa" }.Select(n => D(plant[1][n])));
+            // Fertiliser transport and manufacture: sea 100 km x 1, road 20 km x 1 x 2, plus material.
+            var dvp = new DefaultValuePlantationService();
+            var tm = sup.GetFertiliserCalculationSheet(a.list).Rows.Cast<DataRow>().Select(r => D(r["Value"]) * (D(r["SeaDistance"]) * D(dvp.GetValueByID(a.list, 1)) + D(r["LandDistance"]) * D(dvp.GetValueByID(a.list, 2)) * 2 + D(r["MaterialEmission"])) / 1000);
+            Assert.Equal(new[] { 16.58, 2.828 }, tm.Select(t => Math.Round(t, 3)));
+            Assert.Equal(3563.22, sup.GetFertiliserCalculationSheet2(a.list).Rows.Cast<DataRow>().Sum(r => D(r["Count4x"])), 2);
+            Assert.Equal(36.67, D(sup.GetFertiliserCalculationSheet3(a.list).Rows[0]["Count1X"]));
+            Assert.Equal(2.68, D(sup.GetFuelCalculationSheet(a.list).Rows[0]["TotaltCO2e"]), 6);
+            DataRow peat = sup.GetPeatManagementCalculationSheet(a.list).Rows.Cast<DataRow>().Single();
+            Assert.Equal(new[] { 20, 60, 54.6, 1092 }, new[] { "HaInPeat", "cm", "CO2Emission", "TotalCO2" }.Select(n => Math.Round(D(peat[n]), 6)));
+            Assert.Equal(149.72, D(sup.GetPeatN2O(a.list).Rows[0]["Count1"]));
+            int profile = int.Parse(sup.GetSequestrationProfile(a.list));
+            Assert.Equal(new[] { 50.0, 100 }, sup.GetCropSequestrationList(a.list, year, profile, millId).Rows.Cast<DataRow>().Select(r => D(r["TotalCO2ePerHaYear"])));
+            var cropSeq = new DefaultValueCropSequestrationService();
+            int shown = int.Parse(cropSeq.GetProfileSequestration(a.list).Rows[0]["SequestrationProfile"].ToString());
+            Assert.Equal("Default", cropSeq.GetProfileForCalcSheet(shown).Rows[0]["ProfileName"]);
+        }
+
+        [Fact]
+        public void MillSummarySavesItsTablesAndLines()
+        {
+            NewMill(1);
+            var a = EstateA();
+            var b = OutgrowerB();
+            SaveSupplierSummary(a.id, a.list);
+            SaveSupplierSummary(b.id, b.list);
+            MillInput(false, 100, 0, 0);
+            Dictionary<string, double> r = MillSummary();
+            // Lines: Own land conversion and N2O as allocated to the mill, outgrower B's single line 1.
+            Assert.Equal(new[] { 1689.69, 119.77, 2850.58, 5444.64, 50, 50 }, new[] { r["Own1"], r["Own4"], r["Own5"], r["OwnTotal"], r["3rd1"], r["3rdTotal"] }.Select(v => Math.Round(v, 2)));
+            // POME 600 t x 0.0131 x 100 % = 7.86 tCH4 x 22.25; diesel 5000 x 2.68 / 1000; grid 10000 x 1 / 1000;
+            // export -2000 / 1000; shell -100 x 1 / 1000; EFB -(50 % x 600 t x 0.1 MJ x 1 / 3.6 / 1000) -> -0.01.
+            Assert.Equal(new[] { 174.885, 13.4, 10, -2, -0.1, -0.01, 196.175 }, new[] { "POME", "Fuel", "Grid", "Export", "PKS", "EFB", "Credits" }.Select(n => Math.Round(r[n], 6)));
+            // Table 1: (5444.64 + 50 + 196.175) over 120 t CPO + 30 t PK = 37.94 t/t each; crusher
+            // 30 x 37.939 + 2.68 over 13.5 t PKO + 15 t PKE = 40.03 t/t each.
+            var save = new MillSummarySaveService();
+            SummaryMillData t = save.getTable1(maId);
+            Assert.Equal(new[] { 37.94, 37.94, 40.03, 40.03 }, new[] { t.sumEmmissionProductCPO, t.sumEmmissionProductPK, t.sumEmmissionProductPKO, t.sumEmmissionProductPKE });
+            // Table 2: 100 + 30 ha mineral, 20 ha peat, 10 ha forested, 150 ha planted, OER 20, KER 5.
+            Assert.Equal(new[] { 130, 20, 10, 150, 20, 5 }, new[] { t.oilPalmPlantedOnMineralSoil, t.oilPalmPlantedOnPeat, t.conservationAreaForested, t.totalOilPalmPlantedArea, t.oer, t.ker });
+            // Table 6: produced, supplied and the share supplied per supplier.
+            Assert.Equal(new[] { "Estate A 500 400 80", "Outgrower B 400 200 50" }, save.getTable6(maId).Select(s => s.supplierName + " " + s.ffbProductionByEstatePlantation + " " + s.ffbSupplierByEstatePlantation + " " + s.percentageOfFfbSuppliedByEstatePlantation));
+        }
+
+        // ---------------------------------------------------------------- input through the services
+
+        /// <summary>
+        /// MillPage save. A first mill (2016) takes assessment ids 1-9, so the 2020 assessment of the
+        /// mill under test has AssessmentID 5 and MillAssessmentID 10: ids that differ.
+        /// </summary>
+        void NewMill(int option)
+        {
+            var ms = new MillService();
+            foreach (int year in new[] { 2016, 2020 })
+            {
+                var m = new MillModel { MillID = ms.GetMaxMillID() + 1, MillName = "Mill " + year, GroupName = "G", AssessmentYear = year, PalmGHGOption = option, IsMill = 1, LastModifiedAt = DateTime.Now };
+                ms.InsertMill(m);
+                millId = m.MillID;
+            }
+            assessmentId = 5;
+            maId = ms.GetMillAssessment(millId, assessmentId).MillAssessmentID;
+        }
+
+        /// <summary>FFBSupplierInfoFormWindow save, then the FFB production save (DataInputPage.12).</summary>
+        (int id, int list) NewSupplier(string name, int type, double supplied, double produced)
+        {
+            var s = new SupplierModel { SupplierName = name, FFBSalesLicense = "", GroupName = "", MillAssessmentID = maId, Type = type, MillID = millId, SupplierProduction = supplied, SupplierID = sup.GetMaxSupplierID() + 1, AssessmentID = assessmentId, SupplierListID = sup.GetMaxSupplierListID() + 1 };
+            var crop = new FFBSupplierCropProductionModel { SupplierListID = s.SupplierListID, AssessmentID = assessmentId };
+            sup.InsertTableSupplier(s);
+            sup.InsertTableSupplierList(s);
+            sup.InsertTableSupplierProductionValue(s);
+            sup.InsertFFBCropProduction(crop);
+            crop.FFBCropProduction = supplied;
+            sup.UpdateFFBCropProduction(crop);
+            crop.FFBCropProduction = produced;
+            sup.UpdateFFBCropProduction(crop);
+            return (s.SupplierID, s.SupplierListID);
+        }
+
+        /// <summary>Planting data save (DataInputPage.7): peat setting 1 for every row.</summary>
+        void Plant(int list, string field, double ha, int year, long luc, double peat, double cons, int consType)
+        {
+            sup.InsertPlantingData(new FFBSupplierPlantingDataModel { PlantingDataID = sup.GetMaxPlantingDataID() + 1, SupplierListID = list, FieldID = field, GrossHa = ha + cons, ConservationHa = cons, ConservationType = consType, PlantedArea = ha, YearPlanted = year, PeatPercentage = peat, PreviousLU = luc, UserSelectedLUC = luc, MineralPercentage = 100 - peat, PeatDefaultValue = 1 });
+        }
+
+        /// <summary>
+        /// Estate A (Own): 400 t supplied of 500 t produced; F1 100 ha 2010 on user land use 101
+        /// (500 tCO2/ha), 10 ha forested; F2 50 ha 2015 on Forest (1), 40 % peat, 5 ha non-forested;
+        /// group-1 fertiliser 10 t UREA and 5 t AS (sea 100 km, road 20 km); 1000 l diesel; profile 1;
+        /// conservation 10 ha x 2.
+        /// </summary>
+        (int id, int list) EstateA()
+        {
+            new DefaultValuePreviousLUCService().InsertDefaultValuePreviousLUC(new DefaultValuePreviousLUCModel { ID = 101, Type = "Peat swamp", Reference = "", tCHa = 0, tCO2Ha = 500, MillAssessmentId = maId }, "GHG03");
+            var a = NewSupplier("Estate A", 1, 400, 500);
+            Plant(a.list, "F1", 100, 2010, 101, 0, 10, 1);
+            Plant(a.list, "F2", 50, 2015, 1, 40, 5, 2);
+            foreach (var (type, t) in new[] { (4m, 10.0), (1m, 5.0) })
+            {
+                sup.InsertFertiliserSource(new FFBSupplierFertiliserSourceModel { MillID = millId, FertiliserSourceName = "S" + type, ShippingDistance = 100, RoadTransportDistance = 20, SupplierListId = a.list });
+                var c = new FFBSupplierFertiliserConsumptionModel { FertiliserSourceID = sup.GetMaxFertiliserSourceID(), FertiliserConsumptionValue = t, FertiliserType = type, SupplierListID = a.list, AssessmentID = assessmentId, FertiliserGroupID = 1, FertiliserConsumptionID = sup.GetMaxFertiliserConsumptionID() + 1 };
+                sup.InsertFertiliserConsumption(c);
+                sup.InsertFertiliserConsumptionValue(c);
+            }
+            var fuel = new FFBSupplierFieldFuelModel { FieldFuelID = sup.GetMaxFieldFuelID() + 1, SupplierListID = a.list, FuelType = 3, AssessmentID = assessmentId, FieldFuelValue = 1000 };
+            sup.InsertFieldFuel(fuel);
+            sup.InsertFieldFuelValue(fuel);
+            sup.InsertCropSequestrationProfile(sup.GetMaxCropSequestrationID() + 1, a.list, 1);
+            sup.InsertConservation(sup.GetMaxConservationID() + 1, a.list, 10, 2);
+            return a;
+        }
+
+        /// <summary>Outgrower B: 200 t supplied of 400 t produced, incomplete data at 0.5 tCO2e/t FFB.</summary>
+        (int id, int list) OutgrowerB()
+        {
+            var b = NewSupplier("Outgrower B", 3, 200, 400);
+            sup.UpdateOutgrowerSupplier(new SupplierModel { SupplierListID = b.list, CompleteDatasetForOutgrower = 0, TotaltCO2etFFB = 0.5, DataSource = "survey" });
+            return b;
+        }
+
+        /// <summary>
+        /// Mill activity data as the mill tabs save it: 120 t CPO and 30 t PK; a kernel crusher taking
+        /// 30 t own kernel to 13.5 t PKO and 15 t PKE; 10000 kWh imported, 2000 kWh exported; 5000 l
+        /// mill diesel, 1000 l crusher diesel; 100 t shell sold; EFB 50 % sold, 30 % to the field;
+        /// 100 t compost at 2 %N; POME either estimated ("No": pond/flare/electricity shares) or
+        /// measured ("Yes": 500 t, COD 60000 -> 10000 mg/l).
+        /// </summary>
+        void MillInput(bool measured, double pond, double flare, double electricity)
+        {
+            var prod = new MillInputProductionService();
+            foreach (var (id, v) in new[] { (1, 120.0), (2, 30.0) })
+            {
+                prod.DeleteProductionValue(maId, id);
+                prod.InsertProductionValue(new MillInputProductionModel { MillAssessmentID = maId, ID = id, Value = v });
+            }
+            var pkc = new MillInputPKCrushingService();
+            MillInputPKCrushingModel last = null;
+            foreach (var (id, v) in new[] { (2, 30.0), (4, 0.0), (5, 0.0), (7, 13.5), (9, 15.0) })
+                pkc.InsertPKCrushingValue(last = new MillInputPKCrushingModel { ID = id, MillAssessmentID = maId, Value = v, Status = 1 });
+            pkc.InsertStatusPKCrushing(last);
+            foreach (var (id, v) in new[] { (1, 10000.0), (2, 2000.0) })
+                new MillInputElectricityService().InsertElectricityValue(new MillInputElectricityModel { ID = id, MillAssessmentID = maId, Value = v });
+            var fuel = new MillInputMillFuelService();
+            foreach (var (desc, v) in new[] { (1, 5000.0), (2, 1000.0) })
+                fuel.InsertMillFuelValues(new MillInputMillFuelModel { MillFuelID = fuel.GetMaxMillFuelID(), DescID = desc, TypeID = 3, Value = v, MillAssessmentID = maId });
+            new MillInputPKSService().InsertPKSValue(new MillInputPKSModel { ID = 2, MillAssessmentID = maId, Value = 100 });
+            var efb = new MillInputEFBService();
+            efb.DeleteEFBValue(maId);
+            foreach (var m in efb.GetEFBValueAsList(maId))
+                efb.InsertEFBValue(new MillInputEFBModel { ID = m.ID, MillAssessmentID = maId, Value = m.ID == 2 ? 50 : m.ID == 3 ? 30 : 0 });
+            foreach (var (id, v) in new[] { (1, 100.0), (2, 2.0) })
+                new MillInputCompostService().InsertCompostValue(new MillInputCompostModel { ID = id, MillAssessmentID = maId, Value = v });
+            // POME tab save (DataInputPage.4): boxes 2-6 and 11, COD removed as ID 10, tonnage as ID 12.
+            var pf = new MillInputPOMEFormula();
+            double ffbSum = new MillInputFFBService().GetFFBValue(maId).Rows.Cast<DataRow>().Sum(r => D(r["SupplierProduction"]));
+            var pome = new Dictionary<int, double> { [2] = 0, [3] = 100, [4] = pond, [5] = flare, [6] = electricity, [13] = 0 };
+            if (measured)
+            {
+                pome[1] = 500; pome[8] = 60000; pome[9] = 10000;
+            }
+            pome[10] = pf.COD_Removed_During_Digestion(measured ? 60000 : 0, measured ? 10000 : 0);
+            pome[12] = measured ? 500 : pf.POME_t_yearNo(ffbSum, MillDefaults()[1]);
+            var ps = new MillInputPOMEService();
+            foreach (var kv in pome)
+                ps.InsertPOMEValue(new MillInputPOMEModel { ID = kv.Key, Value = kv.Value, MillAssessmentID = maId });
+            ps.InsertStatusPOME(new MillInputPOMEModel { MillAssessmentID = maId, Status = measured ? 1 : 0 });
+        }
+
+        // ---------------------------------------------------------------- the program's chains
+
+        /// <summary>
+        /// SupplierSummarySaver.saveSupplierSummaryata for one supplier list (the same computation as
+        /// DataInputPage.9 tbItmS9_Selected): the summary rows, stored as T_GHG_FFBSummary 1..9.
+        /// </summary>
+        void SaveSupplierSummary(int supplierId, int list)
+        {
+            DataRow supplierRow = sup.GetSupplierBySupplierId(supplierId).Rows[0];
+            double supplied = sup.GetFFBProductionValue(supplierId);
+            int year = int.Parse(supplierRow["AssessmentYear"].ToString());
+            List<SupplierPlantingDataVM> planting = PlantingDataMapper.Convert2(sup.GetPlantingDataBySupplierList(list));
+            SupplierModel model = sup.GetDataSupplierByIDAsObject(supplierId, millId);
+            int cropYear = new AssessmentService().GetAssesmentYearById(int.Parse(supplierRow["AssessmentID"].ToString()), millId);
+            int option = int.Parse(new MillService().GetMillDetailByID(millId, year)["PalmGHGOption"].ToString());
+            DataTable crop = sup.GetFFBCropProduction(list);
+            double produced = crop.Rows.Count > 0 ? double.Parse(crop.Rows[0]["FFBCropProduction"].ToString()) : 0;
+            double ha = model.CompleteDatasetForOutgrower != 0 ? planting.Sum(p => p.PlantedArea) : 0;
+            double share = ffb.AllocatedPercent(supplied, produced);
+            var rows = new List<double>();
+            if (model.CompleteDatasetForOutgrower != 0)
+            {
+                double lc = ffb.LandConversion(option, list, 25, year), cs = ffb.CropSequestration(cropYear, list, millId), fe = ffb.FertiliserMineralManufactureTransport(list);
+                double n2o = ffb.N2OFertiliserMineralApplication(list), n2oPeat = ffb.N2OFertiliserMineralApplicationForPeat(list), n2oFert = ffb.N2OFertiliserMineralApplicationForFertilizer(list);
+                double fu = ffb.FuelConsumption(list), po = ffb.PeatOxidation(list), sq = ffb.SequestrationInConservationArea(list);
+                rows.AddRange(new[] { lc, cs, fe, n2oPeat, n2oFert, fu, po, sq, ffb.TotalEmission(lc, cs, fe, n2o, fu, po, sq) });
+            }
+            else
+            {
+                rows.Add(model.TotaltCO2etFFB * supplied);
+            }
+            bool full = model.CompleteDatasetForOutgrower != 0;
+            sup.DeleteSummary(list);
+            for (int i = 0; i < rows.Count; i++)
+            {
+                double t = rows[i];
+                sup.InsertSummary(new FFBSummaryModel { FFBSummaryID = sup.GetMaxFFBSummaryID() + 1, SupplierListID = list, SummaryID = i + 1, TotalEmission = Math.Round(t, 2), TotalEmissionPerHa = full ? Math.Round(ffb.TotalEmissionPerHa(t, ha), 2) : 0, TotalEmissionPerFFB = Math.Round(full ? ffb.TotalEmissionPerFFBProduced(t, produced) : model.TotaltCO2etFFB, 2), TotalEmissionAllocated = Math.Round(ffb.TotalEmissionAllocated(t, share), 2), PlantedHaAllocated = ha, FFBAllocated = produced });
+            }
+        }
+
+        /// <summary>DataInputPage.12 getMillEFBGridData: EFB rows with IDs 1, 6 and 9 worked out, 7 and 8 left out.</summary>
+        List<MillInputEFBModel> EfbGrid()
+        {
+            var d = MillDefaults();
+            var f = new MillInputEFBFormula();
+            double efb = Math.Round(f.SumOfEFB(FfbProcessed(), d[4]), 2), energy = Math.Round(f.EnergyProduction(d[13], d[14], d[15]), 2), sold = 0;
+            var grid = new List<MillInputEFBModel>();
+            foreach (MillInputEFBModel m in new MillInputEFBService().GetEFBValueAsList(maId))
+            {
+                if (m.ID == 1) m.DescriptionValue = efb;
+                if (m.ID == 2) sold = m.DescriptionValue;
+                if (m.ID == 6) m.DescriptionValue = energy;
+                if (m.ID == 9) m.DescriptionValue = Math.Round(f.EFBCredit(sold, efb, energy, d[12]), 2);
+                if (m.ID != 7 && m.ID != 8) grid.Add(m);
+            }
+            return grid;
+        }
+
+        /// <summary>DataInputPage.10 loadPOMEDataCalc: tCH4 from pond, capture for electricity and flaring, times 22.25.</summary>
+        double PomeCO2e()
+        {
+            DataTable p = new MillInputPOMEService().GetPOMEValueByMillID(maId);
+            Func<int, double> v = i => D(p.Rows[i]["DescriptionValue"]);
+            bool measured = p.Rows[0]["Status"].ToString() == "1";
+            var pf = new MillInputPOMEFormula();
+            double k = measured ? v(0) * Math.Round(pf.COD_Removed_During_Digestion(v(7), v(8)), 2) * 0.8 * 0.25 * 0.89 : v(11) * 0.0131;
+            var rows = new[] { v(3), 0.104 * v(5), 0.189 * v(4) }.Select(share => new MillSummaryCH4EmissionVM { CH4Emission = Math.Round(k * share / 100, 2) });
+            return pf.ch4TotalEmission(rows.ToList()) * 22.25;
+        }
+
+        /// <summary>
+        /// DataInputPage.9 tbItmSummary_Selected: DataInputPage.11 loadMillSummaryEmissionData
+        /// (product intensities, table 1, credit lines), then DataInputPage.12
+        /// loadMillSummaryEmissionInformationData (tables 6 and 2). Its first step, manualPomeSaver
+        /// (DataInputPage.5), stores again the POME figures saved by MillInput, so it is left out.
+        /// </summary>
+        Dictionary<string, double> MillSummary()
+        {
+            List<MillInputEFBModel> efbGrid = EfbGrid();
+            var d = MillDefaults();
+            double ffbT = FfbProcessed(), mpob;
+            List<MillExtractionVM> production = new MillInputProductionService().GetProductionValueAsList(maId);
+            try { mpob = efbGrid[6].DescriptionValue; } catch (Exception) { mpob = 2.0; }
+            double e = PomeCO2e();
+            var x = new MillInputExtractionFormula();
+            double oer = x.ExtractionRate(production[0].DescriptionValue, ffbT), ker = x.ExtractionRate(production[1].DescriptionValue, ffbT);
+            double pomeT = new MillInputPOMEFormula().POME_t_yearNo(ffbT, d[1]), efbT = Math.Round(new MillInputEFBFormula().SumOfEFB(ffbT, d[4]), 2);
+            string year = new AssessmentService().GetAssesmentYearById(assessmentId, millId).ToString();
+            var r = new Dictionary<string, double>();
+            foreach (string c in new[] { "1", "3", "6", "7", "2", "8" })
+            {
+                r["Own" + c] = f2.cal_field_emission_tco2e2("Own", c, maId);
+                r["Group" + c] = f2.cal_field_emission_tco2e("Group", c, maId);
+                r["3rd" + c] = f2.cal_field_emission_tco2e2("3rd Party", c, maId);
+            }
+            foreach (int c in new[] { 4, 5 })
+            {
+                r["Own" + c] = f2.getTotalN2OFertiliser2PeatFert("Own", millId, maId, Lang, year, pomeT, efbT, assessmentId, c);
+                r["Group" + c] = f2.getTotalN2OFertiliserPeatFert("Group", millId, maId, Lang, year, pomeT, efbT, assessmentId, c);
+                r["3rd" + c] = f2.getTotalN2OFertiliser2PeatFert("3rd Party", millId, maId, Lang, year, pomeT, efbT, assessmentId, c);
+            }
+            double own = r.Where(kv => kv.Key.StartsWith("Own")).Sum(kv => kv.Value), group = r.Where(kv => kv.Key.StartsWith("Group")).Sum(kv => kv.Value);
+            double g3 = D(new MillService().GetSumHaSumFFBByMillAssessmentAndSupplierType(maId, 3).Rows[0]["TotalEmissionAllocated"]);
+            r["POME"] = e;
+            r["Fuel"] = f2.cal_dieseltco2e(maId, Lang, millId);
+            r["Grid"] = -f2.cal_imported_electricitytco2e(millId, maId, Lang);
+            r["Export"] = -f2.cal_mill_electricitytco2e(millId, maId, Lang);
+            r["PKS"] = -f2.cal_shell_credittco2e(millId, maId, Lang);
+            double mill = f2.Total_tco2e_MillEmissionCredits(e, r["Fuel"], r["Grid"], r["Export"], r["PKS"], f2.cal_efbpower_credittco2e(mpob));
+            DataTable pk = new MillInputPKCrushingService().GetPKCrushingValueByMillID(maId);
+            var pkf = new MillInputPKCrushingFormula();
+            double crushed = pkf.TotalPKCrushed(D(pk.Rows[1]["DescriptionValue"]), D(pk.Rows[3]["DescriptionValue"]));
+            double pkoRate = pkf.ExtractionRate(D(pk.Rows[6]["DescriptionValue"]), crushed), pkeRate = pkf.ExtractionRate(D(pk.Rows[8]["DescriptionValue"]), crushed);
+            double total = own + group + g3 + mill;
+            double cpo = f2.calculateCPO(total, mill, ker, oer, ffbT), pkI = f2.calculatePK(total, mill, ker, oer, ffbT);
+            double crusher = f2.Sum_Of_Emission_PK_Crusher(f2._pkFromOwnMill(pkI, maId), f2._pkFromOtherSource(maId), f2._millFuelConsumption(maId, millId, Lang));
+            double pko = f2.calculatePKO(crusher, pkeRate, pkoRate, Math.Round(crushed, 2)), pke = f2.calculatePKE(crusher, pkeRate, pkoRate, Math.Round(crushed, 2));
+            var save = new MillSummarySaveService();
+            save.InsertTable1(new MillSummaryTable1 { cpo = Math.Round(cpo, 2), pk = Math.Round(pkI, 2), pko = Math.Round(pko, 2), pke = double.IsInfinity(pke) ? 0 : Math.Round(pke, 2), mill_assessment_id = maId });
+            // loadMillSummaryEmissionCredits: the EFB line is entry 6 of the EFB grid again.
+            r["EFB"] = f2.cal_efbpower_credittco2e(EfbGrid()[6].DescriptionValue);
+            r["Credits"] = f2.Total_tco2e_MillEmissionCredits(e, r["Fuel"], r["Grid"], r["Export"], r["PKS"], r["EFB"]);
+            r["OwnTotal"] = own;
+            r["3rdTotal"] = g3;
+            // loadMillSummaryEmissionInformationData with loadMIllSummaryFfbData
+            var t6 = new List<MillSummaryFFBDataVM>();
+            foreach (DataRow row in sup.GetSupplierMainDataByMillAssessment(maId).Rows)
+                t6.Add(new MillSummaryFFBDataVM { index = t6.Count + 1, supplierName = row["SupplierName"].ToString(), productionByPlantation = D(row["FFBCropProduction"]), ffbSuppliedByPlantation = D(row["SupplierProduction"]), percentOfFFBSuppliedByPlantation = Math.Round(D(row["percentOfFFBSuppliedByPlantation"]), 2), millAssessmentId = maId });
+            save.InsertTable6(t6, maId);
+            double planted = 0, cons = 0;
+            foreach (DataRow row in new MillInputFFBService().GetFFBValue(maId).Rows)
+                foreach (DataRow p in sup.GetPlantingDataList(int.Parse(row["SupplierListID"].ToString()), int.Parse(year)).Rows)
+                {
+                    planted += D(p["PlantedArea"]);
+                    cons += D(p["ConservationHa"]);
+                }
+            var vm = sup.GetListSupplierAsList(maId).SelectMany(g => PlantingDataMapper.Convert2(sup.GetPlantingDataBySupplierList(g.SupplierListId))).ToList();
+            save.InsertTable2(new MillSummaryTable2 { oil_palm_planted_on_mineral = Math.Round(vm.Sum(v => v.PlantedArea * v.pMineral / 100), 2), oil_palm_planted_on_peat = Math.Round(vm.Sum(v => v.PlantedArea * v.pPeat / 100), 2), conservtion_forested = Math.Round(vm.Where(v => v.ConservationType == 1).Sum(v => v.ConservationHa), 2), conservation_non_forested = Math.Round(vm.Where(v => v.ConservationType != 1).Sum(v => v.ConservationHa), 2), total_planted_area = Math.Round(planted, 2), conservation_area = Math.Round(cons, 2), oer = Math.Round(oer, 2), ker = Math.Round(ker, 2), mill_assessment_id = maId });
+            return r;
+        }
+
+        static double D(object o) => double.TryParse(o.ToString(), out double v) ? v : 0;
+
+        Dictionary<int, double> MillDefaults() => new DefaultValueMillService().GetDefaultValueMillForUser(millId, Lang, maId).Rows.Cast<DataRow>()
+            .ToDictionary(r => int.Parse(r["ID"].ToString()), r => D(r["CustomValue"].ToString() == "" ? r["DefaultValue"] : r["CustomValue"]));
+
+        double FfbProcessed() => D(new MillInputFFBService().GetFFBValueTotal(maId).Rows[0]["totalFfbProcessed"]);
     }
 }

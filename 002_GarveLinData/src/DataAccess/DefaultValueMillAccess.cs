@@ -89,11 +89,11 @@ namespace GarveLin.Data.DataAccess
                 oda.SelectCommand.Connection = new OleDbConnection(base.ConnectionString);
                 oda.SelectCommand.CommandType = CommandType.Text;
                 oda.SelectCommand.CommandText = DefaultValueScript.sqlGetDefaultValueMillForUser;
-                // These three are bound in this order (MillID, MillAssessmentID, LanguageCode)
-                // whatever their names. Reordering them without reordering the script's
-                // placeholders silently swaps the values.
-                oda.SelectCommand.Parameters.AddWithValue("@MillID", MillID);
+                // Bound by position in the order the script first names them: @millAssessmentID
+                // (the saleofEFB subquery, used again in the custom filter), @MillID, then
+                // @LanguageCode.
                 oda.SelectCommand.Parameters.AddWithValue("@MillAssessmentID", MillAssessmentID);
+                oda.SelectCommand.Parameters.AddWithValue("@MillID", MillID);
                 oda.SelectCommand.Parameters.AddWithValue("@LanguageCode", LanguageCode);
                 oda.Fill(dtable);
                 return dtable;

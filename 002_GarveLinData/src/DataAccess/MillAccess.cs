@@ -723,6 +723,7 @@ namespace GarveLin.Data.DataAccess
                 command.Connection = new OleDbConnection(ConnectionString);
                 command.CommandType = CommandType.Text;
                 command.CommandText = MillScript.sqlUpdateMillAssessment;                
+                command.Parameters.AddWithValue("@AssessmentYear", millModel.AssessmentYear);
                 command.Parameters.AddWithValue("@AssessmentStatus", millModel.AssessmentStatus);
                 command.Parameters.AddWithValue("@MillAssessmentID", millModel.MillAssessmentID);
                 

@@ -125,7 +125,7 @@ namespace GarveLin.Data.Formula
             var avgBiomassPerHa = double.Parse(cropSeqService.GetCropDetailByProfileForUser(sequestrationProfileByUser).Rows[24]["TotalBiomass"].ToString() );
             // Biomass to CO2: half is carbon, times 44/12, e.g. 100 t gives 183.33 t CO2.
             var avgBiomassPerHaToCO2 = avgBiomassPerHa * 0.5 * 44 / 12;
-            double avgCO2HaDuringFirstRotation = 234.043333;
+            double avgCO2HaDuringFirstRotation = avgBiomassPerHaToCO2;
             double otherLanduse = 0;
             double presults = 0;
             // Unlike landConversionFormularNew, values across all supplier rows are added
@@ -155,8 +155,8 @@ namespace GarveLin.Data.Formula
                 {
                     if (int.Parse(drDefaultValue["Age"].ToString()) < 26)
                     {
-                        // Replanting on oil palm uses the fixed first-rotation stock instead of
-                        // the block's own value.
+                        // Replanting on oil palm uses the profile's first-rotation stock instead
+                        // of the block's own value.
                         if (drDefaultValue["PreviousLUName"].ToString() == "Oil Palm")
                         {
                             bb = avgCO2HaDuringFirstRotation * getDouble(drDefaultValue["PlantedArea"]);

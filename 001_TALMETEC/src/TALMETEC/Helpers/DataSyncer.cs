@@ -588,7 +588,7 @@ namespace TALMETEC.Helpers
                         Console.WriteLine(jsonData.ToString());
                         var jsonSize = (jsonData.ToString().Length * 2);
                         Console.WriteLine(jsonSize);
-                        if (jsonSize.ToString() != Application.Current.Properties[Constants.CURRENT_PUSH_JSON_SIZE].ToString())
+                        if (jsonSize.ToString() != Application.Current.Properties[Constants.CURRENT_PUSH_JSON_SIZE]?.ToString())
                         {
                             var token = _getToken(userService[0].login, userService[0].randomPassword);
                             if (token != "")
@@ -661,7 +661,7 @@ namespace TALMETEC.Helpers
             try
             {
                 HttpClient client = new HttpClient();
-                client.BaseAddress = new Uri("http://connectivity-check.example/");
+                client.BaseAddress = new Uri(System.Configuration.ConfigurationManager.AppSettings["ConnectivityCheckUrl"] ?? "http://connectivity-check.example/");
                 client.DefaultRequestHeaders.Accept.Add(
                     new MediaTypeWithQualityHeaderValue("application/json")); //ACCEPT header
                 HttpResponseMessage response = client.GetAsync("/zenberel-data").Result;

@@ -430,17 +430,17 @@ namespace TALMETEC.View
             }
 
             // Once any row exists, at least nine are needed, because Rows[1] to Rows[8] are read.
-            // Row n fills txtMillPkc(n+1) from column 1, and Rows[0] only supplies the Status
-            // shown by the radios.
-            if (valOfPkCrushing.Rows.Count > 0 && valOfPkCrushing.Rows[1][1] != null && valOfPkCrushing.Rows[1][1].ToString() != "")
+            // Row n fills txtMillPkc(n+1) from its DescriptionValue, and Rows[0] only supplies the
+            // Status shown by the radios.
+            if (valOfPkCrushing.Rows.Count > 0 && valOfPkCrushing.Rows[1]["DescriptionValue"] != null && valOfPkCrushing.Rows[1]["DescriptionValue"].ToString() != "")
             {
                 // Marks that stored values exist, so saving deletes them before inserting.
                 this.isMillPKCrushingEdit = true;
-                txtMillPkc2.Text = valOfPkCrushing.Rows[1][1] != null ? valOfPkCrushing.Rows[1][1].ToString() : "";
-                txtMillPkc4.Text = valOfPkCrushing.Rows[3][1] != null ? valOfPkCrushing.Rows[3][1].ToString() : "";
-                txtMillPkc5.Text = valOfPkCrushing.Rows[4][1] != null ? valOfPkCrushing.Rows[4][1].ToString() : "";
-                txtMillPkc7.Text = valOfPkCrushing.Rows[6][1] != null ? valOfPkCrushing.Rows[6][1].ToString() : "";
-                txtMillPkc9.Text = valOfPkCrushing.Rows[8][1] != null ? valOfPkCrushing.Rows[8][1].ToString() : "";
+                txtMillPkc2.Text = valOfPkCrushing.Rows[1]["DescriptionValue"] != null ? valOfPkCrushing.Rows[1]["DescriptionValue"].ToString() : "";
+                txtMillPkc4.Text = valOfPkCrushing.Rows[3]["DescriptionValue"] != null ? valOfPkCrushing.Rows[3]["DescriptionValue"].ToString() : "";
+                txtMillPkc5.Text = valOfPkCrushing.Rows[4]["DescriptionValue"] != null ? valOfPkCrushing.Rows[4]["DescriptionValue"].ToString() : "";
+                txtMillPkc7.Text = valOfPkCrushing.Rows[6]["DescriptionValue"] != null ? valOfPkCrushing.Rows[6]["DescriptionValue"].ToString() : "";
+                txtMillPkc9.Text = valOfPkCrushing.Rows[8]["DescriptionValue"] != null ? valOfPkCrushing.Rows[8]["DescriptionValue"].ToString() : "";
                 // Derived fields are recalculated rather than read, in the same order as the key
                 // handlers.
                 this.updateMillOwnPkCrushed();
@@ -621,6 +621,9 @@ namespace TALMETEC.View
         private void BtnPKCrushingSave_Click(object sender, RoutedEventArgs e)
         {
             bool canSave = true;
+            // A stored status row means an earlier save (this visit or before, Yes or No), so its
+            // values are replaced and its status updated rather than added a second time.
+            this.isMillPKCrushingEdit = this.millInputPKCrushingService.CheckingMillPKCrushingStatus(millAssessmentModel.MillAssessmentID).Rows.Count > 0;
             if (millOperateKernalCrusher)
             {
                 // The PKO and PKE rates together may not exceed 100. For example, 45 and 50 give
@@ -652,8 +655,8 @@ namespace TALMETEC.View
                         }
 
                         TextBox txt = (TextBox)FindName("txtMillPkc" + i);
-                        // A non-numeric field blocks the success message, but the fields before it
-                        // have already been inserted by then.
+                        // A non-numeric field blocks the success message; the fields inserted before
+                        // it are removed again below.
                         if (Validator.isNumaric(txt.Text))
                         {
                             this.millInputPKCrushingModel = new MillInputPKCrushingModel
@@ -690,7 +693,7 @@ namespace TALMETEC.View
                     }
                     else
                     {
-                        this.millInputPKCrushingService.DeletePKCrushingValue(millInputPKCrushingModel);
+                        this.millInputPKCrushingService.DeletePKCrushingValue(new MillInputPKCrushingModel { MillAssessmentID = millAssessmentModel.MillAssessmentID });
                         Xceed.Wpf.Toolkit.MessageBox.Show(languageTranslationService.TranslateString("Records were not saved as some Invalid Number format found"));
                     }
                 }

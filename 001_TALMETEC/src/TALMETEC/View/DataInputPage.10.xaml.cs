@@ -16,10 +16,7 @@ namespace TALMETEC.View
     /// </summary>
     public partial class DataInputPage : Page
     {
-        MillAssessmentModel millAssessmentModel;
         MillInputPOMEService millInputPOMEService;
-        MillInputFFBService millInputFFBService;
-        MillInputPOMEFormula millInputPOMEFormula;
         /// <summary>
         /// Estimates yearly methane from POME and returns it scaled by 22.25. dataPOME is read by
         /// fixed row position, so it must hold at least 13 rows in the expected order, or an index

@@ -620,11 +620,12 @@ namespace TALMETEC.View
             //get comments for specific mill data item
             var id = Converters.getIntValue(toggleButton.Tag);
 
-            //Use for test only
-            List<UserCommentVM> commentsList = new List<UserCommentVM>() {
-                new UserCommentVM() {UserId = 1, UserComment = "this is a test comment by the auditor",UserName = "Jordan Lee"},
-                 new UserCommentVM() { UserId = 1, UserComment = "this is a test comment by the mill user",UserName = "Sam Taylor" }
-            };
+            // Comments saved for this field: the tab's constant, indexed by the row ID in Tag.
+            List<UserCommentVM> commentsList = new List<UserCommentVM>();
+            foreach (UserCommentModel item in userComments.getByMillAssessmentAndConstantAndIndex(millAssessmentModel.MillAssessmentID, Constants.MILL_EXTRACTION_TAB, id))
+            {
+                commentsList.Add(new UserCommentVM() { UserId = item.created_by_id, UserComment = item.jhi_comment, UserName = item.user_name });
+            }
             GrdMillExtractionCommentPopup.IsOpen = true;
             MillDataCommentItemsControl.ItemsSource = commentsList;
 
@@ -660,11 +661,12 @@ namespace TALMETEC.View
             //get comments for specific mill data item
             var id = Converters.getIntValue(toggleButton.Tag);
 
-            //Use for test only
-            List<UserCommentVM> commentsList = new List<UserCommentVM>() {
-                new UserCommentVM() {UserId = 1, UserComment = "this is a test comment by the auditor",UserName = "Jordan Lee"},
-                 new UserCommentVM() { UserId = 1, UserComment = "this is a test comment by the mill user",UserName = "Sam Taylor" }
-            };
+            // Comments saved for this field: the tab's constant, indexed by the row ID in Tag.
+            List<UserCommentVM> commentsList = new List<UserCommentVM>();
+            foreach (UserCommentModel item in userComments.getByMillAssessmentAndConstantAndIndex(millAssessmentModel.MillAssessmentID, Constants.MILL_ELETRICITY_TAB, id))
+            {
+                commentsList.Add(new UserCommentVM() { UserId = item.created_by_id, UserComment = item.jhi_comment, UserName = item.user_name });
+            }
             GrdMillExtractionCommentPopup.IsOpen = true;
             MillDataCommentItemsControl.ItemsSource = commentsList;
         }
@@ -687,11 +689,12 @@ namespace TALMETEC.View
             //get comments for specific mill data item
             var id = Converters.getIntValue(toggleButton.Tag);
 
-            //Use for test only
-            List<UserCommentVM> commentsList = new List<UserCommentVM>() {
-                new UserCommentVM() {UserId = 1, UserComment = "this is a test comment by the auditor",UserName = "Jordan Lee"},
-                 new UserCommentVM() { UserId = 1, UserComment = "this is a test comment by the mill user",UserName = "Sam Taylor" }
-            };
+            // Comments saved for this field: the tab's constant, indexed by the row ID in Tag.
+            List<UserCommentVM> commentsList = new List<UserCommentVM>();
+            foreach (UserCommentModel item in userComments.getByMillAssessmentAndConstantAndIndex(millAssessmentModel.MillAssessmentID, Constants.MILL_MILL_FUEL_TAB, id))
+            {
+                commentsList.Add(new UserCommentVM() { UserId = item.created_by_id, UserComment = item.jhi_comment, UserName = item.user_name });
+            }
             GrdMillExtractionCommentPopup.IsOpen = true;
             MillDataCommentItemsControl.ItemsSource = commentsList;
         }
@@ -713,11 +716,12 @@ namespace TALMETEC.View
             //get comments for specific mill data item
             var id = Converters.getIntValue(toggleButton.Tag);
 
-            //Use for test only
-            List<UserCommentVM> commentsList = new List<UserCommentVM>() {
-                new UserCommentVM() {UserId = 1, UserComment = "this is a test comment by the auditor",UserName = "Jordan Lee"},
-                 new UserCommentVM() { UserId = 1, UserComment = "this is a test comment by the mill user",UserName = "Sam Taylor" }
-            };
+            // Comments saved for this field: the tab's constant, indexed by the row ID in Tag.
+            List<UserCommentVM> commentsList = new List<UserCommentVM>();
+            foreach (UserCommentModel item in userComments.getByMillAssessmentAndConstantAndIndex(millAssessmentModel.MillAssessmentID, Constants.MILL_EFB_TAB, id))
+            {
+                commentsList.Add(new UserCommentVM() { UserId = item.created_by_id, UserComment = item.jhi_comment, UserName = item.user_name });
+            }
             GrdMillExtractionCommentPopup.IsOpen = true;
             MillDataCommentItemsControl.ItemsSource = commentsList;
         }

@@ -82,21 +82,22 @@ namespace TALMETEC.View
             }
 
 
-            // Values are read by row position, so the result needs at least 12 rows. Row 6 is not
-            // shown in any box; boxes 7 onward read rows 7 to 11.
-            txtMillPome1.Text = dt.Rows[0][1] != null ? dt.Rows[0][1].ToString() : "";
+            // Values are read by row position, so the result needs at least 12 rows; each row's
+            // value is its DescriptionValue. Row 6 is not shown in any box; boxes 7 onward read
+            // rows 7 to 11.
+            txtMillPome1.Text = dt.Rows[0]["DescriptionValue"] != null ? dt.Rows[0]["DescriptionValue"].ToString() : "";
             radioPomeYes.IsChecked = millIsAvailable;
             radioPomeNo.IsChecked = !radioPomeYes.IsChecked;
-            txtMillPome2.Text = dt.Rows[1][1].getDoubleValue().ToString();
-            txtMillPome3.Text = dt.Rows[2][1] != null ? dt.Rows[2][1].ToString() : "";
-            txtMillPome4.Text = dt.Rows[3][1] != null ? dt.Rows[3][1].ToString() : "";
-            txtMillPome5.Text = dt.Rows[4][1] != null ? dt.Rows[4][1].ToString() : "";
-            txtMillPome6.Text = dt.Rows[5][1] != null ? dt.Rows[5][1].ToString() : "";
-            txtMillPome7.Text = dt.Rows[7][1] != null ? dt.Rows[7][1].ToString() : "";
-            txtMillPome8.Text = dt.Rows[8][1] != null ? dt.Rows[8][1].ToString() : "";
-            txtMillPome9.Text = dt.Rows[9][1] != null ? dt.Rows[9][1].ToString() : "";
-            txtMillPome10.Text = dt.Rows[10][1] != null ? dt.Rows[10][1].ToString() : "";
-            txtMillPome11.Text = dt.Rows[11][1] != null ? Math.Round(dt.Rows[11][1].getDoubleValue(), 2).ToString() : "";
+            txtMillPome2.Text = dt.Rows[1]["DescriptionValue"].getDoubleValue().ToString();
+            txtMillPome3.Text = dt.Rows[2]["DescriptionValue"] != null ? dt.Rows[2]["DescriptionValue"].ToString() : "";
+            txtMillPome4.Text = dt.Rows[3]["DescriptionValue"] != null ? dt.Rows[3]["DescriptionValue"].ToString() : "";
+            txtMillPome5.Text = dt.Rows[4]["DescriptionValue"] != null ? dt.Rows[4]["DescriptionValue"].ToString() : "";
+            txtMillPome6.Text = dt.Rows[5]["DescriptionValue"] != null ? dt.Rows[5]["DescriptionValue"].ToString() : "";
+            txtMillPome7.Text = dt.Rows[7]["DescriptionValue"] != null ? dt.Rows[7]["DescriptionValue"].ToString() : "";
+            txtMillPome8.Text = dt.Rows[8]["DescriptionValue"] != null ? dt.Rows[8]["DescriptionValue"].ToString() : "";
+            txtMillPome9.Text = dt.Rows[9]["DescriptionValue"] != null ? dt.Rows[9]["DescriptionValue"].ToString() : "";
+            txtMillPome10.Text = dt.Rows[10]["DescriptionValue"] != null ? dt.Rows[10]["DescriptionValue"].ToString() : "";
+            txtMillPome11.Text = dt.Rows[11]["DescriptionValue"] != null ? Math.Round(dt.Rows[11]["DescriptionValue"].getDoubleValue(), 2).ToString() : "";
 
             millPomeLoadingDefaulValue();
             _loadMillPomeTabComments();
@@ -501,7 +502,7 @@ namespace TALMETEC.View
             {
                 // Existing values are deleted before the new list is inserted, so each ID appears
                 // once per assessment. The delete only runs when a status row existed when the tab
-                // was opened.
+                // was opened or was written by an earlier save.
                 if (isMillPOMEEdit)
                 {
                     millInputPOMEService.DeletePOMEValue(new GarveLin.Data.DataModel.MillInputPOMEModel()
@@ -533,6 +534,8 @@ namespace TALMETEC.View
 
                     });
                 }
+                // A status row exists now, so a second save from this visit replaces these rows.
+                isMillPOMEEdit = true;
                 MessageBox.Show(languageTranslationService.TranslateString("Record saved Successfully"));
             }
             else

@@ -44,9 +44,9 @@ namespace TALMETEC.View
             }
 
             DataTable savedPomeValues = millInputPOMEService.GetPOMEValueByMillID(millAssessmentModel.MillAssessmentID);
-            // Saved values are taken by row position, not by ID: row 0 is the manual POME figure
-            // and row 6 is never read.
-            double _pome = Converters.getDoubleValue(savedPomeValues.Rows[0][1]);
+            // Saved values (DescriptionValue) are taken by row position, not by ID: row 0 is the
+            // manual POME figure and row 6 is never read.
+            double _pome = Converters.getDoubleValue(savedPomeValues.Rows[0]["DescriptionValue"]);
 
             bool isManuallyCalculatePome = false;
             // Only the text "1" in column 1 of the first status row selects the manual path. Any
@@ -55,18 +55,18 @@ namespace TALMETEC.View
                 isManuallyCalculatePome = true;
 
             //Pome
-            double _cod = Converters.getDoubleValue(savedPomeValues.Rows[1][1]);
+            double _cod = Converters.getDoubleValue(savedPomeValues.Rows[1]["DescriptionValue"]);
             // A DataRow field holding a database null is DBNull rather than null, so these checks
             // only guard a null reference.
-            double _bod = (savedPomeValues.Rows[2][1] != null) ? Converters.getDoubleValue(savedPomeValues.Rows[2][1]) : 0;
-            double _vss = (savedPomeValues.Rows[3][1] != null) ? Converters.getDoubleValue(savedPomeValues.Rows[3][1]) : 0;
-            double _oil = (savedPomeValues.Rows[4][1] != null) ? Converters.getDoubleValue(savedPomeValues.Rows[4][1]) : 0;
-            double _ss = (savedPomeValues.Rows[5][1] != null) ? Converters.getDoubleValue(savedPomeValues.Rows[5][1]) : 0;
-            double _methaneCapture = (savedPomeValues.Rows[7][1] != null) ? Converters.getDoubleValue(savedPomeValues.Rows[7][1]) : 0;
-            double _pometpy = (savedPomeValues.Rows[8][1] != null) ? Converters.getDoubleValue(savedPomeValues.Rows[8][1]) : 0;
-            double _tpymanual = (savedPomeValues.Rows[9][1] != null) ? Converters.getDoubleValue(savedPomeValues.Rows[9][1]) : 0;
-            double _tpytotal = (savedPomeValues.Rows[10][1] != null) ? Converters.getDoubleValue(savedPomeValues.Rows[10][1]) : 0;
-            double _emission = (savedPomeValues.Rows[11][1] != null) ? Math.Round(Converters.getDoubleValue(savedPomeValues.Rows[11][1]), 2) : 0;
+            double _bod = (savedPomeValues.Rows[2]["DescriptionValue"] != null) ? Converters.getDoubleValue(savedPomeValues.Rows[2]["DescriptionValue"]) : 0;
+            double _vss = (savedPomeValues.Rows[3]["DescriptionValue"] != null) ? Converters.getDoubleValue(savedPomeValues.Rows[3]["DescriptionValue"]) : 0;
+            double _oil = (savedPomeValues.Rows[4]["DescriptionValue"] != null) ? Converters.getDoubleValue(savedPomeValues.Rows[4]["DescriptionValue"]) : 0;
+            double _ss = (savedPomeValues.Rows[5]["DescriptionValue"] != null) ? Converters.getDoubleValue(savedPomeValues.Rows[5]["DescriptionValue"]) : 0;
+            double _methaneCapture = (savedPomeValues.Rows[7]["DescriptionValue"] != null) ? Converters.getDoubleValue(savedPomeValues.Rows[7]["DescriptionValue"]) : 0;
+            double _pometpy = (savedPomeValues.Rows[8]["DescriptionValue"] != null) ? Converters.getDoubleValue(savedPomeValues.Rows[8]["DescriptionValue"]) : 0;
+            double _tpymanual = (savedPomeValues.Rows[9]["DescriptionValue"] != null) ? Converters.getDoubleValue(savedPomeValues.Rows[9]["DescriptionValue"]) : 0;
+            double _tpytotal = (savedPomeValues.Rows[10]["DescriptionValue"] != null) ? Converters.getDoubleValue(savedPomeValues.Rows[10]["DescriptionValue"]) : 0;
+            double _emission = (savedPomeValues.Rows[11]["DescriptionValue"] != null) ? Math.Round(Converters.getDoubleValue(savedPomeValues.Rows[11]["DescriptionValue"]), 2) : 0;
 
 
             double _production = 0;

@@ -93,7 +93,7 @@ namespace TALMETEC.View
                     Xceed.Wpf.Toolkit.MessageBox.Show(languageTranslationService.TranslateString("Record was deleted successfully"));
                     SupplierPalmOilMillGrid.ItemsSource = null;
                     SupplierPalmOilMillGrid.ItemsSource = supplierService.GetFFBOilMillListAsList(
-                           int.Parse(Application.Current.Properties[Constants.APP_PROPERTY_SELECTEDSUPPLIERID].ToString()));
+                           int.Parse(Application.Current.Properties[Constants.APP_PROPERTY_SELECTEDSUPPLIER_LIST_ID].ToString()));
                     // The reload recomputes and stores the FFB production total without the
                     // deleted record.
                     loadSupplierFFBData();
@@ -130,7 +130,7 @@ namespace TALMETEC.View
                     supplierService.DeleteFFBCollectionCenterValue(supplierCollectionCenterID); // its important that this methods gets called after DeleteFFBCollectionCenter
                     Xceed.Wpf.Toolkit.MessageBox.Show(languageTranslationService.TranslateString("Record was deleted successfully"));
                     SupplierCollectionCenterGrid.ItemsSource = supplierService.GetFFBCollectionCenterListAsList(
-                            int.Parse(Application.Current.Properties[Constants.APP_PROPERTY_SELECTEDSUPPLIERID].ToString()));
+                            int.Parse(Application.Current.Properties[Constants.APP_PROPERTY_SELECTEDSUPPLIER_LIST_ID].ToString()));
                     // The reload recomputes and stores the FFB production total without the
                     // deleted collection centre.
                     loadSupplierFFBData();
@@ -216,7 +216,7 @@ namespace TALMETEC.View
                 }
                 else
                 {
-                    supplierModel.CompleteDatasetForOutgrower = 0;
+                    obajModel.CompleteDatasetForOutgrower = 0;
                     // double.Parse throws FormatException on empty or non-numeric text. The catch
                     // reports it, and the update is never reached.
                     obajModel.TotaltCO2etFFB = double.Parse(txtSupEstimatedtCO2.Text);

@@ -7,7 +7,7 @@ namespace WELVIRIO.Constants
         public static Boolean isDevelopmentMode = false;
 
 
-        public static string DEV_WEB_API_BASE_PATH = "https://api.ghg.example";
+        public static string DEV_WEB_API_BASE_PATH = System.Configuration.ConfigurationManager.AppSettings["WebApiBasePath"] ?? "https://api.ghg.example";
 
         public static string APP_NAME = "Production Application";
 

@@ -95,7 +95,7 @@ namespace GarveLin.Data.DataAccess.WebIntegration
                     cmd.Parameters.AddWithValue("@MgO", defaultValueFertiliserForUser.mgO != null ? defaultValueFertiliserForUser.mgO : "");
                     cmd.Parameters.AddWithValue("@pMgO", defaultValueFertiliserForUser.percentageOfMgO.HasValue ? defaultValueFertiliserForUser.percentageOfMgO : 0.0);
                     cmd.Parameters.AddWithValue("@K2O", defaultValueFertiliserForUser.k2O != null ? defaultValueFertiliserForUser.k2O : "");
-                    cmd.Parameters.AddWithValue("@pK2O", defaultValueFertiliserForUser.percentOfK2o != null ? defaultValueFertiliserForUser.percentOfK2o.id : 0);
+                    cmd.Parameters.AddWithValue("@pK2O", defaultValueFertiliserForUser.percentageOfK2O.HasValue ? defaultValueFertiliserForUser.percentageOfK2O : 0.0);
                     cmd.Parameters.AddWithValue("@P2O5", defaultValueFertiliserForUser.p2O5 != null ? defaultValueFertiliserForUser.p2O5 : "");
                     cmd.Parameters.AddWithValue("@pP2O5", defaultValueFertiliserForUser.percentageOfP2O5.HasValue ? defaultValueFertiliserForUser.percentageOfP2O5 : 0.0);
                     cmd.Parameters.AddWithValue("@pCa", defaultValueFertiliserForUser.percentageOfCa.HasValue ? defaultValueFertiliserForUser.percentageOfCa : 0.0);
@@ -707,7 +707,7 @@ namespace GarveLin.Data.DataAccess.WebIntegration
 
                     cmd.Parameters.AddWithValue("@FFBOilMillID", ffboilMillValue.ffboilMill.id);
                     cmd.Parameters.AddWithValue("@SupplierListID", ffboilMillValue.ffboilMill.supplierList.id);
-                    cmd.Parameters.AddWithValue("@Type", ffboilMillValue.ffboilMill.id);
+                    cmd.Parameters.AddWithValue("@Type", ffboilMillValue.ffboilMill.supplierType.id);
                     cmd.Parameters.AddWithValue("@FFBOilMillName", ffboilMillValue.ffboilMill.ffBoilMealName);
                     cmd.Parameters.AddWithValue("@FFBPurchaseLicense", ffboilMillValue.ffboilMill.ffbPurchaseLicense != null ? ffboilMillValue.ffboilMill.ffbPurchaseLicense : "");
                     cmd.Parameters.AddWithValue("@Company", "");
