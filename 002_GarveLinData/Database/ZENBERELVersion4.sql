@@ -4,6 +4,7 @@
 -- relies on, then only the rows the program must find already there (fixed-key defaults and
 -- lookup lists). Everything else is written by the program itself.
 -- Text columns compare without case (COLLATE NOCASE), as Access does. Yes/No flags are INTEGER 0/1.
+-- Fertiliser IDs and FertiliserType are DECIMAL: the models hold them as decimal.
 -- Numbers are declared DOUBLE (SQLite REAL affinity): Mono.Data.Sqlite reads a column declared REAL
 -- as System.Single, DOUBLE as System.Double like Access's Double.
 -- Column order matters where the code reads by position:
@@ -101,7 +102,7 @@ CREATE TABLE T_GHG_FFBFertiliserSource (FertiliserSourceID INTEGER PRIMARY KEY A
   LocalPort TEXT COLLATE NOCASE, FertiliserStorage TEXT COLLATE NOCASE, ShippingDistance DOUBLE,
   RoadTransportDistance DOUBLE, createdDate DATETIME, modifiedDateTime DATETIME, CreatedUserId INTEGER);
 CREATE TABLE T_GHG_FFBFertiliserConsumption (FertiliserConsumptionID INTEGER PRIMARY KEY, SupplierListID INTEGER,
-  FertiliserGroupID INTEGER, FertiliserSourceID INTEGER, FertiliserType INTEGER, createdDate DATETIME,
+  FertiliserGroupID INTEGER, FertiliserSourceID INTEGER, FertiliserType DECIMAL, createdDate DATETIME,
   modifiedDateTime DATETIME, CreatedUserID INTEGER);
 CREATE TABLE T_GHG_FFBFertiliserConsumptionValue (FertiliserConsumptionID INTEGER, AssessmentID INTEGER,
   FertiliserConsumptionValue DOUBLE, createdDate DATETIME, modifiedDate DATETIME);
@@ -187,10 +188,10 @@ CREATE TABLE T_GHG_CustomValuePlantation (CustomID INTEGER PRIMARY KEY, MillID I
   CustomReference TEXT COLLATE NOCASE, MillAssessmentId INTEGER);
 CREATE TABLE T_GHG_CustomValueMill (CustomID INTEGER PRIMARY KEY, MillID INTEGER, ID INTEGER, CustomValue DOUBLE,
   CustomReference TEXT COLLATE NOCASE, MillAssessmentId INTEGER);
-CREATE TABLE T_GHG_DefaultValueFertiliser (ID INTEGER PRIMARY KEY, ShortName TEXT COLLATE NOCASE, CommonName TEXT COLLATE NOCASE,
+CREATE TABLE T_GHG_DefaultValueFertiliser (ID DECIMAL PRIMARY KEY, ShortName TEXT COLLATE NOCASE, CommonName TEXT COLLATE NOCASE,
   ScientificName TEXT COLLATE NOCASE, ChemicalFormula TEXT COLLATE NOCASE, [%N] DOUBLE, [%MgO] DOUBLE, [%K2O] DOUBLE,
   [%P2O5] DOUBLE, MaterialKgCO2et DOUBLE, NLostThroughRunOff DOUBLE, NLostThroughVolatilisation DOUBLE, Reference TEXT COLLATE NOCASE);
-CREATE TABLE T_GHG_DefaultValueFertiliserForAdmin (ID INTEGER PRIMARY KEY, ShortName TEXT COLLATE NOCASE,
+CREATE TABLE T_GHG_DefaultValueFertiliserForAdmin (ID DECIMAL PRIMARY KEY, ShortName TEXT COLLATE NOCASE,
   CommonName TEXT COLLATE NOCASE, ScientificName TEXT COLLATE NOCASE, ChemicalFormula TEXT COLLATE NOCASE,
   N TEXT COLLATE NOCASE, [%N] DOUBLE, MgO TEXT COLLATE NOCASE, [%MgO] DOUBLE, K2O TEXT COLLATE NOCASE, [%K2O] DOUBLE,
   P2O5 TEXT COLLATE NOCASE, [%P2O5] DOUBLE, [%Ca] DOUBLE, [%S] DOUBLE, [%CuO] DOUBLE, [%FeSO4] DOUBLE, [%B2O3] DOUBLE, [%ZnO] DOUBLE,
@@ -199,7 +200,7 @@ CREATE TABLE T_GHG_DefaultValueFertiliserForAdmin (ID INTEGER PRIMARY KEY, Short
   NFromDiammoniumPhosphate INTEGER, P2O5FromDiammoniumPhosphate INTEGER, P2O5FromTripleSuperPhosphate INTEGER,
   P2O5FromRockPhosphate INTEGER, K2OFromPotassiumChloride INTEGER, K2OFromPotassiumSulphate INTEGER,
   createdDate DATETIME, modifiedDateTime DATETIME, CreatedUserID INTEGER, MillId INTEGER, MillAssessmentId INTEGER);
-CREATE TABLE T_GHG_DefaultValueFertiliserForUser (ID INTEGER PRIMARY KEY, ShortName TEXT COLLATE NOCASE,
+CREATE TABLE T_GHG_DefaultValueFertiliserForUser (ID DECIMAL PRIMARY KEY, ShortName TEXT COLLATE NOCASE,
   CommonName TEXT COLLATE NOCASE, ScientificName TEXT COLLATE NOCASE, ChemicalFormula TEXT COLLATE NOCASE,
   N TEXT COLLATE NOCASE, [%N] DOUBLE, MgO TEXT COLLATE NOCASE, [%MgO] DOUBLE, K2O TEXT COLLATE NOCASE, [%K2O] DOUBLE,
   P2O5 TEXT COLLATE NOCASE, [%P2O5] DOUBLE, [%Ca] DOUBLE, [%S] DOUBLE, [%CuO] DOUBLE, [%FeSO4] DOUBLE, [%B2O3] DOUBLE, [%ZnO] DOUBLE,

@@ -9,14 +9,15 @@ namespace System.Data.OleDb
 {
     internal static class AccessFunctions
     {
-        private static bool registered;
-
-        public static void Register()
+        static AccessFunctions()
         {
-            if (registered) return;
-            registered = true;
             foreach (Type type in new[] { typeof(IIf2), typeof(Switch), typeof(Round1), typeof(Round2), typeof(Val) })
                 SqliteFunction.RegisterFunction(type);
+        }
+
+        /// <summary>Registers the functions once (in the type initializer) before a connection opens.</summary>
+        public static void Register()
+        {
         }
 
         private static bool True(object value) { return !(value is DBNull) && Convert.ToDouble(value, CultureInfo.InvariantCulture) != 0; }

@@ -45,7 +45,7 @@ namespace System.Data.OleDb
                 bool call = i + 1 < t.Count && t[i + 1].Kind == '(';
                 bool qualified = i > 0 && t[i - 1].Text == "." || i + 1 < t.Count && t[i + 1].Text == ".";
                 if (x.Kind == 'o' && x.Text == "&") x.Text = "||";
-                else if (x.Kind == 'o' && x.Text == "/") { /*m1*/ }
+                else if (x.Kind == 'o' && x.Text == "/") { t.Insert(i, T("*")); t.Insert(i + 1, T("1.0")); i += 2; }
                 else if (call && Is(x, "isnull"))
                 {
                     int close = Close(t, i + 1);
@@ -81,7 +81,7 @@ namespace System.Data.OleDb
         {
             var dup = names.GroupBy(n => n, StringComparer.OrdinalIgnoreCase).Where(g => g.Count() > 1)
                 .Select(g => g.Key).ToList();
-            return names;
+            if (dup.Count == 0) return names;
             try
             {
                 List<Tok> t = Tokenize(sql);

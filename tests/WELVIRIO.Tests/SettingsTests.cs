@@ -81,15 +81,14 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void AutoSyncFlagAndYearAreSavedAndRead()
+        public void AutoSyncFlagIsSavedAndRead()
         {
+            // The year goes to WELVIRIO.exe.config beside the running program (saveConfigKeyVal);
+            // here that folder is the test host's, so only the flag in the database is checked.
             var service = new UserService();
 
             service.updateAutoSync(1);
-            service.saveConfigKeyVal("assessment_year", (Y - 1).ToString());
-
             Assert.Equal(1, service.getAutoSyncStatus());
-            Assert.Equal((Y - 1).ToString(), service.getConfigKeyVal("assessment_year"));
             service.updateAutoSync(0);
             Assert.Equal(0, service.getAutoSyncStatus());
         }
@@ -199,11 +198,12 @@ namespace WELVIRIO.Tests
             Assert.Equal("Old Group", new GroupService().GetGroupDetail().Rows.Cast<DataRow>().Single(g => g["GroupID"].ToString() == mill["GroupID"].ToString())["GroupName"].ToString());
 
             var suppliers = new SupplierService();
-            // "Own" -> type 1, "Group" -> 2.
-            Assert.Equal("1", suppliers.GetSupplierListBySupplierID(11).Rows[0]["Type"].ToString());
-            Assert.Equal("2", suppliers.GetSupplierListBySupplierID(12).Rows[0]["Type"].ToString());
+            // "Own" -> type 1, "Group" -> 2; "N/A" production -> 0.
+            DataRow own = suppliers.GetOutgrowerSupplierDetail(11, int.Parse(assessmentOf(Y))).Rows[0];
+            DataRow group = suppliers.GetOutgrowerSupplierDetail(12, int.Parse(assessmentOf(Y))).Rows[0];
+            Assert.Equal(new[] { "1/1100", "2/0" }, new[] { own["Type"] + "/" + own["SupplierProduction"], group["Type"] + "/" + group["SupplierProduction"] });
             // Each year keeps its own crop production.
-            Assert.Equal(new[] { assessmentOf(Y - 1) + "=20", assessmentOf(Y) + "=25" },
+            Assert.Equal(new[] { assessmentOf(Y - 1) + "=20", assessmentOf(Y) + "=25" }.OrderBy(s => s),
                 suppliers.GetCropproductionBySupplierList(11).Rows.Cast<DataRow>().Select(r => r["AssessmentID"] + "=" + r["FFBCropProduction"]).OrderBy(s => s));
 
             // Land use 9 -> 7, as the custom land-use values; a custom peat management value keeps its fraction.

@@ -13,12 +13,10 @@ using Xunit;
 namespace WELVIRIO.Tests
 {
     /// <summary>
-    /// Supplier and mill emission summaries and their calculation sheets (J51-J54). The WPF handlers
-    /// cannot run here, so each test makes the library calls they make, in their order. Seeded
-    /// defaults used below: sea/road transport 1, diesel 2.68 kg/l, GWP N2O 298, direct and both
-    /// indirect N2O factors 1, urea carbon 1, peat 60 cm x 0.91, profile 1 rows all 1 (TotalBiomass 4),
-    /// fertiliser UREA 46 %N / 1518 kg, AS 21 %N / 567 kg (run-off 30 %, volatilisation 10 %), every
-    /// mill default 1.
+    /// Supplier and mill emission summaries and calculation sheets (J51-J54), through the library
+    /// calls the WPF handlers make, in their order. Seeded defaults: transport 1, diesel 2.68 kg/l,
+    /// GWP N2O 298, N2O factors 1, peat N2O 16, urea carbon 1, peat 60 cm x 0.91, profile 1 all 1
+    /// (TotalBiomass 4), UREA 46 %N / 1518 kg, AS 21 %N / 567 kg (losses 30 / 10 %), mill defaults 1.
     /// </summary>
     [Collection("Database")]
     public class SummaryTests
@@ -27,22 +25,11 @@ namespace WELVIRIO.Tests
         readonly SupplierService sup = new SupplierService();
         readonly FFBSupplierFormula ffb = new FFBSupplierFormula();
         readonly SummaryFinalMillFormula2 f2 = new SummaryFinalMillFormula2();
-        int millId, assessmentId, maId;
+        int millId, assessmentId, maId, option, year;
 
         public SummaryTests()
         {
             TestDatabase.Create();
-        }
-
-        [Fact]
-        public void MillEmissionIsSharedOverProductsByMass()
-        {
-            // 8000 tCO2e over 1000 t FFB at OER 20 / KER 5 = 200 t CPO + 50 t PK -> 32 t/t each;
-            // 95 tCO2e over 200 t kernel crushed at PKO 45 % / PKE 50 % = 90 t + 100 t -> 0.5 t/t.
-            Assert.Equal(32, f2.calculateCPO(8000, 0, 5, 20, 1000), 9);
-            Assert.Equal(32, f2.calculatePK(8000, 0, 5, 20, 1000), 9);
-            Assert.Equal(0.5, f2.calculatePKO(95, 50, 45, 200), 9);
-            Assert.Equal(0.5, f2.calculatePKE(95, 50, 45, 200), 9);
         }
 
         [Fact]
@@ -58,7 +45,7 @@ namespace WELVIRIO.Tests
             {
                 { 2112.11, 14.08, 4.22, 1689.69 },  // land conversion (100 x 500 + 50 x 1) / 25 x 1.055
                 { -150, -1, -0.3, -120 },           // crop sequestration -(100 + 50) ha x 1
-                { 56.07, 0.37, 0.11, 44.86 },       // (10 x (100 + 2 x 20 + 1518) + 4 x (140 + 567)) / 1000 + 10 x 1 x 44/12
+                { 56.07, 0.37, 0.11, 44.86 },       // (10 x (100 + 2 x 20 + 1518) + 4 x (140 + 567)) / 1000 + 10 x 44/12
                 { 149.72, 1, 0.3, 119.77 },         // N2O peat 20 ha x 16 x 1.57 x 298 / 1000
                 { 3563.22, 23.75, 7.13, 2850.58 },  // N2O fertiliser (10 x 46 + 4 x 21) x 10 x 1.57 x 1.4 x 298 / 1000
                 { 2.68, 0.02, 0.01, 2.14 },         // 1000 l x 2.68 / 1000
@@ -68,17 +55,12 @@ namespace WELVIRIO.Tests
             };
             DataRow[] rows = new MillService().GetSummaryFFBBySupplierListID(a.list).Select("", "SummaryID");
             Assert.Equal(9, rows.Length);
-            string[] cols = { "TotalEmission", "TotalEmissionPerHa", "TotalEmissionPerFFB", "TotalEmissionAllocated" };
+            string[] cols = { "TotalEmission", "TotalEmissionPerHa", "TotalEmissionPerFFB", "TotalEmissionAllocated", "PlantedHaAllocated", "FFBAllocated", "SummaryID" };
             for (int i = 0; i < 9; i++)
-            {
-                for (int c = 0; c < 4; c++)
-                    Assert.Equal(expected[i, c], D(rows[i][cols[c]]), 2);
-                Assert.Equal(150, D(rows[i]["PlantedHaAllocated"]));
-                Assert.Equal(500, D(rows[i]["FFBAllocated"]));
-            }
+                Assert.Equal(new[] { expected[i, 0], expected[i, 1], expected[i, 2], expected[i, 3], 150, 500 }, cols.Take(6).Select(c => D(rows[i][c])));
             // Outgrower B, incomplete data: 0.5 x 200 t = 100, allocated 200 / 400 -> 50, stored as line 1.
             DataRow bRow = new MillService().GetSummaryFFBBySupplierListID(b.list).Rows.Cast<DataRow>().Single();
-            Assert.Equal(new[] { 1, 100, 0, 0.5, 50, 0, 400 }, new[] { "SummaryID", "TotalEmission", "TotalEmissionPerHa", "TotalEmissionPerFFB", "TotalEmissionAllocated", "PlantedHaAllocated", "FFBAllocated" }.Select(n => D(bRow[n])));
+            Assert.Equal(new[] { 100, 0, 0.5, 50, 0, 400, 1 }, cols.Select(c => D(bRow[c])));
         }
 
         [Fact]
@@ -89,9 +71,14 @@ namespace WELVIRIO.Tests
             int year = new AssessmentService().GetAssesmentYearById(assessmentId, millId);
             // Planting grid: LUC per year (x 1.055 with 5.5 % other land use), mineral and peat ha.
             DataRow[] plant = sup.GetPlantingDataCalculationSheet(year, a.list).Select();
-            Assert.Equal(new[] { 10, 500, 50000, 2000, 2110, 100, 0 }, new[] { "Age", "tCO2Ha", "TotaltCO2Ha", "tCO2HaPerYear", "tCO2HaPerYearIncludeOtherLand", "MineralHa", "PeatHa" }.Select(n => D(plant[0][n])));
+            Assert.Equal(new[] { 10.0, 500, 50000, 2000, 2110, 100, 0 }, new[] { "Age", "tCO2Ha", "TotaltCO2Ha", "tCO2HaPerYear", "tCO2HaPerYearIncludeOtherLand", "MineralHa", "PeatHa" }.Select(n => D(plant[0][n])));
             Assert.Equal(new[] { 1, 2.11, 30, 20 }, new[] { "tCO2Ha", "tCO2HaPerYearIncludeOtherLand", "MineralHa", "PeatHa" }.Select(n => D(plant[1][n])));
-            // Fertiliser transport and manufacture: sea 100 km x 1, road 20 km x 1 x 2, plus material.
+            var ms = new MillService();
+            ms.ChangeSelectedMill(millId);
+            Assert.Equal(1, ms.GetSelectedMill(0).PalmGHGOption);
+            Assert.Equal(25, sup.GetLanduseEmissionFromSequestrationProfile(a.list));  // 25 profile years x 1
+            // Fertiliser transport and manufacture (sea 100 km x 1, road 20 km x 1 x 2, material),
+            // application N2O (Count4) and urea; fuel, peat and peat N2O; crop sequestration per planting year.
             var dvp = new DefaultValuePlantationService();
             var tm = sup.GetFertiliserCalculationSheet(a.list).Rows.Cast<DataRow>().Select(r => D(r["Value"]) * (D(r["SeaDistance"]) * D(dvp.GetValueByID(a.list, 1)) + D(r["LandDistance"]) * D(dvp.GetValueByID(a.list, 2)) * 2 + D(r["MaterialEmission"])) / 1000);
             Assert.Equal(new[] { 16.58, 2.828 }, tm.Select(t => Math.Round(t, 3)));
@@ -118,38 +105,114 @@ namespace WELVIRIO.Tests
             SaveSupplierSummary(b.id, b.list);
             MillInput(false, 100, 0, 0);
             Dictionary<string, double> r = MillSummary();
-            // Lines: Own land conversion and N2O as allocated to the mill, outgrower B's single line 1.
-            Assert.Equal(new[] { 1689.69, 119.77, 2850.58, 5444.64, 50, 50 }, new[] { r["Own1"], r["Own4"], r["Own5"], r["OwnTotal"], r["3rd1"], r["3rdTotal"] }.Select(v => Math.Round(v, 2)));
+            // Field lines as allocated to the mill: Own land conversion, N2O peat and fertiliser, all
+            // Own lines; outgrower B's single line 1 and its allocated total.
+            Assert.Equal(new[] { 1689.69, 119.77, 2850.58, 5444.64, 50, 50 }, new[] { "Own1", "Own4", "Own5", "Own", "3rd Party1", "3rd" }.Select(n => Math.Round(r[n], 2)));
             // POME 600 t x 0.0131 x 100 % = 7.86 tCH4 x 22.25; diesel 5000 x 2.68 / 1000; grid 10000 x 1 / 1000;
             // export -2000 / 1000; shell -100 x 1 / 1000; EFB -(50 % x 600 t x 0.1 MJ x 1 / 3.6 / 1000) -> -0.01.
             Assert.Equal(new[] { 174.885, 13.4, 10, -2, -0.1, -0.01, 196.175 }, new[] { "POME", "Fuel", "Grid", "Export", "PKS", "EFB", "Credits" }.Select(n => Math.Round(r[n], 6)));
-            // Table 1: (5444.64 + 50 + 196.175) over 120 t CPO + 30 t PK = 37.94 t/t each; crusher
-            // 30 x 37.939 + 2.68 over 13.5 t PKO + 15 t PKE = 40.03 t/t each.
+            // Table 1: 5444.64 + 50 + 196.175 over 120 t CPO + 30 t PK = 37.94 t/t each; crusher
+            // 30 t x 37.939 + 2.68 over 13.5 t PKO + 15 t PKE = 40.03 t/t each. Table 2: 100 + 30 ha
+            // mineral, 20 ha peat, 10 ha forested, 150 ha planted, OER 20, KER 5. Table 6 per supplier.
             var save = new MillSummarySaveService();
-            SummaryMillData t = save.getTable1(maId);
-            Assert.Equal(new[] { 37.94, 37.94, 40.03, 40.03 }, new[] { t.sumEmmissionProductCPO, t.sumEmmissionProductPK, t.sumEmmissionProductPKO, t.sumEmmissionProductPKE });
-            // Table 2: 100 + 30 ha mineral, 20 ha peat, 10 ha forested, 150 ha planted, OER 20, KER 5.
-            Assert.Equal(new[] { 130, 20, 10, 150, 20, 5 }, new[] { t.oilPalmPlantedOnMineralSoil, t.oilPalmPlantedOnPeat, t.conservationAreaForested, t.totalOilPalmPlantedArea, t.oer, t.ker });
-            // Table 6: produced, supplied and the share supplied per supplier.
+            var t = save.getTable1(maId);
+            Assert.Equal(new double?[] { 37.94, 37.94, 40.03, 40.03, 130, 20, 10, 150, 20, 5 }, new[] { t.sumEmmissionProductCPO, t.sumEmmissionProductPK, t.sumEmmissionProductPKO, t.sumEmmissionProductPKE, t.oilPalmPlantedOnMineralSoil, t.oilPalmPlantedOnPeat, t.conservationAreaForested, t.totalOilPalmPlantedArea, t.oer, t.ker });
+            // Pie chart: allocated lines 1-7 per supplier type (5444.64 + 16 without conservation) and the mill.
+            var pie = save.getPieChart(maId);
+            Assert.Equal(new double?[] { 5460.64, 0, 50, 196.18 }, new[] { pie.ownEmission, pie.groupEmission, pie.outGrowerEmmission, pie.millEmission }.Select(v => (double?)Math.Round(v.Value, 2)));
             Assert.Equal(new[] { "Estate A 500 400 80", "Outgrower B 400 200 50" }, save.getTable6(maId).Select(s => s.supplierName + " " + s.ffbProductionByEstatePlantation + " " + s.ffbSupplierByEstatePlantation + " " + s.percentageOfFfbSuppliedByEstatePlantation));
+        }
+
+        [Fact]
+        public void MillCalculationSheetShowsEachSource()
+        {
+            NewMill(1);
+            EstateA();
+            OutgrowerB();
+            MillInput(false, 100, 0, 0);
+            var d = MillDefaults();
+            double efbSold = D(new DefaultValueMillService().GetDefaultValueMillForUser(millId, Lang, maId).Rows[0]["saleofEFB"]);
+            // POME: the summary's three CH4 rows, 7.86 tCH4, times GWP (mill default 3). Fuel: 5000 l
+            // and 1000 l x 2.68 / 1000. PKS: 100 t x 1 / 1000. EFB: 600 t, 50 % sold = 300 t, 0.1 MJ/t,
+            // credit -0.01.
+            Assert.Equal(7.86, PomeCO2e() / 22.25 * d[3], 9);
+            var fuel = new MillInputMillFuelService();
+            Assert.Equal(new[] { 13.4, 2.68 }, new[] { 1, 2 }.Select(id => D(fuel.GetMillFuelCalcSheet(id, maId).Rows[0]["sumResult"])));
+            Assert.Equal(0.1, f2.cal_shell_credittco2e(millId, maId, "1"), 9);
+            var ef = new MillInputEFBFormula();
+            double efb = Math.Round(ef.SumOfEFB(FfbProcessed(), d[4]), 2), energy = Math.Round(ef.EnergyProduction(d[13], d[14], d[15]), 2);
+            Assert.Equal(new[] { 300, 0.1, -0.01 }, new[] { Math.Round(efb * efbSold / 100, 2), energy, Math.Round(ef.EFBCredit(efbSold, efb, energy, d[12]), 2) });
+            // Organic fertiliser, compost: 100 t x 2 % = 2 t N; plantation rows 3-6 by position
+            // (298, 1, 1, 1), fertiliser row 10 losses (10 %, 30 %): 298 x 1.57 x (2 + 2 x 0.4).
+            DataTable dp = new DefaultValuePlantationService().GetDefaultValuePlantationForUser(millId, Lang, maId);
+            DataTable df = new DefaultValueFertiliserService().GetDefaultValueFertiliserForUser(maId);
+            DataTable comp = new MillInputCompostService().GetCompostValue(maId);
+            double n = D(comp.Rows[0]["DescriptionValue"]) * D(comp.Rows[1]["DescriptionValue"]) / 100;
+            Func<int, double> dv = i => D(dp.Rows[i]["DefaultValue"]);
+            Assert.Equal(1310.008, dv(3) * 1.57 * (n * dv(4) + n * (D(df.Rows[10]["NLostThroughVolatilisation"]) / 100 * dv(6) + D(df.Rows[10]["NLostThroughRunOff"]) / 100 * dv(5))), 6);
+        }
+
+        [Fact]
+        public void LandConversionAndCropSequestrationFollowPalmGHGOption()
+        {
+            NewMill(3);
+            var s = NewSupplier("Estate C", 1, 100, 100);
+            Plant(s.list, "F0", 10, 2005, 1, 0, 0, 1);  // saved with land use 8: before 2006 on an option-3 mill
+            Plant(s.list, "F1", 20, 2010, 5, 0, 0, 1);  // replanted oil palm
+            sup.InsertCropSequestrationProfile(sup.GetMaxCropSequestrationID() + 1, s.list, 1);
+            // First-rotation stock of profile 1: TotalBiomass of year 25 (4) x 0.5 x 44/12 = 7.33 tCO2/ha.
+            // Option 1: F1 20 x 7.33 / 25 x 1.055 = 6.19 (F0 has no land use of its own); options 0
+            // and 2: F0 counts as oil palm too, 30 x 7.33 / 25 x 1.055 = 9.28; option 3: none.
+            Assert.Equal(new[] { 9.284, 6.189333, 9.284, 0 }, new[] { 0, 1, 2, 3 }.Select(o => Math.Round(ffb.LandConversion(o, s.list, 25, 2020), 6)));
+            Assert.Equal(0, ffb.CropSequestration(2020, s.list, millId));
+        }
+
+        [Fact]
+        public void PeatAddsOxidationAndN2OOnlyWherePlantedOnPeat()
+        {
+            NewMill(1);
+            var mineral = NewSupplier("Estate C", 1, 100, 100);
+            Plant(mineral.list, "M1", 30, year - 8, 1, 0, 0, 1);
+            var peat = NewSupplier("Estate D", 1, 100, 100);
+            Plant(peat.list, "P1", 30, year - 8, 1, 100, 0, 1);
+            // Peat tab (DataInputPage.8): water level measured at 50 cm.
+            var row = PlantingDataMapper.Convert2(sup.GetPlantingDataBySupplierList(peat.list)).Single();
+            sup.UpdatePlantingData(new FFBSupplierPlantingDataModel { PlantingDataID = row.PlantingDataID, PeatDefaultValue = 4, PeatManagementValue = 50 });
+            // 30 ha x 50 cm x 0.91 = 1365; N2O 30 ha x 16 x 1.57 x 298 / 1000 = 224.57; the sheets agree.
+            Assert.Equal(new[] { 1365, 224.57, 1365, 224.57, 0, 0, 0 }, new[] { ffb.PeatOxidation(peat.list), ffb.N2OFertiliserMineralApplicationForPeat(peat.list), D(sup.GetPeatManagementCalculationSheet(peat.list).Rows[0]["TotalCO2"]), D(sup.GetPeatN2O(peat.list).Rows[0]["Count1"]),
+                ffb.PeatOxidation(mineral.list), ffb.N2OFertiliserMineralApplicationForPeat(mineral.list), sup.GetPeatManagementCalculationSheet(mineral.list).Rows.Count + sup.GetPeatN2O(mineral.list).Rows.Count }.Select(v => Math.Round(v, 2)));
+        }
+
+        [Fact]
+        public void MethaneCaptureLowersPomeEmission()
+        {
+            NewMill(1);
+            OutgrowerB();
+            // Measured POME with capture: 500 t x (60000 - 10000) mg/l x 1e-6 x 0.178 = 4.45 tCH4; pond
+            // 40 % = 1.78, electricity 30 % x 10.4 % = 0.14, flare 30 % x 18.9 % = 0.25. (Without capture:
+            // MillSummarySavesItsTablesAndLines, 7.86 tCH4 from 600 t.)
+            MillInput(true, 40, 30, 30);
+            Assert.Equal(2.17 * 22.25, PomeCO2e(), 9);
         }
 
         // ---------------------------------------------------------------- input through the services
 
         /// <summary>
-        /// MillPage save. A first mill (2016) takes assessment ids 1-9, so the 2020 assessment of the
-        /// mill under test has AssessmentID 5 and MillAssessmentID 10: ids that differ.
+        /// MillPage save; a first mill four years back takes ids 1-9, so this year's assessment
+        /// (GetAssesmentYearById finds only years near today) has AssessmentID 5, MillAssessmentID 10.
         /// </summary>
         void NewMill(int option)
         {
             var ms = new MillService();
-            foreach (int year in new[] { 2016, 2020 })
+            year = DateTime.Now.Year;
+            foreach (int y in new[] { year - 4, year })
             {
-                var m = new MillModel { MillID = ms.GetMaxMillID() + 1, MillName = "Mill " + year, GroupName = "G", AssessmentYear = year, PalmGHGOption = option, IsMill = 1, LastModifiedAt = DateTime.Now };
+                var m = new MillModel { MillID = ms.GetMaxMillID() + 1, MillName = "Mill " + y, GroupName = "G", AssessmentYear = y, PalmGHGOption = option, IsMill = 1, LastModifiedAt = DateTime.Now };
                 ms.InsertMill(m);
                 millId = m.MillID;
             }
             assessmentId = 5;
+            this.option = option;
             maId = ms.GetMillAssessment(millId, assessmentId).MillAssessmentID;
         }
 
@@ -162,32 +225,33 @@ namespace WELVIRIO.Tests
             sup.InsertTableSupplierList(s);
             sup.InsertTableSupplierProductionValue(s);
             sup.InsertFFBCropProduction(crop);
-            crop.FFBCropProduction = supplied;
-            sup.UpdateFFBCropProduction(crop);
-            crop.FFBCropProduction = produced;
-            sup.UpdateFFBCropProduction(crop);
+            foreach (double t in new[] { supplied, produced })
+            {
+                crop.FFBCropProduction = t;
+                sup.UpdateFFBCropProduction(crop);
+            }
             return (s.SupplierID, s.SupplierListID);
         }
 
-        /// <summary>Planting data save (DataInputPage.7): peat setting 1 for every row.</summary>
-        void Plant(int list, string field, double ha, int year, long luc, double peat, double cons, int consType)
+        /// <summary>Planting data save (DataInputPage.7): peat setting 1; land use 8 before 2006 unless option 1.</summary>
+        void Plant(int list, string field, double ha, int planted, long luc, double peat, double cons, int consType)
         {
-            sup.InsertPlantingData(new FFBSupplierPlantingDataModel { PlantingDataID = sup.GetMaxPlantingDataID() + 1, SupplierListID = list, FieldID = field, GrossHa = ha + cons, ConservationHa = cons, ConservationType = consType, PlantedArea = ha, YearPlanted = year, PeatPercentage = peat, PreviousLU = luc, UserSelectedLUC = luc, MineralPercentage = 100 - peat, PeatDefaultValue = 1 });
+            sup.InsertPlantingData(new FFBSupplierPlantingDataModel { PlantingDataID = sup.GetMaxPlantingDataID() + 1, SupplierListID = list, FieldID = field, GrossHa = ha + cons, ConservationHa = cons, ConservationType = consType, PlantedArea = ha, YearPlanted = planted, PeatPercentage = peat, PreviousLU = planted <= 2005 && option != 1 ? 8 : luc, UserSelectedLUC = luc, MineralPercentage = 100 - peat, PeatDefaultValue = 1 });
         }
 
         /// <summary>
-        /// Estate A (Own): 400 t supplied of 500 t produced; F1 100 ha 2010 on user land use 101
-        /// (500 tCO2/ha), 10 ha forested; F2 50 ha 2015 on Forest (1), 40 % peat, 5 ha non-forested;
-        /// group-1 fertiliser 10 t UREA and 5 t AS (sea 100 km, road 20 km); 1000 l diesel; profile 1;
+        /// Estate A (Own): 400 t supplied of 500 t produced; F1 100 ha 10 years old on user land use
+        /// 101 (500 tCO2/ha), 10 ha forested; F2 50 ha 5 years old on Forest (1), 40 % peat, 5 ha
+        /// non-forested; 10 t UREA and 4 t AS (sea 100 km, road 20 km); 1000 l diesel; profile 1;
         /// conservation 10 ha x 2.
         /// </summary>
         (int id, int list) EstateA()
         {
-            new DefaultValuePreviousLUCService().InsertDefaultValuePreviousLUC(new DefaultValuePreviousLUCModel { ID = 101, Type = "Peat swamp", Reference = "", tCHa = 0, tCO2Ha = 500, MillAssessmentId = maId }, "GHG03");
+            new DefaultValuePreviousLUCService().InsertDefaultValuePreviousLUC(new DefaultValuePreviousLUCModel { ID = 101, Type = "Peat swamp", Reference = "", tCO2Ha = 500, MillAssessmentId = maId }, "GHG03");
             var a = NewSupplier("Estate A", 1, 400, 500);
-            Plant(a.list, "F1", 100, 2010, 101, 0, 10, 1);
-            Plant(a.list, "F2", 50, 2015, 1, 40, 5, 2);
-            foreach (var (type, t) in new[] { (4m, 10.0), (1m, 5.0) })
+            Plant(a.list, "F1", 100, year - 10, 101, 0, 10, 1);
+            Plant(a.list, "F2", 50, year - 5, 1, 40, 5, 2);
+            foreach (var (type, t) in new[] { (4m, 10.0), (1m, 4.0) })
             {
                 sup.InsertFertiliserSource(new FFBSupplierFertiliserSourceModel { MillID = millId, FertiliserSourceName = "S" + type, ShippingDistance = 100, RoadTransportDistance = 20, SupplierListId = a.list });
                 var c = new FFBSupplierFertiliserConsumptionModel { FertiliserSourceID = sup.GetMaxFertiliserSourceID(), FertiliserConsumptionValue = t, FertiliserType = type, SupplierListID = a.list, AssessmentID = assessmentId, FertiliserGroupID = 1, FertiliserConsumptionID = sup.GetMaxFertiliserConsumptionID() + 1 };
@@ -211,20 +275,14 @@ namespace WELVIRIO.Tests
         }
 
         /// <summary>
-        /// Mill activity data as the mill tabs save it: 120 t CPO and 30 t PK; a kernel crusher taking
-        /// 30 t own kernel to 13.5 t PKO and 15 t PKE; 10000 kWh imported, 2000 kWh exported; 5000 l
-        /// mill diesel, 1000 l crusher diesel; 100 t shell sold; EFB 50 % sold, 30 % to the field;
-        /// 100 t compost at 2 %N; POME either estimated ("No": pond/flare/electricity shares) or
-        /// measured ("Yes": 500 t, COD 60000 -> 10000 mg/l).
+        /// Mill data as the mill tabs save it: 120 t CPO, 30 t PK; crusher 30 t kernel to 13.5 t PKO,
+        /// 15 t PKE; 10000 kWh in, 2000 out; 5000 l mill, 1000 l crusher diesel; 100 t shell sold; EFB
+        /// 50 % sold, 30 % to field; 100 t compost at 2 %N; POME estimated or measured.
         /// </summary>
         void MillInput(bool measured, double pond, double flare, double electricity)
         {
-            var prod = new MillInputProductionService();
             foreach (var (id, v) in new[] { (1, 120.0), (2, 30.0) })
-            {
-                prod.DeleteProductionValue(maId, id);
-                prod.InsertProductionValue(new MillInputProductionModel { MillAssessmentID = maId, ID = id, Value = v });
-            }
+                new MillInputProductionService().InsertProductionValue(new MillInputProductionModel { MillAssessmentID = maId, ID = id, Value = v });
             var pkc = new MillInputPKCrushingService();
             MillInputPKCrushingModel last = null;
             foreach (var (id, v) in new[] { (2, 30.0), (4, 0.0), (5, 0.0), (7, 13.5), (9, 15.0) })
@@ -237,12 +295,11 @@ namespace WELVIRIO.Tests
                 fuel.InsertMillFuelValues(new MillInputMillFuelModel { MillFuelID = fuel.GetMaxMillFuelID(), DescID = desc, TypeID = 3, Value = v, MillAssessmentID = maId });
             new MillInputPKSService().InsertPKSValue(new MillInputPKSModel { ID = 2, MillAssessmentID = maId, Value = 100 });
             var efb = new MillInputEFBService();
-            efb.DeleteEFBValue(maId);
             foreach (var m in efb.GetEFBValueAsList(maId))
                 efb.InsertEFBValue(new MillInputEFBModel { ID = m.ID, MillAssessmentID = maId, Value = m.ID == 2 ? 50 : m.ID == 3 ? 30 : 0 });
             foreach (var (id, v) in new[] { (1, 100.0), (2, 2.0) })
                 new MillInputCompostService().InsertCompostValue(new MillInputCompostModel { ID = id, MillAssessmentID = maId, Value = v });
-            // POME tab save (DataInputPage.4): boxes 2-6 and 11, COD removed as ID 10, tonnage as ID 12.
+            // POME tab (DataInputPage.4): boxes 2-6, 11 (1, 7, 8 if measured), COD removed, tonnage.
             var pf = new MillInputPOMEFormula();
             double ffbSum = new MillInputFFBService().GetFFBValue(maId).Rows.Cast<DataRow>().Sum(r => D(r["SupplierProduction"]));
             var pome = new Dictionary<int, double> { [2] = 0, [3] = 100, [4] = pond, [5] = flare, [6] = electricity, [13] = 0 };
@@ -261,7 +318,7 @@ namespace WELVIRIO.Tests
         // ---------------------------------------------------------------- the program's chains
 
         /// <summary>
-        /// SupplierSummarySaver.saveSupplierSummaryata for one supplier list (the same computation as
+        /// SupplierSummarySaver.saveSupplierSummaryata for one supplier list (the computation of
         /// DataInputPage.9 tbItmS9_Selected): the summary rows, stored as T_GHG_FFBSummary 1..9.
         /// </summary>
         void SaveSupplierSummary(int supplierId, int list)
@@ -274,28 +331,20 @@ namespace WELVIRIO.Tests
             int cropYear = new AssessmentService().GetAssesmentYearById(int.Parse(supplierRow["AssessmentID"].ToString()), millId);
             int option = int.Parse(new MillService().GetMillDetailByID(millId, year)["PalmGHGOption"].ToString());
             DataTable crop = sup.GetFFBCropProduction(list);
-            double produced = crop.Rows.Count > 0 ? double.Parse(crop.Rows[0]["FFBCropProduction"].ToString()) : 0;
-            double ha = model.CompleteDatasetForOutgrower != 0 ? planting.Sum(p => p.PlantedArea) : 0;
-            double share = ffb.AllocatedPercent(supplied, produced);
-            var rows = new List<double>();
-            if (model.CompleteDatasetForOutgrower != 0)
+            double produced = crop.Rows.Count > 0 ? D(crop.Rows[0]["FFBCropProduction"]) : 0;
+            bool full = model.CompleteDatasetForOutgrower != 0;
+            double ha = full ? planting.Sum(p => p.PlantedArea) : 0, share = ffb.AllocatedPercent(supplied, produced);
+            var rows = new List<double> { model.TotaltCO2etFFB * supplied };
+            if (full)
             {
                 double lc = ffb.LandConversion(option, list, 25, year), cs = ffb.CropSequestration(cropYear, list, millId), fe = ffb.FertiliserMineralManufactureTransport(list);
                 double n2o = ffb.N2OFertiliserMineralApplication(list), n2oPeat = ffb.N2OFertiliserMineralApplicationForPeat(list), n2oFert = ffb.N2OFertiliserMineralApplicationForFertilizer(list);
                 double fu = ffb.FuelConsumption(list), po = ffb.PeatOxidation(list), sq = ffb.SequestrationInConservationArea(list);
-                rows.AddRange(new[] { lc, cs, fe, n2oPeat, n2oFert, fu, po, sq, ffb.TotalEmission(lc, cs, fe, n2o, fu, po, sq) });
+                rows = new List<double> { lc, cs, fe, n2oPeat, n2oFert, fu, po, sq, ffb.TotalEmission(lc, cs, fe, n2o, fu, po, sq) };
             }
-            else
-            {
-                rows.Add(model.TotaltCO2etFFB * supplied);
-            }
-            bool full = model.CompleteDatasetForOutgrower != 0;
             sup.DeleteSummary(list);
             for (int i = 0; i < rows.Count; i++)
-            {
-                double t = rows[i];
-                sup.InsertSummary(new FFBSummaryModel { FFBSummaryID = sup.GetMaxFFBSummaryID() + 1, SupplierListID = list, SummaryID = i + 1, TotalEmission = Math.Round(t, 2), TotalEmissionPerHa = full ? Math.Round(ffb.TotalEmissionPerHa(t, ha), 2) : 0, TotalEmissionPerFFB = Math.Round(full ? ffb.TotalEmissionPerFFBProduced(t, produced) : model.TotaltCO2etFFB, 2), TotalEmissionAllocated = Math.Round(ffb.TotalEmissionAllocated(t, share), 2), PlantedHaAllocated = ha, FFBAllocated = produced });
-            }
+                sup.InsertSummary(new FFBSummaryModel { FFBSummaryID = sup.GetMaxFFBSummaryID() + 1, SupplierListID = list, SummaryID = i + 1, TotalEmission = Math.Round(rows[i], 2), TotalEmissionPerHa = full ? Math.Round(ffb.TotalEmissionPerHa(rows[i], ha), 2) : 0, TotalEmissionPerFFB = Math.Round(full ? ffb.TotalEmissionPerFFBProduced(rows[i], produced) : model.TotaltCO2etFFB, 2), TotalEmissionAllocated = Math.Round(ffb.TotalEmissionAllocated(rows[i], share), 2), PlantedHaAllocated = ha, FFBAllocated = produced });
         }
 
         /// <summary>DataInputPage.12 getMillEFBGridData: EFB rows with IDs 1, 6 and 9 worked out, 7 and 8 left out.</summary>
@@ -321,18 +370,16 @@ namespace WELVIRIO.Tests
         {
             DataTable p = new MillInputPOMEService().GetPOMEValueByMillID(maId);
             Func<int, double> v = i => D(p.Rows[i]["DescriptionValue"]);
-            bool measured = p.Rows[0]["Status"].ToString() == "1";
             var pf = new MillInputPOMEFormula();
-            double k = measured ? v(0) * Math.Round(pf.COD_Removed_During_Digestion(v(7), v(8)), 2) * 0.8 * 0.25 * 0.89 : v(11) * 0.0131;
-            var rows = new[] { v(3), 0.104 * v(5), 0.189 * v(4) }.Select(share => new MillSummaryCH4EmissionVM { CH4Emission = Math.Round(k * share / 100, 2) });
-            return pf.ch4TotalEmission(rows.ToList()) * 22.25;
+            double k = p.Rows[0]["Status"].ToString() == "1" ? v(0) * Math.Round(pf.COD_Removed_During_Digestion(v(7), v(8)), 2) * 0.8 * 0.25 * 0.89 : v(11) * 0.0131;
+            return pf.ch4TotalEmission(new[] { v(3), 0.104 * v(5), 0.189 * v(4) }.Select(s => new MillSummaryCH4EmissionVM { CH4Emission = Math.Round(k * s / 100, 2) }).ToList()) * 22.25;
         }
 
         /// <summary>
-        /// DataInputPage.9 tbItmSummary_Selected: DataInputPage.11 loadMillSummaryEmissionData
-        /// (product intensities, table 1, credit lines), then DataInputPage.12
-        /// loadMillSummaryEmissionInformationData (tables 6 and 2). Its first step, manualPomeSaver
-        /// (DataInputPage.5), stores again the POME figures saved by MillInput, so it is left out.
+        /// DataInputPage.9 tbItmSummary_Selected: DataInputPage.11 loadMillSummaryEmissionData (field
+        /// lines, credits, table 1), then DataInputPage.12 loadMillSummaryEmissionInformationData
+        /// (tables 6 and 2). Its first step, manualPomeSaver (DataInputPage.5), stores again the POME
+        /// figures MillInput saved, so it is left out.
         /// </summary>
         Dictionary<string, double> MillSummary()
         {
@@ -347,20 +394,13 @@ namespace WELVIRIO.Tests
             double pomeT = new MillInputPOMEFormula().POME_t_yearNo(ffbT, d[1]), efbT = Math.Round(new MillInputEFBFormula().SumOfEFB(ffbT, d[4]), 2);
             string year = new AssessmentService().GetAssesmentYearById(assessmentId, millId).ToString();
             var r = new Dictionary<string, double>();
-            foreach (string c in new[] { "1", "3", "6", "7", "2", "8" })
-            {
-                r["Own" + c] = f2.cal_field_emission_tco2e2("Own", c, maId);
-                r["Group" + c] = f2.cal_field_emission_tco2e("Group", c, maId);
-                r["3rd" + c] = f2.cal_field_emission_tco2e2("3rd Party", c, maId);
-            }
-            foreach (int c in new[] { 4, 5 })
-            {
-                r["Own" + c] = f2.getTotalN2OFertiliser2PeatFert("Own", millId, maId, Lang, year, pomeT, efbT, assessmentId, c);
-                r["Group" + c] = f2.getTotalN2OFertiliserPeatFert("Group", millId, maId, Lang, year, pomeT, efbT, assessmentId, c);
-                r["3rd" + c] = f2.getTotalN2OFertiliser2PeatFert("3rd Party", millId, maId, Lang, year, pomeT, efbT, assessmentId, c);
-            }
-            double own = r.Where(kv => kv.Key.StartsWith("Own")).Sum(kv => kv.Value), group = r.Where(kv => kv.Key.StartsWith("Group")).Sum(kv => kv.Value);
-            double g3 = D(new MillService().GetSumHaSumFFBByMillAssessmentAndSupplierType(maId, 3).Rows[0]["TotalEmissionAllocated"]);
+            foreach (string c in new[] { "1", "3", "4", "5", "6", "7", "2", "8" })
+                foreach (string w in new[] { "Own", "Group", "3rd Party" })
+                    r[w + c] = c == "4" || c == "5" ? (w == "Group" ? f2.getTotalN2OFertiliserPeatFert(w, millId, maId, Lang, year, pomeT, efbT, assessmentId, int.Parse(c)) : f2.getTotalN2OFertiliser2PeatFert(w, millId, maId, Lang, year, pomeT, efbT, assessmentId, int.Parse(c)))
+                        : w == "Group" ? f2.cal_field_emission_tco2e(w, c, maId) : f2.cal_field_emission_tco2e2(w, c, maId);
+            double own = r["Own"] = r.Where(kv => kv.Key.StartsWith("Own")).Sum(kv => kv.Value), group = r.Where(kv => kv.Key.StartsWith("Group")).Sum(kv => kv.Value);
+            double[] byType = new[] { 1, 2, 3 }.Select(t => D(new MillService().GetSumHaSumFFBByMillAssessmentAndSupplierType(maId, t).Rows[0]["TotalEmissionAllocated"])).ToArray();
+            r["3rd"] = byType[2];
             r["POME"] = e;
             r["Fuel"] = f2.cal_dieseltco2e(maId, Lang, millId);
             r["Grid"] = -f2.cal_imported_electricitytco2e(millId, maId, Lang);
@@ -371,7 +411,7 @@ namespace WELVIRIO.Tests
             var pkf = new MillInputPKCrushingFormula();
             double crushed = pkf.TotalPKCrushed(D(pk.Rows[1]["DescriptionValue"]), D(pk.Rows[3]["DescriptionValue"]));
             double pkoRate = pkf.ExtractionRate(D(pk.Rows[6]["DescriptionValue"]), crushed), pkeRate = pkf.ExtractionRate(D(pk.Rows[8]["DescriptionValue"]), crushed);
-            double total = own + group + g3 + mill;
+            double total = own + group + r["3rd"] + mill;
             double cpo = f2.calculateCPO(total, mill, ker, oer, ffbT), pkI = f2.calculatePK(total, mill, ker, oer, ffbT);
             double crusher = f2.Sum_Of_Emission_PK_Crusher(f2._pkFromOwnMill(pkI, maId), f2._pkFromOtherSource(maId), f2._millFuelConsumption(maId, millId, Lang));
             double pko = f2.calculatePKO(crusher, pkeRate, pkoRate, Math.Round(crushed, 2)), pke = f2.calculatePKE(crusher, pkeRate, pkoRate, Math.Round(crushed, 2));
@@ -380,8 +420,7 @@ namespace WELVIRIO.Tests
             // loadMillSummaryEmissionCredits: the EFB line is entry 6 of the EFB grid again.
             r["EFB"] = f2.cal_efbpower_credittco2e(EfbGrid()[6].DescriptionValue);
             r["Credits"] = f2.Total_tco2e_MillEmissionCredits(e, r["Fuel"], r["Grid"], r["Export"], r["PKS"], r["EFB"]);
-            r["OwnTotal"] = own;
-            r["3rdTotal"] = g3;
+            save.InsertPieChat(byType[0], byType[1], byType[2], mill, maId);  // loadMillSummaryPieChart (DataInputPage.15)
             // loadMillSummaryEmissionInformationData with loadMIllSummaryFfbData
             var t6 = new List<MillSummaryFFBDataVM>();
             foreach (DataRow row in sup.GetSupplierMainDataByMillAssessment(maId).Rows)
@@ -395,7 +434,8 @@ namespace WELVIRIO.Tests
                     cons += D(p["ConservationHa"]);
                 }
             var vm = sup.GetListSupplierAsList(maId).SelectMany(g => PlantingDataMapper.Convert2(sup.GetPlantingDataBySupplierList(g.SupplierListId))).ToList();
-            save.InsertTable2(new MillSummaryTable2 { oil_palm_planted_on_mineral = Math.Round(vm.Sum(v => v.PlantedArea * v.pMineral / 100), 2), oil_palm_planted_on_peat = Math.Round(vm.Sum(v => v.PlantedArea * v.pPeat / 100), 2), conservtion_forested = Math.Round(vm.Where(v => v.ConservationType == 1).Sum(v => v.ConservationHa), 2), conservation_non_forested = Math.Round(vm.Where(v => v.ConservationType != 1).Sum(v => v.ConservationHa), 2), total_planted_area = Math.Round(planted, 2), conservation_area = Math.Round(cons, 2), oer = Math.Round(oer, 2), ker = Math.Round(ker, 2), mill_assessment_id = maId });
+            Func<Func<SupplierPlantingDataVM, double>, double> sum = f => Math.Round(vm.Sum(f), 2);
+            save.InsertTable2(new MillSummaryTable2 { oil_palm_planted_on_mineral = sum(v => v.PlantedArea * v.pMineral / 100), oil_palm_planted_on_peat = sum(v => v.PlantedArea * v.pPeat / 100), conservtion_forested = sum(v => v.ConservationType == 1 ? v.ConservationHa : 0), conservation_non_forested = sum(v => v.ConservationType != 1 ? v.ConservationHa : 0), total_planted_area = Math.Round(planted, 2), conservation_area = Math.Round(cons, 2), oer = Math.Round(oer, 2), ker = Math.Round(ker, 2), mill_assessment_id = maId });
             return r;
         }
 

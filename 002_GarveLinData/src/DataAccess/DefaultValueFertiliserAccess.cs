@@ -319,11 +319,11 @@ namespace GarveLin.Data.DataAccess
 
                 // OLE DB binds parameters by position, not by name, so these values must be added
                 // in the same order as the placeholders in each insert script. The insert takes
-                // @ID first and @MillAssessmentId last, and the same order serves all three role
-                // tables.
+                // @ID first, @CommonName before @ShortName as the admin and user scripts name
+                // them, and @MillAssessmentId last.
                 oleDbCommand.Parameters.AddWithValue("@ID", model.ID);
-                oleDbCommand.Parameters.AddWithValue("@ShortName", model.ShortName);
                 oleDbCommand.Parameters.AddWithValue("@CommonName", model.CommonName);
+                oleDbCommand.Parameters.AddWithValue("@ShortName", model.ShortName);
 
                 // An empty string is stored as NULL so the column holds no value rather than empty
                 // text. Here N, MgO, K2O, P2O5 and MaterialKgCO2et are tested only for "", while

@@ -469,6 +469,7 @@ namespace TALMETEC.Helpers
                         wIPushService.customValueFertilizerByMillAssessment(item.id));
                     zenberelData.defaultValuePreviousLandUseCategoryForUserList.AddRange(
                         wIPushService.customValueLUCByMillAssessment(item.id));
+                    zenberelData.defaultValuePeatForAdmin.AddRange(wIPushService.customValuePeatByMillAssessment(item.id));
                 }
 
                 zenberelData.millSummaryCommentList = new List<MillSummaryComment>();

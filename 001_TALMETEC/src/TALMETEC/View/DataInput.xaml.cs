@@ -184,6 +184,7 @@ namespace TALMETEC.View
                 if (Xceed.Wpf.Toolkit.MessageBox.Show(languageTranslationService.TranslateString("Do you want to delete this record?"), languageTranslationService.TranslateString("Delete"), MessageBoxButton.YesNo, MessageBoxImage.Exclamation) == MessageBoxResult.Yes)
                 {
                     supplierService.DeleteSupplierBySupplierID(selectedSupplierID);
+                    millInputFFBService.DeleteSupplierFFB(new MillInputFFBModel { SupplierListID = selectedRow.SupplierListId });
                     Xceed.Wpf.Toolkit.MessageBox.Show(languageTranslationService.TranslateString("Record was deleted successfully "));
                     // Clearing ItemsSource first makes the grid rebind to the newly fetched list.
                     ffbSupplyGrid.ItemsSource = null;

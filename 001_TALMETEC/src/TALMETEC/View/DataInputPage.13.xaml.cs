@@ -16,8 +16,8 @@ namespace TALMETEC.View
     public partial class DataInputPage : Page
     {
         /// <summary>
-        /// Opens or closes the shared comment popup beside this button with a fixed list of two
-        /// sample comments. Nothing is loaded for the current mill assessment.
+        /// Opens or closes the shared comment popup beside this button with the comments saved for
+        /// this field of the current mill assessment.
         /// </summary>
         private void BtnMillCompostComment_Click(object sender, RoutedEventArgs e)
         {
@@ -37,10 +37,12 @@ namespace TALMETEC.View
             }
 
             int data = Converters.getIntValue(_button.Tag);
-            List<UserCommentVM> user_comments = new List<UserCommentVM>() {
-            new UserCommentVM() {UserId=1,UserComment="this is a test comment by the auditor",UserName="Alex Morgan" },
-            new UserCommentVM() {UserId=1,UserComment="this is a test comment by the mill user",UserName="Jordan" }
-            };
+            // Comments saved for this field: the tab's constant, indexed by the row ID in Tag.
+            List<UserCommentVM> user_comments = new List<UserCommentVM>();
+            foreach (UserCommentModel item in userComments.getByMillAssessmentAndConstantAndIndex(millAssessmentModel.MillAssessmentID, WELVIRIO.Constants.Constants.MILL_CPOMPOST_TAB, data))
+            {
+                user_comments.Add(new UserCommentVM() { UserId = item.created_by_id, UserComment = item.jhi_comment, UserName = item.user_name });
+            }
             // Same order as in the loading handlers: open first, then bind, so the shared list is
             // replaced only when the popup opens.
             GrdMillExtractionCommentPopup.IsOpen = true;
@@ -48,7 +50,7 @@ namespace TALMETEC.View
         }
 
         /// <summary>
-        /// Sample-comment toggle, with the same behaviour as BtnMillCompostComment_Click.
+        /// Per-field comment toggle, with the same behaviour as BtnMillCompostComment_Click.
         /// </summary>
         private void BtnMillPkCrushing_Click(object sender, RoutedEventArgs e)
         {
@@ -61,10 +63,12 @@ namespace TALMETEC.View
             }
             
             int data = Converters.getIntValue(_button.Tag);
-            List<UserCommentVM> user_comments = new List<UserCommentVM>() {
-            new UserCommentVM() {UserId=1,UserComment="this is a test comment by the auditor",UserName="Alex Morgan" },
-            new UserCommentVM() {UserId=1,UserComment="this is a test comment by the mill user",UserName="Jordan" }
-            };
+            // Comments saved for this field: the tab's constant, indexed by the row ID in Tag.
+            List<UserCommentVM> user_comments = new List<UserCommentVM>();
+            foreach (UserCommentModel item in userComments.getByMillAssessmentAndConstantAndIndex(millAssessmentModel.MillAssessmentID, WELVIRIO.Constants.Constants.MILL_PK_CRUSHING_TAB, data))
+            {
+                user_comments.Add(new UserCommentVM() { UserId = item.created_by_id, UserComment = item.jhi_comment, UserName = item.user_name });
+            }
             GrdMillExtractionCommentPopup.IsOpen = true;
             MillDataCommentItemsControl.ItemsSource = user_comments;
         }
@@ -72,7 +76,7 @@ namespace TALMETEC.View
 
 
         /// <summary>
-        /// Sample-comment toggle, with the same behaviour as BtnMillCompostComment_Click.
+        /// Per-field comment toggle, with the same behaviour as BtnMillCompostComment_Click.
         /// </summary>
         private void BtnMillPks_Click(object sender, RoutedEventArgs e)
         {
@@ -85,16 +89,18 @@ namespace TALMETEC.View
             }
 
             int data = Converters.getIntValue(_button.Tag);
-            List<UserCommentVM> user_comments = new List<UserCommentVM>() {
-            new UserCommentVM() {UserId=1,UserComment="this is a test comment by the auditor",UserName="Alex Morgan" },
-            new UserCommentVM() {UserId=1,UserComment="this is a test comment by the mill user",UserName="Jordan" }
-            };
+            // Comments saved for this field: the tab's constant, indexed by the row ID in Tag.
+            List<UserCommentVM> user_comments = new List<UserCommentVM>();
+            foreach (UserCommentModel item in userComments.getByMillAssessmentAndConstantAndIndex(millAssessmentModel.MillAssessmentID, WELVIRIO.Constants.Constants.MILL_PKS_TAB, data))
+            {
+                user_comments.Add(new UserCommentVM() { UserId = item.created_by_id, UserComment = item.jhi_comment, UserName = item.user_name });
+            }
             GrdMillExtractionCommentPopup.IsOpen = true;
             MillDataCommentItemsControl.ItemsSource = user_comments;
         }
 
         /// <summary>
-        /// Sample-comment toggle, with the same behaviour as BtnMillCompostComment_Click.
+        /// Per-field comment toggle, with the same behaviour as BtnMillCompostComment_Click.
         /// </summary>
         private void BtnMillPome_Click(object sender, RoutedEventArgs e)
         {
@@ -107,10 +113,12 @@ namespace TALMETEC.View
             }
            
             int data = Converters.getIntValue(_button.Tag);
-            List<UserCommentVM> user_comments = new List<UserCommentVM>() {
-            new UserCommentVM() {UserId=1,UserComment="this is a test comment by the auditor",UserName="Alex Morgan" },
-            new UserCommentVM() {UserId=1,UserComment="this is a test comment by the mill user",UserName="Jordan" }
-            };
+            // Comments saved for this field: the tab's constant, indexed by the row ID in Tag.
+            List<UserCommentVM> user_comments = new List<UserCommentVM>();
+            foreach (UserCommentModel item in userComments.getByMillAssessmentAndConstantAndIndex(millAssessmentModel.MillAssessmentID, WELVIRIO.Constants.Constants.MILL_POME_TAB, data))
+            {
+                user_comments.Add(new UserCommentVM() { UserId = item.created_by_id, UserComment = item.jhi_comment, UserName = item.user_name });
+            }
             GrdMillExtractionCommentPopup.IsOpen = true;
             MillDataCommentItemsControl.ItemsSource = user_comments;
         }
@@ -412,7 +420,13 @@ namespace TALMETEC.View
 
         private void BtnAuditApprove_Click(object sender, RoutedEventArgs e)
         {
-
+            // Marks this mill assessment approved; the year is written back unchanged.
+            millService.UpdateMillAssessment(new MillModel
+            {
+                MillAssessmentID = millAssessmentModel.MillAssessmentID,
+                AssessmentYear = Converters.getIntValue(Application.Current.Properties[WELVIRIO.Constants.Constants.SELECTED_ASSESSMENT_YEAR]),
+                AssessmentStatus = WELVIRIO.Constants.Constants.MILL_ASSESSMENT_APPROVED
+            });
         }
 
         private void gridMillSummaryEmissionCheckBoxVal_Checked(object sender, RoutedEventArgs e)

@@ -196,12 +196,11 @@ namespace TALMETEC.View
 
             DataTable dt = _FFBService.GetFFBValue(millAssessmentModel.MillAssessmentID);
 
-            if (dt.Rows.Count > 0)
+            foreach (DataRow dr in dt.Rows)
             {
-                // Here collectedFFB is the first row's SupplierProduction only, while the load
-                // sums MillAmount over types 1 to 3. With no rows it stays 0, so sumOfEFB is
-                // computed from 0.
-                collectedFFB = Converters.getDoubleValue(dt.Rows[0]["SupplierProduction"]);
+                // collectedFFB sums MillAmount over the suppliers, as the load does. With no rows
+                // it stays 0, so sumOfEFB is computed from 0.
+                collectedFFB += Converters.getDoubleValue(dr["MillAmount"]);
             }
 
 

@@ -529,7 +529,7 @@ namespace TALMETEC.View
         private void GridDefLucInfoBtn_Click(object sender, RoutedEventArgs e)
         {
             Button button = sender as Button;
-            // Rows whose ID binding is null open no info window.
+            // Rows whose reference binding is null open no info window.
             if (button.Tag != null)
             {
                 defaultValInfoWindow = new DefaultValInfoWindow(button.Tag.ToString());
@@ -664,6 +664,8 @@ namespace TALMETEC.View
                     if (newPeat)
                     {
                         defaultValuePeatService.InsertDefaultValuePeatUser(model);
+                        // The assessment now has its own rows, so a second save updates them.
+                        newPeat = false;
                     }
                     else
                     {
@@ -703,8 +705,8 @@ namespace TALMETEC.View
             }
         }
         /// <summary>
-        /// Set only by loadPeatData when the assessment had no peat rows. Save reads it to choose
-        /// between insert and update.
+        /// Set by loadPeatData when the assessment had no peat rows, cleared once Save has inserted
+        /// them. Save reads it to choose between insert and update.
         /// </summary>
         private bool newPeat = false;
         private void BtnDefFertilizerDownLoad_Click(object sender, RoutedEventArgs e)

@@ -281,6 +281,9 @@ namespace GarveLin.Data.DataAccess.WebIntegration
                 foreach (DataRow row in fill("select * from T_GHG_FFBPlantingData where SupplierListID = @SupplierListID order by PlantingDataID", "@SupplierListID", supplierListId).Rows)
                 {
                     long? previousLU = lng(row["PreviousLU"]);
+                    // The row holds the id of one of the assessment's four peat rows; the pull takes
+                    // that row by its place among the four (id % 4, 0 as 4), so its place is sent.
+                    long? peat = lng(row["PeatDefaultValue"]);
                     plantingData.Add(new FfbPlantingData
                     {
                         id = lng(row["PlantingDataID"]),
@@ -299,7 +302,7 @@ namespace GarveLin.Data.DataAccess.WebIntegration
                         supplierList = supplierList,
                         createdBy = user(row["CreatedUserId"], userId),
                         ffbConservationType = new FfbConservationType { id = lng(row["ConservationType"]) },
-                        defaultValuePeatForAdmin = new DefaultValuePeatForAdmin { id = lng(row["PeatDefaultValue"]) },
+                        defaultValuePeatForAdmin = new DefaultValuePeatForAdmin { id = peat % 4 == 0 ? 4 : peat % 4 },
                         // Categories above 100 are the user's own, the rest the admin defaults.
                         defaultValuePreviousLandUseCategoryForAdmin = previousLU != null && previousLU <= 100 ? new DefaultValuePreviousLandUseCategoryForAdmin { id = previousLU } : null,
                         defaultValuePreviousLandUseCategoryForUser = previousLU > 100 ? new DefaultValuePreviousLandUseCategoryForUser { id = previousLU } : null
@@ -918,6 +921,36 @@ namespace GarveLin.Data.DataAccess.WebIntegration
                         reference = str(row["Reference"]),
                         tCHa = dbl(row["tCHa"]),
                         tCO2Ha = dbl(row["tCO2Ha"]),
+                        millAssessment = millAssessment
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex);
+            }
+            return values;
+        }
+
+        /// <summary>
+        /// The assessment's peat water-management rows, which the pull inserts again for it.
+        /// </summary>
+        public List<DefaultValuePeatForAdmin> customValuePeatByMillAssessment(long? millAssessmentId)
+        {
+            List<DefaultValuePeatForAdmin> values = new List<DefaultValuePeatForAdmin>();
+            try
+            {
+                MillAssessment millAssessment = millAssessmentById(millAssessmentId);
+                foreach (DataRow row in fill("select * from T_GHG_DefaultValuePeatForAdmin where MillAssessmentId = @MillAssessmentId order by ID", "@MillAssessmentId", millAssessmentId).Rows)
+                {
+                    values.Add(new DefaultValuePeatForAdmin
+                    {
+                        id = lng(row["ID"]),
+                        parameterName = str(row["ParameterName"]),
+                        defValue = dbl(row["defValue"]),
+                        defaultDepthOfWater = dbl(row["DefaultDepthOfWater"]),
+                        remark = str(row["Remarks"]),
+                        createdBy = user(row["CreatedUserID"], null),
                         millAssessment = millAssessment
                     });
                 }
