@@ -263,9 +263,10 @@ INSERT INTO T_GHG_POME (ID, Description, UOM) VALUES (1, 'POME produced', 'm3/yr
   (9, 'COD after anaerobic treatment', 'mg/l'), (10, 'POME treated', 't/yr'), (11, 'POME treated (manual)', 't/yr'),
   (12, 'POME total', 'm3/yr'), (13, 'FFB processed for POME', 't/yr'), (9999, '', NULL);
 INSERT INTO T_GHG_Electricity (ID, Description, UOM) VALUES (1, 'Electricity from the grid', 'kWh/yr'),
-  (2, 'Electricity exported', 'kWh/yr');
+  (2, 'Electricity exported', 'kWh/yr'), (3, 'Grid electricity emission', 't CO2e/yr'), (4, 'Electricity credit', 't CO2e/yr');
 INSERT INTO T_GHG_EFB (ID, Description, UOM) VALUES (1, 'EFB produced', 't/yr'), (2, 'Sale of EFB', 't/yr'),
-  (3, 'EFB used for mulching', 't/yr'), (4, 'EFB used for composting', 't/yr'), (5, 'EFB used as boiler fuel', 't/yr'), (9999, '', NULL);
+  (3, 'EFB used for mulching', 't/yr'), (4, 'EFB used for composting', 't/yr'), (5, 'EFB used as boiler fuel', 't/yr'),
+  (6, 'Energy production', 'GJ/yr'), (7, 'Gross credit', 't CO2e/yr'), (8, 'Net credit', 't CO2e/yr'), (9, 'EFB credit', 't CO2e/yr'), (9999, '', NULL);
 INSERT INTO T_GHG_Compost (ID, Description, UOM) VALUES (1, 'Compost produced', 't/yr'), (2, 'Compost sold', 't/yr');
 INSERT INTO T_GHG_Fuel (ID, Description) VALUES (1, 'Diesel used in mill operations'), (2, 'Other fuel used in mill operations');
 

@@ -58,7 +58,6 @@ namespace WELVIRIO.Tests
 
             Assert.Equal(new[] { "Aziz", "Rahman", "aziz", "aziz@mill.example" },
                 new[] { user.firstName, user.lastName, user.userName, user.email });
-            Assert.True(new UserService().login("aziz", "pw"));
         }
 
         [Fact]

@@ -119,7 +119,7 @@ namespace WELVIRIO.Tests
             Assert.Equal(new double?[] { 37.94, 37.94, 40.03, 40.03, 130, 20, 10, 150, 20, 5 }, new[] { t.sumEmmissionProductCPO, t.sumEmmissionProductPK, t.sumEmmissionProductPKO, t.sumEmmissionProductPKE, t.oilPalmPlantedOnMineralSoil, t.oilPalmPlantedOnPeat, t.conservationAreaForested, t.totalOilPalmPlantedArea, t.oer, t.ker });
             // Pie chart: allocated lines 1-7 per supplier type (5444.64 + 16 without conservation) and the mill.
             var pie = save.getPieChart(maId);
-            Assert.Equal(new double?[] { 5460.64, 0, 50, 196.18 }, new[] { pie.ownEmission, pie.groupEmission, pie.outGrowerEmmission, pie.millEmission }.Select(v => (double?)Math.Round(v.Value, 2)));
+            Assert.Equal(new double?[] { 5460.64, 0, 50, 196.175 }, new[] { pie.ownEmission, pie.groupEmission, pie.outGrowerEmmission, pie.millEmission }.Select(v => (double?)Math.Round(v.Value, 3)));
             Assert.Equal(new[] { "Estate A 500 400 80", "Outgrower B 400 200 50" }, save.getTable6(maId).Select(s => s.supplierName + " " + s.ffbProductionByEstatePlantation + " " + s.ffbSupplierByEstatePlantation + " " + s.percentageOfFfbSuppliedByEstatePlantation));
         }
 

@@ -8,6 +8,8 @@ namespace GarveLin.Data.DataModel
         public int ID { get; set; }
         public int MillAssessmentID { get; set; }
         public double Value { get; set; }
+        public string Description { get; set; }
+        public string UOM { get; set; }
         public double DescriptionValue { get; set; }
     }
 }

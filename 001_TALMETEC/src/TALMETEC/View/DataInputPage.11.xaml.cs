@@ -723,7 +723,7 @@ namespace TALMETEC.View
                 loadMillSummaryBarFieldEmissionAndSinkChart(
                            energy_field5_calculation, energy_field10_calculation, energy_field9_calculation, m2_field5_calculation, m2_field10_calculation, m2_field9_calculation,
                            m3_f_5_c, m3_f_6_c_g, m3_f_6_c_peat_3rd, m6_f_5_c, m6_f_8_c, m6_f_7_c, m7_f_5_c, m7_f_7_c, m7_f_6_c, m8_f_5_c, m8_f_7_c, m8_f_6_c,
-                           m9_field5_calculation, m9_f_7_c, m9_f_6_c, total1, group1, total2);
+                           m9_F5_c, m9_f_7_c, m9_f_6_c, total1, group1, total2);
 
                 loadMillSUmmaryEmissionFromPKS(mill_CPO_extraction_rate,
                            mill_PK_extraction_rate, totalMillEmissionCredits, total1, total2, group1, crusher_CPO_extraction_rate, crusher_PK_extraction_rate, f46,
