@@ -279,6 +279,7 @@ INSERT INTO T_GHG_DefaultValuePlantation (ID, EmissionSource, UOM, DefaultValue,
   (5, 'Direct N₂O production', 'kg N₂O-N/kg N', 1, 1, 1, 1, 'Placeholder'),
   (6, 'Indirect N₂O production (run-off and leaching)', 'kg N₂O-N/kg N', 1, 1, 1, 1, 'Placeholder'),
   (7, 'Indirect N₂O production (volatilisation)', 'kg N₂O-N/kg N', 1, 1, 1, 1, 'Placeholder'),
+  (8, 'N₂O from peat soil', 'kg N₂O-N/ha/yr', 16, 16, 16, 1, 'Placeholder'),
   (9, 'Petrol', 'kg CO₂/liter', 1, 1, 1, 1, 'Placeholder'),
   (10, 'Fuel oil', 'kg CO₂/liter', 1, 1, 1, 1, 'Placeholder'),
   (11, 'Kerosene', 'kg CO₂/liter', 1, 1, 1, 1, 'Placeholder'),
@@ -334,18 +335,21 @@ INSERT INTO T_GHG_DefaultValueFertilizerNutrient (id, nutrient, category, [value
   (5, 'Diammonium Phosphate', 'N', 7), (6, 'Diammonium Phosphate', 'P2O5', 2.7), (7, 'Triple Super Phosphate', 'P2O5', 2),
   (8, 'Rock Phosphate', 'P2O5', 0.2), (9, 'Potassium Chloride', 'K2O', 0.5), (10, 'Potassium Sulphate', 'K2O', 1.4);
 
--- Previous land-use categories 1..7 (user categories start at 101)
+-- Previous land-use categories 1..8 (8, Oil Palm, is what the planting tab stores for fields planted in or before
+-- 2005; user categories start at 101)
 INSERT INTO T_GHG_DefaultValuePreviousLandUseCategory (ID, [Type], Reference, tCHa, tCO2Ha, AllowCustom) VALUES
   (1, 'Forest', 'Placeholder', 1, 1, 1), (2, 'Logged-over forest', 'Placeholder', 1, 1, 1), (3, 'Shrubland', 'Placeholder', 1, 1, 1),
-  (4, 'Grassland', 'Placeholder', 1, 1, 1), (5, 'Oil Palm', 'Placeholder', 1, 1, 1), (6, 'Rubber', 'Placeholder', 1, 1, 1),
-  (7, 'Other crops', 'Placeholder', 1, 1, 1);
+  (4, 'Grassland', 'Placeholder', 1, 1, 1), (5, 'Coconut', 'Placeholder', 1, 1, 1), (6, 'Rubber', 'Placeholder', 1, 1, 1),
+  (7, 'Other crops', 'Placeholder', 1, 1, 1), (8, 'Oil Palm', 'Placeholder', 1, 1, 1);
 INSERT INTO T_GHG_DefaultValuePreviousLandUseCategoryForAdmin SELECT * FROM T_GHG_DefaultValuePreviousLandUseCategory;
 
--- Sequestration profile 1 with planting years 1..25 (custom profiles start at 101)
-INSERT INTO T_GHG_DefaultValueProfile (ProfileID, ProfileName, Criteria, SourceReference) VALUES (1, 'Default', 'Placeholder', 'Placeholder');
+-- Sequestration profiles 1 and 2 with planting years 1..25 (custom profiles start at 101; the
+-- supplier tab offers "New Custom Profile" only while fewer than three profiles are listed)
+INSERT INTO T_GHG_DefaultValueProfile (ProfileID, ProfileName, Criteria, SourceReference) VALUES (1, 'Default', 'Placeholder', 'Placeholder'),
+  (2, 'Default 2', 'Placeholder', 'Placeholder');
 INSERT INTO T_GHG_DefaultValueProfileForAdmin SELECT * FROM T_GHG_DefaultValueProfile;
-WITH RECURSIVE y(n) AS (SELECT 1 UNION ALL SELECT n + 1 FROM y WHERE n < 25)
-  INSERT INTO T_GHG_DefaultValueCropProfile SELECT n, 1, n, 1, 1, 1, 1, 1, 1, 1, 1 FROM y;
+WITH RECURSIVE y(n) AS (SELECT 1 UNION ALL SELECT n + 1 FROM y WHERE n < 50)
+  INSERT INTO T_GHG_DefaultValueCropProfile SELECT n, (n + 24) / 25, (n - 1) % 25 + 1, 1, 1, 1, 1, 1, 1, 1, 1 FROM y;
 INSERT INTO T_GHG_DefaultValueCropProfileForAdmin SELECT * FROM T_GHG_DefaultValueCropProfile;
 
 -- Peat template set (IDs 1..4, MillAssessmentId 0); later sets are added by the program in blocks of 4

@@ -158,12 +158,13 @@ namespace WELVIRIO.Tests
             NewMill(3);
             var s = NewSupplier("Estate C", 1, 100, 100);
             Plant(s.list, "F0", 10, 2005, 1, 0, 0, 1);  // saved with land use 8: before 2006 on an option-3 mill
-            Plant(s.list, "F1", 20, 2010, 5, 0, 0, 1);  // replanted oil palm
+            Plant(s.list, "F1", 20, 2010, 1, 0, 0, 1);  // forest
+            Plant(s.list, "F2", 20, 2010, 8, 0, 0, 1);  // replanted oil palm
             sup.InsertCropSequestrationProfile(sup.GetMaxCropSequestrationID() + 1, s.list, 1);
-            // First-rotation stock of profile 1: TotalBiomass of year 25 (4) x 0.5 x 44/12 = 7.33 tCO2/ha.
-            // Option 1: F1 20 x 7.33 / 25 x 1.055 = 6.19 (F0 has no land use of its own); options 0
-            // and 2: F0 counts as oil palm too, 30 x 7.33 / 25 x 1.055 = 9.28; option 3: none.
-            Assert.Equal(new[] { 9.284, 6.189333, 9.284, 0 }, new[] { 0, 1, 2, 3 }.Select(o => Math.Round(ffb.LandConversion(o, s.list, 25, 2020), 6)));
+            // First-rotation stock of profile 1: TotalBiomass of year 25 (4) x 0.5 x 44/12 = 7.33 tCO2/ha;
+            // forest 1 tCO2/ha. F0 (land use 8) and F2 are oil palm: 30 x 7.33 / 25 x 1.055 = 9.284, plus
+            // F1 20 x 1 / 25 x 1.055 = 0.844 for options 0, 1 and 2; option 3: none.
+            Assert.Equal(new[] { 10.128, 10.128, 10.128, 0 }, new[] { 0, 1, 2, 3 }.Select(o => Math.Round(ffb.LandConversion(o, s.list, 25, 2020), 6)));
             Assert.Equal(0, ffb.CropSequestration(2020, s.list, millId));
         }
 

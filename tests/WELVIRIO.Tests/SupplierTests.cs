@@ -7,6 +7,7 @@ using GarveLin.Data.DataService;
 using GarveLin.Data.Formula;
 using GarveLin.Data.ORMMapper;
 using GarveLin.Data.VirtualModel;
+using Mono.Data.Sqlite;
 using Xunit;
 
 namespace WELVIRIO.Tests
@@ -158,6 +159,8 @@ namespace WELVIRIO.Tests
             Assert.Equal(new[] { "1 Own estate 100", "2 Scheme 200", "3 Outgrower 300" }, grid.Select(g => g.Type + " " + g.SupplierName + " " + g.SupplierProduction).OrderBy(s => s));
             Assert.Equal(new[] { "1 100", "2 200", "3 300" }, new MillInputFFBService().GetFFBValue(maId).Rows.Cast<DataRow>().Select(r => r["Type"] + " " + r["MillAmount"]).OrderBy(s => s));
             Assert.Equal(new[] { 12.5, 0 }, new[] { service.GetPlantedArea(own), service.GetPlantedArea(scheme) });
+            // The form's estate list reads the supplier ID and name from columns 2 and 3.
+            Assert.Equal(grid.Select(g => g.SupplierId + " " + g.SupplierName).OrderBy(x => x), service.GetListSupplier(maId).Rows.Cast<DataRow>().Select(r => r[2] + " " + r[3]).OrderBy(x => x));
 
             // Edit (BtnSave_Click, update branch) on the model getSupplier loaded.
             SupplierModel model = service.GetDataSupplierByIDAsObject(SupplierId(scheme), MillId);
@@ -276,10 +279,10 @@ namespace WELVIRIO.Tests
             int listId = AddSupplier("Estate", 1, 100);
             // tbItmS3_Selected runs the ALTER on every visit: it adds the column to an older database
             // once, and a second run must not fail.
-            using (var sqlite = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + database))
+            using (var sqlite = new SqliteConnection("Data Source=" + database))
             {
                 sqlite.Open();
-                new Mono.Data.Sqlite.SqliteCommand("alter table T_GHG_FFBPlantingData drop column UserSelectedLUC", sqlite).ExecuteNonQuery();
+                new SqliteCommand("alter table T_GHG_FFBPlantingData drop column UserSelectedLUC", sqlite).ExecuteNonQuery();
             }
             service.AlterPlantingDataTableAddUserSelectedLUCColumn();
             service.AlterPlantingDataTableAddUserSelectedLUCColumn();

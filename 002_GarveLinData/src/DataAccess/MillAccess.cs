@@ -565,9 +565,7 @@ namespace GarveLin.Data.DataAccess
                 // null from this insert.
                 command.Parameters.AddWithValue("@MillName", (object)millModel.MillName ?? "");
                 command.Parameters.AddWithValue("@GroupID", millModel.GroupID);
-                // CompanyName takes the group name, the same value that was used for the new group
-                // row.
-                command.Parameters.AddWithValue("@CompanyName", (object)millModel.GroupName ?? "");
+                command.Parameters.AddWithValue("@CompanyName", (object)millModel.CompanyName ?? "");
                 command.Parameters.AddWithValue("@PalmGHGOption", millModel.PalmGHGOption);
                 command.Parameters.AddWithValue("@District", (object)millModel.District ?? "");
                 command.Parameters.AddWithValue("@State", (object)millModel.State ?? "");

@@ -35,7 +35,7 @@ namespace GarveLin.Data.ORMMapper
                         model.RoadTransportDistance = getDouble(dr["Road Transport Distance"]);
                         model.FertiliserConsumptionValue = getDouble(dr["Value"]);
                         // The Type text must equal a list value exactly. Unmatched or empty types
-                        // fall back to key 1.
+                        // throw, which drops the row.
                         model.FertiliserType = byNameTypeId(defaultFertilizerval, getString(dr["Type"]));
                         list.Add(model);
 
@@ -49,7 +49,7 @@ namespace GarveLin.Data.ORMMapper
         }
 
         /// <summary>
-        /// Scans in ascending key order and returns the first key whose value equals name, or 1
+        /// Scans in ascending key order and returns the first key whose value equals name; throws
         /// when none does.
         /// </summary>
         private static long byNameTypeId(SortedList<long, string> defaultFertilizerval, string name)
@@ -62,7 +62,7 @@ namespace GarveLin.Data.ORMMapper
 
                 }
             }
-            return 1;
+            throw new KeyNotFoundException(name);
         }
 
         private static string getString(object obj)

@@ -27,8 +27,9 @@ namespace GarveLin.Data.ORMMapper
                     model = new DefaultValueFertiliserModel();
                     if (dr["Acronym *"] != null && dr["Acronym *"].ToString() != "") {
                         model.millAssessmentId = millAssessmentId;
-                        model.CommonName = getString(dr["Acronym *"]);
-                        model.ShortName = getString(dr["Common Name *"]);
+                        // The acronym is the short name, as in the custom fertiliser form.
+                        model.CommonName = getString(dr["Common Name *"]);
+                        model.ShortName = getString(dr["Acronym *"]);
                         // Nutrient shares stay as text here. getMaterialKgCO2Value parses them
                         // later, and any one that fails to parse makes the emission value "0".
                         model.N = getString(dr["%N"]);

@@ -10,7 +10,7 @@ namespace GarveLin.Data.ORMMapper
     public class FertilizerMapper
     {
         /// <summary>
-        /// Rows with an empty Value are skipped. Types not found in fuelTypeList map to key 1.
+        /// Rows with an empty Value are skipped. Rows whose Type is not in fuelTypeList are dropped.
         /// </summary>
         public static List<FFBSupplierFieldFuelModel> Convert(DataTable dt, SortedList<int, string> fuelTypeList)
         {
@@ -38,8 +38,8 @@ namespace GarveLin.Data.ORMMapper
         }
 
         /// <summary>
-        /// Returns the first key in ascending order whose value equals name, or 1 when none does.
-        /// An unknown type therefore looks the same as key 1.
+        /// Returns the first key in ascending order whose value equals name. An unknown type throws,
+        /// so Convert drops its row.
         /// </summary>
         private static int byNameTypeId(SortedList<int, string> fuelTypeList, string name)
         {
@@ -51,7 +51,7 @@ namespace GarveLin.Data.ORMMapper
 
                 }
             }
-            return 1;
+            throw new KeyNotFoundException(name);
         }
 
         private static string getString(object obj)

@@ -59,9 +59,9 @@ namespace TALMETEC.View
             // The user id property is parsed outside the try. A missing or non-numeric value
             // throws out of the constructor.
             millModel = millService.GetSelectedMill(int.Parse(Application.Current.Properties[Constants.APP_PROPERTY_USERID].ToString()));
-            // With no selected mill, the label keeps its XAML content and SELECTED_MILL_NAME is
-            // left unchanged.
-            if (millModel == null)
+            // With no selected mill (an empty model, MillID 0), the label keeps its XAML content and
+            // SELECTED_MILL_NAME is left unchanged.
+            if (millModel.MillID == 0)
             {
                 MessageBox.Show("Please Select a Mill to Proceed");
                 _loadingWindow.Close();

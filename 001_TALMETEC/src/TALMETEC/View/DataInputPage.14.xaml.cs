@@ -115,6 +115,7 @@ namespace TALMETEC.View
                                 // This delete takes the whole model, while the other two grids
                                 // pass only the ID.
                                 supplierService.DeleteFieldFuel(syn);
+                                supplierService.DeleteFieldFuelValue(syn);
                             }
                         }
                     }

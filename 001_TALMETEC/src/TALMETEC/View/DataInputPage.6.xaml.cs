@@ -585,6 +585,8 @@ namespace TALMETEC.View
 
         private void BtnSupPalmOilMillDataUpload_Click(object sender, RoutedEventArgs e)
         {
+            try
+            {
             supplierService = new SupplierService();
 
             System.Windows.Forms.OpenFileDialog openFileDialog = new System.Windows.Forms.OpenFileDialog();
@@ -624,8 +626,7 @@ namespace TALMETEC.View
 
                 List<FFBSupplierOilMillModel> _ffbSupplierOilMillModelList = FfbSupplierMapper.ConvertToOilMill(FFB_Palm_Oil_Mill);
                 // Existing oil mill rows for the selected supplier list are deleted before the
-                // insert, so an import replaces rather than appends. This method has no try/catch,
-                // so a read or parse failure propagates.
+                // insert, so an import replaces rather than appends.
                 supplierService.DeleteFFBOilMillBySupplierList(int.Parse(Application.Current.Properties[Constants.APP_PROPERTY_SELECTEDSUPPLIER_LIST_ID].ToString()));
                 for (int i = 0; i < _ffbSupplierOilMillModelList.Count; i++)
                 {
@@ -663,6 +664,11 @@ namespace TALMETEC.View
 
                 }
                 loadSupplierFFBData();
+            }
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show(@languageTranslationService.TranslateString("Something went wrong ") + exception.Message);
             }
         }
 

@@ -115,26 +115,22 @@ namespace TALMETEC.View
                 {
                     TextBox t;
 
-                    // A property is copied only when a TextBox on the Mill tab has its exact name.
-                    // For a no-mill record the value then goes to the box with an "N" prefix, so a
-                    // property that has only an N-prefixed box is not loaded.
-                    if (this.FindName(propertyInfo.Name.ToString()) != null && this.FindName(propertyInfo.Name.ToString()).GetType() == typeof(TextBox))
+                    // A property is copied into the TextBox of its exact name on the Mill tab, or for a
+                    // no-mill record into the No Mill tab's box named "N" plus the property name.
+                    if (this.millModel.IsMill == 0)
                     {
-                        if (this.millModel.IsMill == 0)
-                        {
-                            t = (TextBox)this.FindName("N" + propertyInfo.Name.ToString());
-                        }
-                        else
-                        {
-                            t = (TextBox)this.FindName(propertyInfo.Name.ToString());
-                        }
+                        t = this.FindName("N" + propertyInfo.Name.ToString()) as TextBox;
+                    }
+                    else
+                    {
+                        t = this.FindName(propertyInfo.Name.ToString()) as TextBox;
+                    }
 
-                        // Null properties leave the box at its XAML text. So do properties with no
-                        // N-prefixed box, such as MillName.
-                        if (propertyInfo.GetValue(this.millModel) != null && t != null)
-                        {
-                            t.Text = propertyInfo.GetValue(this.millModel).ToString();
-                        }
+                    // Null properties leave the box at its XAML text. So do properties with no
+                    // N-prefixed box, such as MillName.
+                    if (propertyInfo.GetValue(this.millModel) != null && t != null)
+                    {
+                        t.Text = propertyInfo.GetValue(this.millModel).ToString();
                     }
                 }
 
@@ -382,16 +378,12 @@ namespace TALMETEC.View
             {
                 TextBox t;
 
-                // Save uses the same Mill-tab name check. Properties without an N-prefixed box
-                // keep their loaded values.
-                if (this.FindName(propertyInfo.Name.ToString()) != null && this.FindName(propertyInfo.Name.ToString()).GetType() == typeof(TextBox))
-                {
-                    t = (TextBox)this.FindName("N" + propertyInfo.Name.ToString());
+                // Properties without an N-prefixed box keep their loaded values.
+                t = this.FindName("N" + propertyInfo.Name.ToString()) as TextBox;
 
-                    if (t != null)
-                    {
-                        propertyInfo.SetValue(this.millModel, Convert.ChangeType(t.Text, propertyInfo.PropertyType));
-                    }
+                if (t != null)
+                {
+                    propertyInfo.SetValue(this.millModel, Convert.ChangeType(t.Text, propertyInfo.PropertyType));
                 }
             }
 

@@ -93,8 +93,9 @@ namespace WELVIRIO.View
             //Maintain Records management
             TreeViewHelper webHelper = new TreeViewHelper();
             // Each item must expose MillName and MillID. The tree template shows the name and puts
-            // the ID in the TextBlock Tag, which TreeNodeClick parses.
-            MillRecordsTreeView.ItemsSource = webHelper.getMills();
+            // the ID in the TextBlock Tag, which TreeNodeClick parses; so the tree lists the mills
+            // of the one "My Mills" entry, not the entry itself.
+            MillRecordsTreeView.ItemsSource = webHelper.getMills()[0].Mills;
             //User acces mnangements
             
 
@@ -248,7 +249,7 @@ namespace WELVIRIO.View
                 string[] strArrayFileName = saveFileDialog.FileName.Split(new Char[] { '\\' });
                 try
                 {
-                    if (saveFileDialog.FileName.Equals(Constants.Constants.DB_FILE_NAME))
+                    if (System.IO.Path.GetFileNameWithoutExtension(saveFileDialog.FileName).Equals(Constants.Constants.DB_FILE_NAME, StringComparison.OrdinalIgnoreCase))
                     {
                         Xceed.Wpf.Toolkit.MessageBox.Show(languageTranslationService.TranslateString("Sorry ") + saveFileDialog.FileName + " "+ languageTranslationService.TranslateString("is a preserved name"));
                     }

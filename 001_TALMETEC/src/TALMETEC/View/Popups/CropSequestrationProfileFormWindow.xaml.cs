@@ -179,9 +179,9 @@ namespace TALMETEC.View.Popups
                 txtSourceRef.Text = dt.Rows[0]["SourceReference"].ToString();
             }
 
-            // For a new profile this loads the rows of the seed profile ID; save gives them fresh
-            // IDs.
-            var dt2 = defaultValueCropSequestrationService.GetCropDetailByProfileForUserAsList(profileId);
+            // For a new profile this loads the rows of the default profile 1 as its seed; save gives
+            // them fresh IDs.
+            var dt2 = defaultValueCropSequestrationService.GetCropDetailByProfileForUserAsList(isNewProfile ? 1 : profileId);
             // Set to null first so the grid rebinds even when handed a list it already shows.
             GridCropSeq.ItemsSource = null;
             GridCropSeq.ItemsSource = dt2;
