@@ -585,8 +585,6 @@ namespace TALMETEC.View
 
         private void BtnSupPalmOilMillDataUpload_Click(object sender, RoutedEventArgs e)
         {
-            try
-            {
             supplierService = new SupplierService();
 
             System.Windows.Forms.OpenFileDialog openFileDialog = new System.Windows.Forms.OpenFileDialog();
@@ -626,7 +624,8 @@ namespace TALMETEC.View
 
                 List<FFBSupplierOilMillModel> _ffbSupplierOilMillModelList = FfbSupplierMapper.ConvertToOilMill(FFB_Palm_Oil_Mill);
                 // Existing oil mill rows for the selected supplier list are deleted before the
-                // insert, so an import replaces rather than appends.
+                // insert, so an import replaces rather than appends. This method has no try/catch,
+                // so a read or parse failure propagates.
                 supplierService.DeleteFFBOilMillBySupplierList(int.Parse(Application.Current.Properties[Constants.APP_PROPERTY_SELECTEDSUPPLIER_LIST_ID].ToString()));
                 for (int i = 0; i < _ffbSupplierOilMillModelList.Count; i++)
                 {
@@ -664,11 +663,6 @@ namespace TALMETEC.View
 
                 }
                 loadSupplierFFBData();
-            }
-            }
-            catch (Exception exception)
-            {
-                MessageBox.Show(@languageTranslationService.TranslateString("Something went wrong ") + exception.Message);
             }
         }
 
