@@ -27,15 +27,11 @@ namespace WELVIRIO.Tests
         public DefaultValueTests()
         {
             TestDatabase.Create();
-            var mill = new MillModel
+            new MillService().InsertMill(TestDatabase.Blank(new MillModel
             {
                 MillID = MillId, MillName = "Mill", GroupName = "Group", PalmGHGOption = 2, UpdatedUserId = UserId,
                 AssessmentYear = Year, LastModifiedAt = DateTime.Now
-            };
-            // The mill form stores "" for every text field it does not show.
-            foreach (var p in typeof(MillModel).GetProperties().Where(p => p.PropertyType == typeof(string) && p.CanWrite && p.GetValue(mill) == null))
-                p.SetValue(mill, "");
-            new MillService().InsertMill(mill);
+            }));
             maId = MillAssessmentOf(Year).MillAssessmentID;
             otherMaId = MillAssessmentOf(Year + 1).MillAssessmentID;
         }

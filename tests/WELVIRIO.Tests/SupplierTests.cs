@@ -37,16 +37,8 @@ namespace WELVIRIO.Tests
             maId = int.Parse(row["MillAssessmentID"].ToString());
         }
 
-        /// <summary>The forms store "" for every text field they do not show.</summary>
-        static T Blank<T>(T model)
-        {
-            foreach (var p in typeof(T).GetProperties().Where(p => p.PropertyType == typeof(string) && p.CanWrite && p.GetValue(model) == null))
-                p.SetValue(model, "");
-            return model;
-        }
-
         /// <summary>A mill of the user with its assessment years (J8).</summary>
-        static void AddMill(int id, int palmGhgOption) => new MillService().InsertMill(Blank(new MillModel
+        static void AddMill(int id, int palmGhgOption) => new MillService().InsertMill(TestDatabase.Blank(new MillModel
         {
             MillID = id, MillName = "Mill", GroupName = "Group", PalmGHGOption = palmGhgOption, UpdatedUserId = UserId, AssessmentYear = Year, LastModifiedAt = DateTime.Now
         }));
@@ -89,7 +81,7 @@ namespace WELVIRIO.Tests
         /// <summary>PalmOilMillFormWindow.BtnSave_Click, new oil mill (J29).</summary>
         int AddOilMill(int listId, string name, double value)
         {
-            var model = Blank(new FFBSupplierOilMillModel
+            var model = TestDatabase.Blank(new FFBSupplierOilMillModel
             {
                 SupplierListID = listId, Type = 1, FFBOilMillName = name, ZENBERELCertified = 1, AssessmentID = assessmentId,
                 FFBOilMillValue = value, FFBOilMillID = service.GetMaxFFBOilMillID() + 1
@@ -102,7 +94,7 @@ namespace WELVIRIO.Tests
         /// <summary>CollectionCenterFormWindow.BtnSave_Click, new centre (J30).</summary>
         int AddCentre(int listId, string name, double value)
         {
-            var model = Blank(new FFBSupplierCollectionCenterModel
+            var model = TestDatabase.Blank(new FFBSupplierCollectionCenterModel
             {
                 SupplierListID = listId, FFBCollectionCenterName = name, AssessmentID = assessmentId, FFBCollectionCenterValue = value,
                 FFBCollectionCenterID = service.GetMaxFFBCollectionCenterID() + 1

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using GarveLin.Data.Properties;
 using Mono.Data.Sqlite;
 using Xunit;
@@ -26,6 +27,14 @@ namespace WELVIRIO.Tests
             string path = Make(scriptName);
             Settings.Default.OtherConnection = path;
             return path;
+        }
+
+        /// <summary>The forms store "" for every text field they do not show: sets each unset text property to "".</summary>
+        public static T Blank<T>(T model)
+        {
+            foreach (var p in typeof(T).GetProperties().Where(p => p.PropertyType == typeof(string) && p.CanWrite && p.GetValue(model) == null))
+                p.SetValue(model, "");
+            return model;
         }
 
         private static string Make(string scriptName)
