@@ -7,6 +7,7 @@ using GarveLin.Data.DataAccess.WebIntegration;
 using GarveLin.Data.DataModel;
 using GarveLin.Data.DataService;
 using GarveLin.Data.Formula;
+using WELVIRIO.Helpers;
 using Xunit;
 
 namespace WELVIRIO.Tests
@@ -86,6 +87,18 @@ namespace WELVIRIO.Tests
             }
             if (!edit) service.InsertStatusPKCrushing(last);
             else service.UpdateStatusPKCrushing(new MillInputPKCrushingModel { Status = 1, MillAssessmentID = ma });
+        }
+
+        /// <summary>
+        /// BtnPKCrushingSave_Click with the texts of fields 2, 4, 5, 7, 9: every field is checked before the
+        /// stored values are replaced; false when the save is refused.
+        /// </summary>
+        private bool SavePKCrushing(params string[] fields)
+        {
+            if (!fields.All(Validator.isNumaric)) return false;
+            double[] values = fields.Select(double.Parse).ToArray();
+            SavePKCrushing(values[0], values[1], values[2], values[3], values[4]);
+            return true;
         }
 
         /// <summary>BtnMillPomeSave_Click: boxes 1-9 and 11 to IDs 1-6, 8, 9, 13; ID 10 COD removed; ID 12 POME.</summary>
@@ -172,6 +185,15 @@ namespace WELVIRIO.Tests
             SavePKCrushing(40, 60, 0.2, 45, 50);
             Assert.Single(service.CheckingMillPKCrushingStatus(ma).Rows.Cast<DataRow>());
             Assert.Equal("1", service.GetPKCrushingValueByMillID(ma).Rows[0]["Status"].ToString());
+        }
+
+        [Fact]
+        public void PkCrushingSaveWithANonNumberIsRefusedAndKeepsTheStoredValues() // J15
+        {
+            SavePKCrushing(40, 60, 0.2, 45, 50);
+            Assert.False(SavePKCrushing("40", "6o", "0.3", "45", "50"));
+            DataTable dt = new MillInputPKCrushingService().GetPKCrushingValueByMillID(ma);
+            Assert.Equal(new[] { 40.0, 60, 0.2, 45, 50 }, new[] { 1, 3, 4, 6, 8 }.Select(i => Value(dt.Rows[i])));
         }
 
         [Fact]

@@ -631,12 +631,7 @@ namespace TALMETEC.View
                 // 95 and are saved, while 60 and 50 give 110 and are refused.
                 if (Converters.getDoubleValue(txtMillPkc8) + Converters.getDoubleValue(txtMillPkc10) <= 100)
                 {
-                    // Stored values are removed before reinserting, so each field ID appears once
-                    // per assessment.
-                    if (this.isMillPKCrushingEdit)
-                    {
-                        this.millInputPKCrushingService.DeletePKCrushingValue(new MillInputPKCrushingModel { MillAssessmentID = millAssessmentModel.MillAssessmentID });
-                    }
+                    List<MillInputPKCrushingModel> pkCrushingValues = new List<MillInputPKCrushingModel>();
 
                     // Only fields 2, 4, 5, 7 and 9 are written. Field 1 comes from production
                     // data, fields 3, 6 and 8 are recomputed on load, and field 10 lies outside
@@ -656,8 +651,8 @@ namespace TALMETEC.View
                         }
 
                         TextBox txt = (TextBox)FindName("txtMillPkc" + i);
-                        // A non-numeric field blocks the success message; the fields inserted before
-                        // it are removed again below.
+                        // Every field is checked before anything is deleted or inserted, so a
+                        // non-numeric field leaves the stored values as they were.
                         if (Validator.isNumaric(txt.Text))
                         {
                             this.millInputPKCrushingModel = new MillInputPKCrushingModel
@@ -668,7 +663,7 @@ namespace TALMETEC.View
                                 Status = radioYes.IsChecked == true ? 1 : 0
                             };
 
-                            this.millInputPKCrushingService.InsertPKCrushingValue(millInputPKCrushingModel);
+                            pkCrushingValues.Add(millInputPKCrushingModel);
                         }
                         else
                         {
@@ -678,6 +673,13 @@ namespace TALMETEC.View
 
                     if (canSave)
                     {
+                        // Stored values are removed before reinserting, so each field ID appears once
+                        // per assessment.
+                        if (this.isMillPKCrushingEdit)
+                        {
+                            this.millInputPKCrushingService.DeletePKCrushingValue(new MillInputPKCrushingModel { MillAssessmentID = millAssessmentModel.MillAssessmentID });
+                        }
+                        pkCrushingValues.ForEach(this.millInputPKCrushingService.InsertPKCrushingValue);
 
                         if (!this.isMillPKCrushingEdit)
                         {
@@ -694,7 +696,6 @@ namespace TALMETEC.View
                     }
                     else
                     {
-                        this.millInputPKCrushingService.DeletePKCrushingValue(new MillInputPKCrushingModel { MillAssessmentID = millAssessmentModel.MillAssessmentID });
                         Xceed.Wpf.Toolkit.MessageBox.Show(languageTranslationService.TranslateString("Records were not saved as some Invalid Number format found"));
                     }
                 }
