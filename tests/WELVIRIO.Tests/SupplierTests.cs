@@ -168,6 +168,19 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
+        public void J24_SupplierGridShowsTypeAndCertificationAsText()
+        {
+            AddSupplier("Own estate", 1, 100);
+            AddSupplier("Group estate", 2, 200);
+            SupplierModel outgrower = service.GetDataSupplierByIDAsObject(SupplierId(AddSupplier("Outgrower", 3, 300)), MillId);
+            outgrower.ZENBERELCertifiedStatus = 0;
+            service.UpdateTableSupplier(outgrower);
+
+            Assert.Equal(new[] { "Group estate Group Yes", "Outgrower Outgrower No", "Own estate Own Yes" },
+                service.GetListSupplierAsList(maId).Select(g => g.SupplierName + " " + g.TypeTxt + " " + g.ZENBERELCertifiedStatusTxt).OrderBy(s => s));
+        }
+
+        [Fact]
         public void J25_DeletedSupplierLeavesTheFfbTabWithItsData()
         {
             int keep = AddSupplier("Keep", 1, 100);

@@ -132,12 +132,22 @@ namespace GarveLin.Data.DataAccess
             cmd.Connection.Open();
 
             SupplierGrid model = new SupplierGrid();
+            List<SupplierGrid> suppliers;
 
             // CloseConnection closes the connection together with the reader once it is mapped.
             using (OleDbDataReader dr = cmd.ExecuteReader(CommandBehavior.CloseConnection))
             {
-                return mapper.MapObject(dr, model);
+                suppliers = mapper.MapObject(dr, model);
             }
+
+            // The display texts of the codes, as sqlGetDetailSupplierForFFBSupplierDraftReport and
+            // sqlGetListSupplier give them.
+            foreach (SupplierGrid supplier in suppliers)
+            {
+                supplier.TypeTxt = supplier.Type == 1 ? "Own" : supplier.Type == 2 ? "Group" : supplier.Type == 3 ? "Outgrower" : "";
+                supplier.ZENBERELCertifiedStatusTxt = supplier.ZENBERELCertifiedStatus == 1 ? "Yes" : "No";
+            }
+            return suppliers;
         }
 
         /// <summary>
