@@ -336,11 +336,11 @@ INSERT INTO T_GHG_DefaultValueFertilizerNutrient (id, nutrient, category, [value
   (8, 'Rock Phosphate', 'P2O5', 0.2), (9, 'Potassium Chloride', 'K2O', 0.5), (10, 'Potassium Sulphate', 'K2O', 1.4);
 
 -- Previous land-use categories 1..8 (8, Oil Palm, is what the planting tab stores for fields planted in or before
--- 2005; user categories start at 101)
+-- 2005; user categories start at 101). AllowCustom 0: only the user's own categories offer Edit and Delete.
 INSERT INTO T_GHG_DefaultValuePreviousLandUseCategory (ID, [Type], Reference, tCHa, tCO2Ha, AllowCustom) VALUES
-  (1, 'Forest', 'Placeholder', 1, 1, 1), (2, 'Logged-over forest', 'Placeholder', 1, 1, 1), (3, 'Shrubland', 'Placeholder', 1, 1, 1),
-  (4, 'Grassland', 'Placeholder', 1, 1, 1), (5, 'Coconut', 'Placeholder', 1, 1, 1), (6, 'Rubber', 'Placeholder', 1, 1, 1),
-  (7, 'Other crops', 'Placeholder', 1, 1, 1), (8, 'Oil Palm', 'Placeholder', 1, 1, 1);
+  (1, 'Forest', 'Placeholder', 1, 1, 0), (2, 'Logged-over forest', 'Placeholder', 1, 1, 0), (3, 'Shrubland', 'Placeholder', 1, 1, 0),
+  (4, 'Grassland', 'Placeholder', 1, 1, 0), (5, 'Coconut', 'Placeholder', 1, 1, 0), (6, 'Rubber', 'Placeholder', 1, 1, 0),
+  (7, 'Other crops', 'Placeholder', 1, 1, 0), (8, 'Oil Palm', 'Placeholder', 1, 1, 0);
 INSERT INTO T_GHG_DefaultValuePreviousLandUseCategoryForAdmin SELECT * FROM T_GHG_DefaultValuePreviousLandUseCategory;
 
 -- Sequestration profiles 1 and 2 with planting years 1..25 (custom profiles start at 101; the

@@ -283,6 +283,18 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
+        public void J59_OnlyTheUsersOwnCategoriesOfferEditAndDelete()
+        {
+            var service = new DefaultValuePreviousLUCService();
+            var model = new DefaultValuePreviousLUCModel { Type = "Swamp forest", tCHa = 10, tCO2Ha = 36.67, Reference = "Survey", MillAssessmentId = maId };
+            model.ID = service.GetMaxIDForUser() + 1;
+            service.InsertDefaultValuePreviousLUC(model, "GHG03");
+
+            // loadDefLucData shows Edit and Delete on the rows whose AllowCustom is 1.
+            Assert.Equal(new[] { model.ID }, LucList(maId).Where(l => l.AllowCustom == 1).Select(l => l.ID));
+        }
+
+        [Fact]
         public void J60_DefaultProfiles_ListedAndViewedWithBiomassPerYear()
         {
             var service = new DefaultValueCropSequestrationService();
