@@ -4,6 +4,7 @@
 // back; sign-in is a plain check against the users given in users.json, not the real service's.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -106,8 +107,11 @@ namespace WebApi
             else if (path.StartsWith("/api/open/default-value-fertiliser-for-admins/first-screen/"))
             {
                 JObject data;
-                pushed.TryGetValue(long.Parse(Last(path)), out data);
-                Reply(context, 200, data?["defaultValueFertiliserForUsersList"] ?? new JArray());
+                long millAssessmentId = long.Parse(Last(path));
+                pushed.TryGetValue(millAssessmentId, out data);
+                // Only the custom fertilisers of the asked mill assessment, not of the push's other years.
+                Reply(context, 200, new JArray(((JArray)data?["defaultValueFertiliserForUsersList"] ?? new JArray())
+                    .Where(f => (long?)(f["millAssessment"] as JObject)?["id"] == millAssessmentId)));
             }
             else if (path.StartsWith("/api/open/desktop-integration/get-all-data/"))
             {
@@ -129,6 +133,7 @@ namespace WebApi
                     Reply(context, 401, new JObject { ["message"] = "not signed in" });
                     return;
                 }
+                Stamp(json);
                 foreach (JToken millAssessment in (JArray)json["millAssessment"] ?? new JArray())
                 {
                     pushed[(long)millAssessment["id"]] = json;
@@ -167,6 +172,35 @@ namespace WebApi
             pull["ffbConservationVMList"] = new JArray(((JArray)pull["ffbconservation"] ?? new JArray())
                 .Select(c => new JObject { ["totalConservationForestedAreaHa"] = (double?)c["calculation"] ?? 0 }));
             return pull;
+        }
+
+        /// <summary>
+        /// What the service does when it stores a push: each record that carries dates and lacks
+        /// one gets the time it is stored as its created and modified date, and each mill without
+        /// a code gets one made from its id.
+        /// </summary>
+        static void Stamp(JObject json)
+        {
+            string now = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture);
+            foreach (JObject record in json.DescendantsAndSelf().OfType<JObject>().ToList())
+            {
+                if (record.Property("createdDate") != null || record.Property("modifiedDateTime") != null)
+                {
+                    if (Empty(record["createdDate"])) record["createdDate"] = now;
+                    if (Empty(record["modifiedDateTime"])) record["modifiedDateTime"] = now;
+                }
+                // The desktop's mill sends its code twice, as millCode and MillCode.
+                if (record.Property("millCode") != null && !Empty(record["id"]) && Empty(record["millCode"]) && Empty(record["MillCode"]))
+                {
+                    record["millCode"] = "MILL-" + record["id"];
+                    if (record.Property("MillCode") != null) record["MillCode"] = record["millCode"];
+                }
+            }
+        }
+
+        static bool Empty(JToken value)
+        {
+            return value == null || value.Type == JTokenType.Null || (value.Type == JTokenType.String && (string)value == "");
         }
 
         static IEnumerable<JObject> Assessments()
