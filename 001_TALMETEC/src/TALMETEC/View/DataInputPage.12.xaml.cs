@@ -249,9 +249,9 @@ namespace TALMETEC.View
                 {
                     index = index,
                     supplierName = dr["SupplierName"] != null ? dr["SupplierName"].ToString() : "",
-                    productionByPlantation = dr["FFBCropProduction"] != null ? Double.Parse(dr["FFBCropProduction"].ToString()) : 0,
-                    ffbSuppliedByPlantation = dr["SupplierProduction"] != null ? Double.Parse(dr["SupplierProduction"].ToString()) : 0,
-                    percentOfFFBSuppliedByPlantation = dr["percentOfFFBSuppliedByPlantation"] != null ? Math.Round(double.Parse(dr["percentOfFFBSuppliedByPlantation"].ToString()), 2) : 0,
+                    productionByPlantation = dr["FFBCropProduction"] != DBNull.Value ? Double.Parse(dr["FFBCropProduction"].ToString()) : 0,
+                    ffbSuppliedByPlantation = dr["SupplierProduction"] != DBNull.Value ? Double.Parse(dr["SupplierProduction"].ToString()) : 0,
+                    percentOfFFBSuppliedByPlantation = dr["percentOfFFBSuppliedByPlantation"] != DBNull.Value ? Math.Round(double.Parse(dr["percentOfFFBSuppliedByPlantation"].ToString()), 2) : 0,
                     millAssessmentId = millAssessmentModel.MillAssessmentID
 
                 });
