@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -18,15 +19,16 @@ namespace TALMETEC.View
     {
         #region EventMethods
         /// <summary>
-        /// The user-type check runs before the key test, so for an auditor any key pressed in this
-        /// grid shows the permission message, not only Delete.
+        /// For an auditor, Delete shows the permission message and is marked handled so the grid
+        /// keeps the row; other keys pass through.
         /// </summary>
         private void SupplierPlantationDataGrid_PreviewKeyDown(object sender, KeyEventArgs e)
         {
             try
             {
-                if (Application.Current.Properties[Constants.USER_TYPE].ToString() == Constants.AUDITOR)
+                if (e.Key == Key.Delete && Application.Current.Properties[Constants.USER_TYPE].ToString() == Constants.AUDITOR)
                 {
+                    e.Handled = true;
                     Xceed.Wpf.Toolkit.MessageBox.Show(languageTranslationService.TranslateString("You do not have permission to delete"));
                 }
                 else
@@ -34,21 +36,20 @@ namespace TALMETEC.View
                     if (sender is DataGrid)
                     {
 
-                        // SelectedItems[0] throws when nothing is selected, and the cast throws if
-                        // the selected item is not this type. Both are caught below, so the key
-                        // press simply deletes nothing.
-                        var lstAvail = SupplierPlantationDataGrid.SelectedItems[0];
-                        var syn = (SupplierPlantingDataVM)lstAvail;
                         if (e.Key == Key.Delete)
                         {
-                            // Rows with a null or zero ID are skipped and no service call is made
-                            // for them.
-                            if (syn.PlantingDataID != null && syn.PlantingDataID != 0)
+                            // Every selected row is deleted; the new-row placeholder is skipped.
+                            foreach (var syn in SupplierPlantationDataGrid.SelectedItems.OfType<SupplierPlantingDataVM>())
                             {
-                                supplierService = new SupplierService();
-                                // e.Handled is left false, so the grid's own Delete handling still
-                                // runs after this call.
-                                supplierService.deletePlantingDataById(syn.PlantingDataID);
+                                // Rows with a null or zero ID are skipped and no service call is made
+                                // for them.
+                                if (syn.PlantingDataID != null && syn.PlantingDataID != 0)
+                                {
+                                    supplierService = new SupplierService();
+                                    // e.Handled is left false, so the grid's own Delete handling still
+                                    // runs after this call.
+                                    supplierService.deletePlantingDataById(syn.PlantingDataID);
+                                }
                             }
                         }
                     }
@@ -56,17 +57,23 @@ namespace TALMETEC.View
             }
             catch (Exception es)
             {
-                // Failures are only written to the console. The user gets no message and the row
-                // is not restored.
+                // Failures are written to the console and shown to the user; Delete is marked
+                // handled so the grid keeps the rows.
                 System.Console.WriteLine(es.Message);
+                if (e.Key == Key.Delete)
+                {
+                    e.Handled = true;
+                    Xceed.Wpf.Toolkit.MessageBox.Show(es.Message);
+                }
             }
         }
         private void GridSupFertilizerSource_PreviewKeyDown(object sender, KeyEventArgs e)
         {
             try
             {
-                if (Application.Current.Properties[Constants.USER_TYPE].ToString() == Constants.AUDITOR)
+                if (e.Key == Key.Delete && Application.Current.Properties[Constants.USER_TYPE].ToString() == Constants.AUDITOR)
                 {
+                    e.Handled = true;
                     Xceed.Wpf.Toolkit.MessageBox.Show(languageTranslationService.TranslateString("You do not have permission to delete"));
                 }
                 else
@@ -74,15 +81,16 @@ namespace TALMETEC.View
                     if (sender is DataGrid)
                     {
                         // This handler follows the same order as the planting grid: user-type
-                        // check, then first selected row, then key test.
-                        var lstAvail = GridSupFertilizerSource.SelectedItems[0];
-                        var syn = (FFBSupplierFertiliserSourceModel)lstAvail;
+                        // check, then key test, then each selected row.
                         if (e.Key == Key.Delete)
                         {
-                            if (syn.FertiliserSourceID != null && syn.FertiliserSourceID != 0)
+                            foreach (var syn in GridSupFertilizerSource.SelectedItems.OfType<FFBSupplierFertiliserSourceModel>())
                             {
-                                supplierService = new SupplierService();
-                                supplierService.DeleteFFBFertilizer(syn.FertiliserSourceID);
+                                if (syn.FertiliserSourceID != null && syn.FertiliserSourceID != 0)
+                                {
+                                    supplierService = new SupplierService();
+                                    supplierService.DeleteFFBFertilizer(syn.FertiliserSourceID);
+                                }
                             }
                         }
                     }
@@ -91,31 +99,38 @@ namespace TALMETEC.View
             catch (Exception es)
             {
                 System.Console.WriteLine(es.Message);
+                if (e.Key == Key.Delete)
+                {
+                    e.Handled = true;
+                    Xceed.Wpf.Toolkit.MessageBox.Show(es.Message);
+                }
             }
         }
         private void GridSupFieldFuel_PreviewKeyDown(object sender, KeyEventArgs e)
         {
             try
             {
-                if (Application.Current.Properties[Constants.USER_TYPE].ToString() == Constants.AUDITOR)
+                if (e.Key == Key.Delete && Application.Current.Properties[Constants.USER_TYPE].ToString() == Constants.AUDITOR)
                 {
+                    e.Handled = true;
                     Xceed.Wpf.Toolkit.MessageBox.Show(languageTranslationService.TranslateString("You do not have permission to delete"));
                 }
                 else
                 {
                     if (sender is DataGrid)
                     {
-                        var lstAvail = GridSupFieldFuel.SelectedItems[0];
-                        var syn = (FFBSupplierFieldFuelModel)lstAvail;
                         if (e.Key == Key.Delete)
                         {
-                            if (syn.FieldFuelID != null && syn.FieldFuelID != 0)
+                            foreach (var syn in GridSupFieldFuel.SelectedItems.OfType<FFBSupplierFieldFuelModel>())
                             {
-                                supplierService = new SupplierService();
-                                // This delete takes the whole model, while the other two grids
-                                // pass only the ID.
-                                supplierService.DeleteFieldFuel(syn);
-                                supplierService.DeleteFieldFuelValue(syn);
+                                if (syn.FieldFuelID != null && syn.FieldFuelID != 0)
+                                {
+                                    supplierService = new SupplierService();
+                                    // This delete takes the whole model, while the other two grids
+                                    // pass only the ID.
+                                    supplierService.DeleteFieldFuel(syn);
+                                    supplierService.DeleteFieldFuelValue(syn);
+                                }
                             }
                         }
                     }
@@ -124,6 +139,11 @@ namespace TALMETEC.View
             catch (Exception es)
             {
                 System.Console.WriteLine(es.Message);
+                if (e.Key == Key.Delete)
+                {
+                    e.Handled = true;
+                    Xceed.Wpf.Toolkit.MessageBox.Show(es.Message);
+                }
             }
         }
        
