@@ -275,7 +275,7 @@ namespace TALMETEC.View
             millInputPOMEModelList.Add(new MillInputPOMEModel { ID = 6, Value = Converters.getDoubleValue(_ss), MillAssessmentID = this.millAssessmentModel.MillAssessmentID });
             millInputPOMEModelList.Add(new MillInputPOMEModel { ID = 8, Value = Converters.getDoubleValue(_methaneCapture), MillAssessmentID = this.millAssessmentModel.MillAssessmentID });
             millInputPOMEModelList.Add(new MillInputPOMEModel { ID = 9, Value = Converters.getDoubleValue(_pometpy), MillAssessmentID = this.millAssessmentModel.MillAssessmentID });
-            millInputPOMEModelList.Add(new MillInputPOMEModel { ID = 10, Value = Converters.getDoubleValue(_tpymanual), MillAssessmentID = this.millAssessmentModel.MillAssessmentID });
+            millInputPOMEModelList.Add(new MillInputPOMEModel { ID = 11, Value = Converters.getDoubleValue(_tpymanual), MillAssessmentID = this.millAssessmentModel.MillAssessmentID });
             millInputPOMEModelList.Add(new MillInputPOMEModel { ID = 13, Value = Converters.getDoubleValue(_emission), MillAssessmentID = this.millAssessmentModel.MillAssessmentID });
 
             //save ID 10 for 'COD Removed During Digestion (kg/m3)'
