@@ -534,6 +534,7 @@ namespace TALMETEC.View
                             if (txtSupplierPlantationDataOtherLandUse.Text == null || txtSupplierPlantationDataOtherLandUse.Text == "")
                             {
                                 txtSupplierPlantationDataOtherLandUse.Text = "5.5";
+                                parOtherLandUseProj = 5.5;
                             }
                             else
                             {
