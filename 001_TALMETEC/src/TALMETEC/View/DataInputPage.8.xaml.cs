@@ -439,11 +439,14 @@ namespace TALMETEC.View
 
                     GridSupFieldFuel.ItemsSource = null;
                     GridSupFieldFuel.ItemsSource = peatSource1;
-                    // Import replaces rather than merges: every stored field-fuel row for the
-                    // selected supplier list is deleted first, and saveFfbFieldFuel then saves the
-                    // imported rows.
-                    supplierService.DeleteFFBFieldFuelBySupplierList(int.Parse(Application.Current.Properties[Constants.APP_PROPERTY_SELECTEDSUPPLIER_LIST_ID].ToString()));
-                    saveFfbFieldFuel();
+                    // Import replaces rather than merges: once the imported rows pass validation,
+                    // every stored field-fuel row for the selected supplier list is deleted, and
+                    // saveFfbFieldFuel then saves the imported rows.
+                    if (validateSupplierFieldFuelForm())
+                    {
+                        supplierService.DeleteFFBFieldFuelBySupplierList(int.Parse(Application.Current.Properties[Constants.APP_PROPERTY_SELECTEDSUPPLIER_LIST_ID].ToString()));
+                        saveFfbFieldFuel();
+                    }
                 }
 
 
