@@ -316,7 +316,7 @@ namespace TALMETEC.View
 
                 // ghgOption stays 0 when no mill row is found for the selected mill and year.
                 if (millDetails != null)
-                    if (millDetails["PalmGHGOption"] != null)
+                    if (millDetails["PalmGHGOption"] != null && millDetails["PalmGHGOption"] != DBNull.Value)
                         ghgOption = int.Parse(millDetails["PalmGHGOption"].ToString());
 
 
@@ -617,13 +617,13 @@ namespace TALMETEC.View
 
         /// <summary>
         /// Only the first row's FFBCropProduction is used, and the result is 0 when the supplier
-        /// list has no rows.
+        /// list has no rows or that value is empty.
         /// </summary>
         private double supTotalFFBProducedForSumery()
         {
             double ffbCropProduction = 0;
             DataTable dt = supplierService.GetFFBCropProduction(int.Parse(Application.Current.Properties[Constants.APP_PROPERTY_SELECTEDSUPPLIER_LIST_ID].ToString()));
-            if (dt.Rows.Count > 0)
+            if (dt.Rows.Count > 0 && dt.Rows[0]["FFBCropProduction"] != DBNull.Value)
             {
                 ffbCropProduction = double.Parse(dt.Rows[0]["FFBCropProduction"].ToString());
 
