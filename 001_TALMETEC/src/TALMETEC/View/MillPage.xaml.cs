@@ -374,6 +374,8 @@ namespace TALMETEC.View
 
         private void BtnSaveNoMill_Click(object sender, RoutedEventArgs e)
         {
+            try
+            {
             foreach (var propertyInfo in this.millModel.GetType().GetProperties())
             {
                 TextBox t;
@@ -401,6 +403,11 @@ namespace TALMETEC.View
             this.millService.UpdateMill(this.millModel);
 
             Xceed.Wpf.Toolkit.MessageBox.Show(this.languageTranslationService.TranslateString("Record was updated successfully"));
+            }
+            catch (Exception ex)
+            {
+                Xceed.Wpf.Toolkit.MessageBox.Show(this.languageTranslationService.TranslateString("Record was not saved due to ") + ex.Message);
+            }
         }
 
         private void ZENBERELMillNoMillNo_Checked(object sender, RoutedEventArgs e)
