@@ -177,8 +177,8 @@ namespace TALMETEC.View.Popups
                 }
                 else //update supplier
                 {
-                    // The record updated is the one the window was opened with, whatever the
-                    // estate list currently shows.
+                    // The record updated is the one the window was opened with, or the estate
+                    // the user has since picked in the estate list.
                     supplierModel.SupplierID = editSupplierId;
                     supplierModel.MillID = Int32.Parse(Application.Current.Properties[Constants.APP_PROPERTY_SELECTEDMILLID].ToString());
                     supplierModel.AssessmentID = assessmentId;
@@ -210,6 +210,8 @@ namespace TALMETEC.View.Popups
         private void EstateListComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             selectedSupplierIdx = Converters.getIntValue(EstateListComboBox.SelectedValue);
+            if (IsLoaded)
+                editSupplierId = selectedSupplierIdx;
             if (selectedSupplierIdx != 0)
             {
                 getSupplier(selectedSupplierIdx);
