@@ -301,11 +301,11 @@ INSERT INTO T_GHG_DefaultValueMill (ID, ParameterName, UOM, DefaultValue, MinDef
   (13, 'Lower heating value', 'MJ/kg', 1, 1, 1, 1, 'Placeholder'),
   (14, 'EFB boiler efficiency', '%', 1, 1, 1, 1, 'Placeholder'),
   (15, 'EFB turbine efficiency', '%', 1, 1, 1, 1, 'Placeholder'),
-  (17, 'Model correction factor (deep lagoon)', '', 1, 1, 1, 1, 'Placeholder'),
-  (18, 'CH4 per COD removed', 't CH4/t COD', 1, 1, 1, 1, 'Placeholder'),
-  (19, 'Model correction factor (uncertainties)', '', 1, 1, 1, 1, 'Placeholder'),
-  (20, 'CH4 lost to atmosphere (flaring)', '%', 1, 1, 1, 1, 'Placeholder'),
-  (21, 'CH4 lost to atmosphere (electricity)', '%', 1, 1, 1, 1, 'Placeholder');
+  (17, 'Model correction factor (deep lagoon)', '', 0.8, 0.8, 0.8, 1, 'Placeholder'),
+  (18, 'CH4 per COD removed', 't CH4/t COD', 0.25, 0.25, 0.25, 1, 'Placeholder'),
+  (19, 'Model correction factor (uncertainties)', '', 0.89, 0.89, 0.89, 1, 'Placeholder'),
+  (20, 'CH4 lost to atmosphere (flaring)', '%', 18.9, 18.9, 18.9, 1, 'Placeholder'),
+  (21, 'CH4 lost to atmosphere (electricity)', '%', 10.4, 10.4, 10.4, 1, 'Placeholder');
 INSERT INTO T_GHG_DefaultValueMillForAdmin SELECT * FROM T_GHG_DefaultValueMill;
 
 -- Fertilisers: 4 is urea (ShortName UREA), 11 and 12 are read by position; MaterialKgCO2et is

@@ -366,19 +366,17 @@ namespace TALMETEC.View.Popups
 
             if (dtPOMEValue.Rows[0]["Status"].ToString() == "1" | bs)
             {
-                // 0.8 × 0.25 × 0.89 = 0.178, written as literals matching the lbl8 text, so keep
-                // the two in step. For example, 10,000 t POME × 0.12 × 0.178 × 50% = 106.8 tCH4.
-                millsummaryCH4EmissionVMList.Add(new MillSummaryCH4EmissionVM { Description = "POME to Anaerobic Pond", CODRemoved = Math.Round(this.removeDuringDig, 4), Percent = this.PomePond, CH4Emission = Math.Round(this.PomeProduced * this.removeDuringDig * 0.8 * 0.25 * 0.89 * (this.PomePond / 100), 2) });
+                // The factors come from IDs 17 to 21; their defaults 0.8 × 0.25 × 0.89 = 0.178 match
+                // the lbl8 text. For example, 10,000 t POME × 0.12 × 0.178 × 50% = 106.8 tCH4.
+                millsummaryCH4EmissionVMList.Add(new MillSummaryCH4EmissionVM { Description = "POME to Anaerobic Pond", CODRemoved = Math.Round(this.removeDuringDig, 4), Percent = this.PomePond, CH4Emission = Math.Round(this.PomeProduced * this.removeDuringDig * this.DV_Model_Correction_Deep_Lagoon * this.DV_tCH4_tCOD_Removed * this.DV_Model_Correction_Uncertainties * (this.PomePond / 100), 2) });
                 // On this path the electricity row comes before flaring. On the default path it
                 // comes after, so grid row order depends on which path runs.
-                millsummaryCH4EmissionVMList.Add(new MillSummaryCH4EmissionVM { Description = "POME to Methane Capture (Electricity Generation)", CODRemoved = Math.Round(this.removeDuringDig, 4), Percent = this.PomeElectricity, CH4Emission = Math.Round(this.PomeProduced * this.removeDuringDig * 0.8 * 0.25 * 0.89 * (10.4 / 100) * (this.PomeElectricity / 100), 2) });
-                millsummaryCH4EmissionVMList.Add(new MillSummaryCH4EmissionVM { Description = "POME to Methane Capture (Flaring)", CODRemoved = Math.Round(this.removeDuringDig, 4), Percent = this.PomeFlaring, CH4Emission = Math.Round(this.PomeProduced * this.removeDuringDig * 0.8 * 0.25 * 0.89 * (18.9 / 100) * (this.PomeFlaring / 100), 2) });
+                millsummaryCH4EmissionVMList.Add(new MillSummaryCH4EmissionVM { Description = "POME to Methane Capture (Electricity Generation)", CODRemoved = Math.Round(this.removeDuringDig, 4), Percent = this.PomeElectricity, CH4Emission = Math.Round(this.PomeProduced * this.removeDuringDig * this.DV_Model_Correction_Deep_Lagoon * this.DV_tCH4_tCOD_Removed * this.DV_Model_Correction_Uncertainties * (this.losttoAtmosphereConversionofMethanetoElectricity / 100) * (this.PomeElectricity / 100), 2) });
+                millsummaryCH4EmissionVMList.Add(new MillSummaryCH4EmissionVM { Description = "POME to Methane Capture (Flaring)", CODRemoved = Math.Round(this.removeDuringDig, 4), Percent = this.PomeFlaring, CH4Emission = Math.Round(this.PomeProduced * this.removeDuringDig * this.DV_Model_Correction_Deep_Lagoon * this.DV_tCH4_tCOD_Removed * this.DV_Model_Correction_Uncertainties * (this.losttoAtmosphereFlaringofMethane / 100) * (this.PomeFlaring / 100), 2) });
 
                 DV_Total_CH4_t_year_YES = this.millInputPOMEFormula.ch4TotalEmission(millsummaryCH4EmissionVMList);
 
-                // The label total comes from a separate CH4_t_year_Yes call, not from
-                // DV_Total_CH4_t_year_YES, which drives the emission row.
-                lbl19.Content = "Total CH4 :" + Math.Round(this.millInputPOMEFormula.CH4_t_year_Yes(this.PomeProduced, this.removeDuringDig, this.PomePond, this.PomeFlaring, this.PomeElectricity), 2);
+                lbl19.Content = "Total CH4 :" + Math.Round(DV_Total_CH4_t_year_YES, 2);
             }
             else
             {
