@@ -289,6 +289,7 @@ namespace TALMETEC.View
 
                     try
                     {
+                        this.comBxAssessmentYear.ItemsSource = null;
                         this.comBxAssessmentYear.Items.Clear();
                         this.comBxAssessmentYear.ItemsSource = millAssessmentYearList;
                         this.comBxAssessmentYear.SelectedValuePath = "Key";
