@@ -66,7 +66,7 @@ namespace WELVIRIO.Helpers
 
                 //set fertilizers dropdown
                 excelSH.Range["A3"].Value = "N";
-                Microsoft.Office.Interop.Excel.Range nCell = excelSH.Cells[3, 0];
+                Microsoft.Office.Interop.Excel.Range nCell = excelSH.Cells[3, 2];
                 // Existing validation is removed first, because adding validation to a cell that
                 // already has it fails.
                 nCell.Validation.Delete();
