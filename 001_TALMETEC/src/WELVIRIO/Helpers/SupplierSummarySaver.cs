@@ -58,14 +58,14 @@ namespace WELVIRIO.Helpers
 
                     foreach (DataRow row in cropProductionDataList.Rows)
                     {
-                        ffbcropProduction += row["FFBCropProduction"] != null ? double.Parse(row["FFBCropProduction"].ToString()) : 0;
+                        ffbcropProduction += row["FFBCropProduction"] != DBNull.Value ? double.Parse(row["FFBCropProduction"].ToString()) : 0;
                     }
 
                     // Only the last row's year and id are kept; with no rows both stay 0.
                     foreach (DataRow row in supplierDataList.Rows)
                     {
-                        assessmentYear = row["AssessmentYear"] != null ? int.Parse(row["AssessmentYear"].ToString()) : 0;
-                        assessmentId = row["AssessmentID"] != null ? int.Parse(row["AssessmentID"].ToString()) : 0;
+                        assessmentYear = row["AssessmentYear"] != DBNull.Value ? int.Parse(row["AssessmentYear"].ToString()) : 0;
+                        assessmentId = row["AssessmentID"] != DBNull.Value ? int.Parse(row["AssessmentID"].ToString()) : 0;
                     }
 
                     // Argument order is supplier list id, supplier id, mill id, assessment id,
@@ -124,7 +124,7 @@ namespace WELVIRIO.Helpers
 
                 if (millDetails != null)
                 {
-                    if (millDetails["PalmGHGOption"] != null)
+                    if (millDetails["PalmGHGOption"] != null && millDetails["PalmGHGOption"] != DBNull.Value)
                     {
                         assessmentMode = int.Parse(millDetails["PalmGHGOption"].ToString());
                     }
@@ -404,14 +404,15 @@ namespace WELVIRIO.Helpers
         
 
         /// <summary>
-        /// Returns the first FFBCropProduction value for the list, or 0 when there are no rows.
+        /// Returns the first FFBCropProduction value for the list, or 0 when there are no rows or
+        /// that value is empty.
         /// </summary>
         private double supTotalFFBProducedForSumeryForAuto(int supplierListId)
         {
             double pValue = 0;
 
             DataTable dtOilPalmManagement = supplierService.GetFFBCropProduction(supplierListId);
-            if(dtOilPalmManagement.Rows.Count > 0)
+            if(dtOilPalmManagement.Rows.Count > 0 && dtOilPalmManagement.Rows[0]["FFBCropProduction"] != DBNull.Value)
             {
                 pValue = double.Parse(dtOilPalmManagement.Rows[0]["FFBCropProduction"].ToString());
             }
@@ -462,7 +463,7 @@ namespace WELVIRIO.Helpers
             }
             catch(Exception e)
             {
-
+                throw;
             }
         }
     }
