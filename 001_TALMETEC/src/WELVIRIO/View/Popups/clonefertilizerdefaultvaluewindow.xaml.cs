@@ -158,16 +158,16 @@ namespace WELVIRIO.View.Popups
             defaultValueFertiliserModel.NLostThroughVolatilisation = dt["NLostThroughVolatilisation"] != null ? dt["NLostThroughVolatilisation"].ToString() : "";
             // These fields must hold whole-number text, because int.Parse throws on a value with
             // decimals.
-            defaultValueFertiliserModel.NFromUrea = dt["NFromUrea"] != null ? int.Parse(dt["NFromUrea"].ToString()) : 0;
-            defaultValueFertiliserModel.NFromAmmoniumNitrate = dt["NFromAmmoniumNitrate"] != null ? int.Parse(dt["NFromAmmoniumNitrate"].ToString()) : 0;
-            defaultValueFertiliserModel.NFromAmmoniumSulphate = dt["NFromAmmoniumSulphate"] != null ? int.Parse(dt["NFromAmmoniumSulphate"].ToString()) : 0;
-            defaultValueFertiliserModel.NFromAmmoniumChloride = dt["NFromAmmoniumChloride"] != null ? int.Parse(dt["NFromAmmoniumChloride"].ToString()) : 0;
-            defaultValueFertiliserModel.NFromDiammoniumPhosphate = dt["NFromDiammoniumPhosphate"] != null ? int.Parse(dt["NFromDiammoniumPhosphate"].ToString()) : 0;
-            defaultValueFertiliserModel.P2O5FromDiammoniumPhosphate = dt["P2O5FromDiammoniumPhosphate"] != null ? int.Parse(dt["P2O5FromDiammoniumPhosphate"].ToString()) : 0;
-            defaultValueFertiliserModel.P2O5FromTripleSuperPhosphate = dt["P2O5FromTripleSuperPhosphate"] != null ? int.Parse(dt["P2O5FromTripleSuperPhosphate"].ToString()) : 0;
-            defaultValueFertiliserModel.P2O5FromRockPhosphate = dt["P2O5FromRockPhosphate"] != null ? int.Parse(dt["P2O5FromRockPhosphate"].ToString()) : 0;
-            defaultValueFertiliserModel.K2OFromPotassiumChloride = dt["K2OFromPotassiumChloride"] != null ? int.Parse(dt["K2OFromPotassiumChloride"].ToString()) : 0;
-            defaultValueFertiliserModel.K2OFromPotassiumSulphate = dt["K2OFromPotassiumSulphate"] != null ? int.Parse(dt["K2OFromPotassiumSulphate"].ToString()) : 0;
+            defaultValueFertiliserModel.NFromUrea = !dt.IsNull("NFromUrea") ? int.Parse(dt["NFromUrea"].ToString()) : 0;
+            defaultValueFertiliserModel.NFromAmmoniumNitrate = !dt.IsNull("NFromAmmoniumNitrate") ? int.Parse(dt["NFromAmmoniumNitrate"].ToString()) : 0;
+            defaultValueFertiliserModel.NFromAmmoniumSulphate = !dt.IsNull("NFromAmmoniumSulphate") ? int.Parse(dt["NFromAmmoniumSulphate"].ToString()) : 0;
+            defaultValueFertiliserModel.NFromAmmoniumChloride = !dt.IsNull("NFromAmmoniumChloride") ? int.Parse(dt["NFromAmmoniumChloride"].ToString()) : 0;
+            defaultValueFertiliserModel.NFromDiammoniumPhosphate = !dt.IsNull("NFromDiammoniumPhosphate") ? int.Parse(dt["NFromDiammoniumPhosphate"].ToString()) : 0;
+            defaultValueFertiliserModel.P2O5FromDiammoniumPhosphate = !dt.IsNull("P2O5FromDiammoniumPhosphate") ? int.Parse(dt["P2O5FromDiammoniumPhosphate"].ToString()) : 0;
+            defaultValueFertiliserModel.P2O5FromTripleSuperPhosphate = !dt.IsNull("P2O5FromTripleSuperPhosphate") ? int.Parse(dt["P2O5FromTripleSuperPhosphate"].ToString()) : 0;
+            defaultValueFertiliserModel.P2O5FromRockPhosphate = !dt.IsNull("P2O5FromRockPhosphate") ? int.Parse(dt["P2O5FromRockPhosphate"].ToString()) : 0;
+            defaultValueFertiliserModel.K2OFromPotassiumChloride = !dt.IsNull("K2OFromPotassiumChloride") ? int.Parse(dt["K2OFromPotassiumChloride"].ToString()) : 0;
+            defaultValueFertiliserModel.K2OFromPotassiumSulphate = !dt.IsNull("K2OFromPotassiumSulphate") ? int.Parse(dt["K2OFromPotassiumSulphate"].ToString()) : 0;
             // Copied rows always get an empty Reference.
             defaultValueFertiliserModel.Reference = "";
             // The maximum is read again before every insert, so rows get consecutive IDs. For
