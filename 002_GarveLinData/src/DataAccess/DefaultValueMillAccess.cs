@@ -200,9 +200,15 @@ namespace GarveLin.Data.DataAccess
                 cmd.Parameters.AddWithValue("@MaxDefaultValue", model.MaxDefaultValue);
                 cmd.Parameters.AddWithValue("@AllowCustomValue", model.AllowCustomValue);
                 cmd.Connection.Open();
-                // If this throws, the Close below is skipped.
-                cmd.ExecuteNonQuery();
-                cmd.Connection.Close();
+                try
+                {
+                    // If this throws, the Close below still runs.
+                    cmd.ExecuteNonQuery();
+                }
+                finally
+                {
+                    cmd.Connection.Close();
+                }
             }
         }
 
@@ -226,8 +232,14 @@ namespace GarveLin.Data.DataAccess
                 cmd.Parameters.AddWithValue("@MaxDefaultValue", model.MaxDefaultValue);
                 cmd.Parameters.AddWithValue("@AllowCustomValue", model.AllowCustomValue);
                 cmd.Connection.Open();
-                cmd.ExecuteNonQuery();
-                cmd.Connection.Close();
+                try
+                {
+                    cmd.ExecuteNonQuery();
+                }
+                finally
+                {
+                    cmd.Connection.Close();
+                }
             }
         }
 
@@ -251,8 +263,14 @@ namespace GarveLin.Data.DataAccess
                 cmd.Parameters.AddWithValue("@CustomReference", model.CustomReference);
                 cmd.Parameters.AddWithValue("@MillAssessmentId", model.MillAssessmentId);
                 cmd.Connection.Open();
-                cmd.ExecuteNonQuery();
-                cmd.Connection.Close();
+                try
+                {
+                    cmd.ExecuteNonQuery();
+                }
+                finally
+                {
+                    cmd.Connection.Close();
+                }
             }
         }
 
