@@ -620,20 +620,20 @@ namespace GarveLin.Data.DataAccess
                     //assign database type
                     command.Parameters.AddWithValue("@dbType", millModel.dbType);
                 }
-                command.Parameters.AddWithValue("@MillName", millModel.MillName);
-                command.Parameters.AddWithValue("@CompanyName", millModel.CompanyName);
+                command.Parameters.AddWithValue("@MillName", (object)millModel.MillName ?? "");
+                command.Parameters.AddWithValue("@CompanyName", (object)millModel.CompanyName ?? "");
                 command.Parameters.AddWithValue("@PalmGHGOption", millModel.PalmGHGOption);
-                command.Parameters.AddWithValue("@District", millModel.District);
-                command.Parameters.AddWithValue("@State", millModel.State);
-                command.Parameters.AddWithValue("@Country", millModel.Country);
-                command.Parameters.AddWithValue("@CoordinateX", millModel.CoordinateX);
-                command.Parameters.AddWithValue("@CoordinateY", millModel.CoordinateY);
-                command.Parameters.AddWithValue("@ContactName", millModel.ContactName);
-                command.Parameters.AddWithValue("@Email", millModel.Email);
-                command.Parameters.AddWithValue("@Phone", millModel.Phone);
-                command.Parameters.AddWithValue("@ZENBERELMembershipNo", millModel.ZENBERELMembershipNo);
+                command.Parameters.AddWithValue("@District", (object)millModel.District ?? "");
+                command.Parameters.AddWithValue("@State", (object)millModel.State ?? "");
+                command.Parameters.AddWithValue("@Country", (object)millModel.Country ?? "");
+                command.Parameters.AddWithValue("@CoordinateX", (object)millModel.CoordinateX ?? "");
+                command.Parameters.AddWithValue("@CoordinateY", (object)millModel.CoordinateY ?? "");
+                command.Parameters.AddWithValue("@ContactName", (object)millModel.ContactName ?? "");
+                command.Parameters.AddWithValue("@Email", (object)millModel.Email ?? "");
+                command.Parameters.AddWithValue("@Phone", (object)millModel.Phone ?? "");
+                command.Parameters.AddWithValue("@ZENBERELMembershipNo", (object)millModel.ZENBERELMembershipNo ?? "");
                 command.Parameters.AddWithValue("@ZENBERELCertifiedStatus", millModel.ZENBERELCertifiedStatus);
-                command.Parameters.AddWithValue("@GroupName", millModel.GroupName);
+                command.Parameters.AddWithValue("@GroupName", (object)millModel.GroupName ?? "");
                 command.Parameters.AddWithValue("@UpdatedUserId", millModel.UpdatedUserId);
                 command.Parameters.AddWithValue("@LastModifiedAt", millModel.LastModifiedAt.ToString("yyyy-MM-dd HH:mm:ss"));
                 // MillID is bound last, so it must stay as the last placeholder in sqlUpdateMIll.
