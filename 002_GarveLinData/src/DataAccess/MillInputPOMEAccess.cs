@@ -157,8 +157,14 @@ namespace GarveLin.Data.DataAccess
                     command.Parameters.AddWithValue("@MillAssessmentID", millInputPOMEModel.MillAssessmentID);
                     command.Parameters.AddWithValue("@Status", millInputPOMEModel.Status);
                     command.Connection.Open();
-                    command.ExecuteNonQuery();
-                    command.Connection.Close();
+                    try
+                    {
+                        command.ExecuteNonQuery();
+                    }
+                    finally
+                    {
+                        command.Connection.Close();
+                    }
                 }
             }
             catch (Exception)
