@@ -282,12 +282,12 @@ namespace GarveLin.Data.DataAccess
                     cmd.Parameters.AddWithValue("@oil_palm_planted_on_peat", skipNan(millSummaryTable2.oil_palm_planted_on_peat));
                     cmd.Parameters.AddWithValue("@conservtion_forested", skipNan(millSummaryTable2.conservtion_forested));
                     cmd.Parameters.AddWithValue("@conservation_non_forested", skipNan(millSummaryTable2.conservation_non_forested));
-                    // These four values are not passed through skipNan, so a NaN here is sent to
-                    // the database unchanged.
-                    cmd.Parameters.AddWithValue("@total_planted_area", millSummaryTable2.total_planted_area);
-                    cmd.Parameters.AddWithValue("@conservation_area", millSummaryTable2.conservation_area);
-                    cmd.Parameters.AddWithValue("@oer", millSummaryTable2.oer);
-                    cmd.Parameters.AddWithValue("@ker", millSummaryTable2.ker);
+                    // These four values are also passed through skipNan, so a NaN here is stored
+                    // as 0.
+                    cmd.Parameters.AddWithValue("@total_planted_area", skipNan(millSummaryTable2.total_planted_area));
+                    cmd.Parameters.AddWithValue("@conservation_area", skipNan(millSummaryTable2.conservation_area));
+                    cmd.Parameters.AddWithValue("@oer", skipNan(millSummaryTable2.oer));
+                    cmd.Parameters.AddWithValue("@ker", skipNan(millSummaryTable2.ker));
                     cmd.Parameters.AddWithValue("@mill_assessment_id", millSummaryTable2.mill_assessment_id);
                     cmd.Connection.Open();
                     cmd.ExecuteNonQuery();
