@@ -165,6 +165,7 @@ namespace GarveLin.Data.DataAccess
             catch (Exception e)
             {
                 Console.WriteLine(e);
+                throw;
             }
         }
 
