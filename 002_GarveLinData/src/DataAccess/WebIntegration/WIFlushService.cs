@@ -11,9 +11,10 @@ namespace GarveLin.Data.DataAccess.WebIntegration
         public void deleteMillExtraction()
         {
 
+            using (OleDbConnection connection = new OleDbConnection(ConnectionString))
             using (OleDbCommand insertCommand = new OleDbCommand())
             {
-                insertCommand.Connection = new OleDbConnection(ConnectionString);
+                insertCommand.Connection = connection;
                 insertCommand.CommandType = CommandType.Text;
                 insertCommand.CommandText = "";
                 insertCommand.Connection.Open();
