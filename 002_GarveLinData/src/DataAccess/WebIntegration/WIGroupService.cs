@@ -331,7 +331,7 @@ namespace GarveLin.Data.DataAccess.WebIntegration
                     cmd.Parameters.AddWithValue("@FieldFuelID", ffbfieldFuelValue.ffbFieldFuel.id);
                     cmd.Parameters.AddWithValue("@SupplierListID", ffbfieldFuelValue.ffbFieldFuel.supplierList.id);
                     cmd.Parameters.AddWithValue("@FuelType", ffbfieldFuelValue.ffbFieldFuel.fuelType.id);
-                    cmd.Parameters.AddWithValue("@createdDate", ffbfieldFuelValue.ffbFieldFuel.createdDate);
+                    cmd.Parameters.AddWithValue("@createdDate", ffbfieldFuelValue.createdDate);
                     cmd.Parameters.AddWithValue("@CreatedUserId", user.id);
 
                     cmd.Connection.Open();
@@ -1014,7 +1014,7 @@ namespace GarveLin.Data.DataAccess.WebIntegration
                     cmd.Parameters.AddWithValue("@createdDate", millPalmKernelShell.createdDate != null ? millPalmKernelShell.createdDate?.ToString("yyyy-MM-dd HH:mm:ss") : null);
                     cmd.Parameters.AddWithValue("@modifiedDateTime", millPalmKernelShell.modifiedDateTime != null ? millPalmKernelShell.modifiedDateTime?.ToString("yyyy-MM-dd HH:mm:ss") : null);
                     cmd.Parameters.AddWithValue("@CreatedUserID", user.id);
-                    cmd.Parameters.AddWithValue("@MillId", millPalmKernelShell.mill.id);
+                    cmd.Parameters.AddWithValue("@MillId", millPalmKernelShell.mill != null ? millPalmKernelShell.mill.id : 0);
                     cmd.Parameters.AddWithValue("@palmKernelShellID", millPalmKernelShell.palmKernelShell.id);
 
                     cmd.Connection.Open();
