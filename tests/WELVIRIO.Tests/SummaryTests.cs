@@ -108,6 +108,8 @@ namespace WELVIRIO.Tests
             // Field lines as allocated to the mill: Own land conversion, N2O peat and fertiliser, all
             // Own lines; outgrower B's single line 1 and its allocated total.
             Assert.Equal(new[] { 1689.69, 119.77, 2850.58, 5444.64, 50, 50 }, new[] { "Own1", "Own4", "Own5", "Own", "3rd Party1", "3rd" }.Select(n => Math.Round(r[n], 2)));
+            // Per tonne of FFB, 3rd party takes the outgrower rows for the emission as for the tonnes: 50 / 400 t.
+            Assert.Equal(0.125, f2.cal_field_emission_tco2effb("3rd Party", "1", maId), 9);
             // POME 600 t x 0.0131 x 100 % = 7.86 tCH4 x 22.25; diesel 5000 x 2.68 / 1000; grid 10000 x 1 / 1000;
             // export -2000 / 1000; shell -100 x 1 / 1000; EFB -(50 % x 600 t x 0.1 MJ x 1 / 3.6 / 1000) -> -0.01.
             Assert.Equal(new[] { 174.885, 13.4, 10, -2, -0.1, -0.01, 196.175 }, new[] { "POME", "Fuel", "Grid", "Export", "PKS", "EFB", "Credits" }.Select(n => Math.Round(r[n], 6)));

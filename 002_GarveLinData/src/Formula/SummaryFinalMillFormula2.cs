@@ -419,7 +419,7 @@ namespace GarveLin.Data.Formula
 
         public double Sum_Of_Total_EmissionN2O(double directEmission, double indirectEmission)
         {
-            return directEmission * indirectEmission;
+            return directEmission + indirectEmission;
         }
 
         /// <summary>
@@ -590,8 +590,8 @@ namespace GarveLin.Data.Formula
                 foreach (DataRow item in fertiliser.Rows)
                 {
                     val_percent = double.Parse(item["%N"].ToString());
-                    val_NLostThroughVolatilisation = double.Parse(item["%N"].ToString());
-                    val_NLostThroughRunOff = double.Parse(item["%N"].ToString());
+                    val_NLostThroughVolatilisation = double.Parse(item["NLostThroughVolatilisation"].ToString());
+                    val_NLostThroughRunOff = double.Parse(item["NLostThroughRunOff"].ToString());
                     val_compost_percent = double.Parse(item["%N"].ToString());
 
                     if (i == 11)
@@ -714,7 +714,6 @@ namespace GarveLin.Data.Formula
                     {
 
                         double val_PlantedArea = double.Parse(item2["PlantedArea"].ToString());
-                        sumall_matureha = sumall_matureha + val_PlantedArea;
                         int val_YearPlanted = int.Parse(StartingYear);
 
                         //get matureharvest
@@ -968,8 +967,8 @@ namespace GarveLin.Data.Formula
                 foreach (DataRow item in fertiliser.Rows)
                 {
                     val_percent = double.Parse(item["%N"].ToString());
-                    val_NLostThroughVolatilisation = double.Parse(item["%N"].ToString());
-                    val_NLostThroughRunOff = double.Parse(item["%N"].ToString());
+                    val_NLostThroughVolatilisation = double.Parse(item["NLostThroughVolatilisation"].ToString());
+                    val_NLostThroughRunOff = double.Parse(item["NLostThroughRunOff"].ToString());
                     val_compost_percent = double.Parse(item["%N"].ToString());
 
                     if (i == 11)
@@ -1085,7 +1084,6 @@ namespace GarveLin.Data.Formula
                     {
 
                         double val_PlantedArea = double.Parse(item2["PlantedArea"].ToString());
-                        sumall_matureha = sumall_matureha + val_PlantedArea;
                         int val_YearPlanted = int.Parse(StartingYear);
 
                         //get matureharvest
@@ -1324,8 +1322,8 @@ namespace GarveLin.Data.Formula
                 foreach (DataRow item in fertiliser.Rows)
                 {
                     val_percent = double.Parse(item["%N"].ToString());
-                    val_NLostThroughVolatilisation = double.Parse(item["%N"].ToString());
-                    val_NLostThroughRunOff = double.Parse(item["%N"].ToString());
+                    val_NLostThroughVolatilisation = double.Parse(item["NLostThroughVolatilisation"].ToString());
+                    val_NLostThroughRunOff = double.Parse(item["NLostThroughRunOff"].ToString());
                     val_compost_percent = double.Parse(item["%N"].ToString());
 
                     if (i == 11)
@@ -1444,7 +1442,6 @@ namespace GarveLin.Data.Formula
                     {
 
                         double val_PlantedArea = double.Parse(item2["PlantedArea"].ToString());
-                        sumall_matureha = sumall_matureha + val_PlantedArea;
                         int val_YearPlanted = int.Parse(StartingYear);
 
                         //get matureharvest
@@ -1694,8 +1691,8 @@ namespace GarveLin.Data.Formula
                 foreach (DataRow item in fertiliser.Rows)
                 {
                     val_percent = double.Parse(item["%N"].ToString());
-                    val_NLostThroughVolatilisation = double.Parse(item["%N"].ToString());
-                    val_NLostThroughRunOff = double.Parse(item["%N"].ToString());
+                    val_NLostThroughVolatilisation = double.Parse(item["NLostThroughVolatilisation"].ToString());
+                    val_NLostThroughRunOff = double.Parse(item["NLostThroughRunOff"].ToString());
                     val_compost_percent = double.Parse(item["%N"].ToString());
 
                     if (i == 11)
@@ -1813,7 +1810,6 @@ namespace GarveLin.Data.Formula
                     {
 
                         double val_PlantedArea = double.Parse(item2["PlantedArea"].ToString());
-                        sumall_matureha = sumall_matureha + val_PlantedArea;
                         int val_YearPlanted = int.Parse(StartingYear);
 
                         //get matureharvest
@@ -2956,8 +2952,8 @@ namespace GarveLin.Data.Formula
                 PlantedHaAllocate_Total = PlantedHaAllocate_Total + PlantedHaAllocate_temp;
             }
 
-            // "Own" takes its numerator from the fallback-enabled variant and other associations
-            // from the plain one; a zero hectare total returns 0.
+            // Every association takes its numerator from the fallback-enabled variant; a zero
+            // hectare total returns 0.
             if (PlantedHaAllocate_Total != 0)
             {
                 if ("Own".Equals(Association))
@@ -2966,7 +2962,7 @@ namespace GarveLin.Data.Formula
                 }
                 else
                 {
-                    return cal_field_emission_tco2e(Association, SummaryID, selectedMill) / PlantedHaAllocate_Total;
+                    return cal_field_emission_tco2e2(Association, SummaryID, selectedMill) / PlantedHaAllocate_Total;
                 }
             }
             else
@@ -3001,7 +2997,7 @@ namespace GarveLin.Data.Formula
                 }
                 else
                 {
-                    return cal_field_emission_tco2e(Association, SummaryID, selectedMill) / FFBAllocated_Total;
+                    return cal_field_emission_tco2e2(Association, SummaryID, selectedMill) / FFBAllocated_Total;
                 }
             }
             else
