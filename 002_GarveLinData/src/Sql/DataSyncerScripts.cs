@@ -16,6 +16,6 @@ namespace GarveLin.Data.Sql
         /// <summary>
         /// GroupID is supplied by the caller, and Type is always written as 'Group'.
         /// </summary>
-        public static readonly String insertGroup = "Insert into T_GHG_Group (GroupID, GroupName, AssessmentYear, groupCode,createdDate, modifiedDateTime, CreatedUserID Type) values (@GroupID, @GroupName, @AssessmentYear, groupCode, createdDate, modifiedDateTime, CreatedUserID, 'Group')";
+        public static readonly String insertGroup = "Insert into T_GHG_Group (GroupID, GroupName, AssessmentYear, groupCode,createdDate, modifiedDateTime, CreatedUserID, Type) values (@GroupID, @GroupName, @AssessmentYear, @groupCode, @createdDate, @modifiedDateTime, @CreatedUserID, 'Group')";
     }
 }
