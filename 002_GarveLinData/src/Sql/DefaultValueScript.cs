@@ -349,10 +349,10 @@ namespace GarveLin.Data.Sql
                                                                                         where x.LanguageCode = @LanguageCode
                                                                                         ) as c
                                                                                         on c.ID = a.ID
-                                                                                        order by a.ID asc
                                                                                         union all
                                                                                         select b.ID, b.Type, b.Reference as bref,b.tcha,b.tco2ha, 1 as AllowCustom, Null as CustomID, Null as MillID, 0 as IDx, Null as CustomReference, Null as CustomtCHa, Null as CustomtCO2Ha, 0 as IDy, Null as ReferenceTranslation
-                                                                                        from T_GHG_DefaultValuePreviousLandUseCategoryForUser b where b.MillAssessmentId=@MillAssessmentId";
+                                                                                        from T_GHG_DefaultValuePreviousLandUseCategoryForUser b where b.MillAssessmentId=@MillAssessmentId
+                                                                                        order by 1 asc";
 
         /// <summary>
         /// Merges user and admin categories into one list ordered by ID. An ID present in both
