@@ -325,7 +325,7 @@ namespace GarveLin.Data.Sql
                                                                             select *
                                                                             from
                                                                             (
-                                                                                select b.*
+                                                                                select b.*,null as MillAssessmentId
                                                                                 from T_GHG_DefaultValueCropProfileForAdmin b
                                                                                 union all 
                                                                                 select c.* 
@@ -505,8 +505,8 @@ where ffbfuel.fieldfuelid=ffbfuelvalue.fieldfuelid) ffbVals,  (select IIF(b.Cust
                                                                     on b.ID = a.PeatDefaultValue
                                                                     where SupplierListID = @SupplierListID AND a.[%Peat] > 0";
         /// <summary>
-        /// Uses the same unpadded union as Option2, so the admin and custom profile tables have to
-        /// have the same column count. Age has no +1 offset.
+        /// Pads the admin half of the profile union with a null column, as Option2 does, to match
+        /// the custom table. Age has no +1 offset.
         /// </summary>
         public static readonly string sqlGetCropSequestrationCalculationSheet = @"select a.*, b.CO2ePerHaYear, Round(a.TotalHa * b.CO2ePerHaYear, 2) as TotalCO2ePerHaYear
                                                                         from
@@ -521,7 +521,7 @@ where ffbfuel.fieldfuelid=ffbfuelvalue.fieldfuelid) ffbVals,  (select IIF(b.Cust
                                                                             select *
                                                                             from
                                                                             (
-                                                                                select b.*
+                                                                                select b.*,null as MillAssessmentId
                                                                                 from T_GHG_DefaultValueCropProfileForAdmin b
                                                                                 union all 
                                                                                 select c.* 
