@@ -14,7 +14,7 @@ namespace WELVIRIO.Tests
 {
     /// <summary>
     /// A mill's data input tabs and their comments (J12-J23, J37-J41): each test makes the calls the
-    /// tab's handlers make (DataInput.xaml.cs, DataInputPage.2-.6, .12-.14 and the mill popups), saves,
+    /// tab's handlers make (DataInput.xaml.cs, the DataInputPage parts and the mill popups), saves,
     /// reads back and checks what the tab would show.
     /// </summary>
     [Collection("Database")]

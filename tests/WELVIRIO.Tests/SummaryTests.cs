@@ -178,7 +178,7 @@ namespace WELVIRIO.Tests
             Plant(mineral.list, "M1", 30, year - 8, 1, 0, 0, 1);
             var peat = NewSupplier("Estate D", 1, 100, 100);
             Plant(peat.list, "P1", 30, year - 8, 1, 100, 0, 1);
-            // Peat tab (DataInputPage.8): water level measured at 50 cm.
+            // Peat tab (DataInputPage.FertiliserFuelAndPeat): water level measured at 50 cm.
             var row = PlantingDataMapper.Convert2(sup.GetPlantingDataBySupplierList(peat.list)).Single();
             sup.UpdatePlantingData(new FFBSupplierPlantingDataModel { PlantingDataID = row.PlantingDataID, PeatDefaultValue = 4, PeatManagementValue = 50 });
             // 30 ha x 50 cm x 0.91 = 1365; N2O 30 ha x 16 x 1.57 x 298 / 1000 = 224.57; the sheets agree.
@@ -219,7 +219,7 @@ namespace WELVIRIO.Tests
             maId = ms.GetMillAssessment(millId, assessmentId).MillAssessmentID;
         }
 
-        /// <summary>FFBSupplierInfoFormWindow save, then the FFB production save (DataInputPage.12).</summary>
+        /// <summary>FFBSupplierInfoFormWindow save, then the FFB production save (DataInputPage.MillSummaryInformation).</summary>
         (int id, int list) NewSupplier(string name, int type, double supplied, double produced)
         {
             var s = new SupplierModel { SupplierName = name, FFBSalesLicense = "", GroupName = "", MillAssessmentID = maId, Type = type, MillID = millId, SupplierProduction = supplied, SupplierID = sup.GetMaxSupplierID() + 1, AssessmentID = assessmentId, SupplierListID = sup.GetMaxSupplierListID() + 1 };
@@ -236,7 +236,7 @@ namespace WELVIRIO.Tests
             return (s.SupplierID, s.SupplierListID);
         }
 
-        /// <summary>Planting data save (DataInputPage.7): peat setting 1; land use 8 before 2006 unless option 1.</summary>
+        /// <summary>Planting data save (DataInputPage.SupplierFFBAndPlanting): peat setting 1; land use 8 before 2006 unless option 1.</summary>
         void Plant(int list, string field, double ha, int planted, long luc, double peat, double cons, int consType)
         {
             sup.InsertPlantingData(new FFBSupplierPlantingDataModel { PlantingDataID = sup.GetMaxPlantingDataID() + 1, SupplierListID = list, FieldID = field, GrossHa = ha + cons, ConservationHa = cons, ConservationType = consType, PlantedArea = ha, YearPlanted = planted, PeatPercentage = peat, PreviousLU = planted <= 2005 && option != 1 ? 8 : luc, UserSelectedLUC = luc, MineralPercentage = 100 - peat, PeatDefaultValue = 1 });
@@ -302,7 +302,7 @@ namespace WELVIRIO.Tests
                 efb.InsertEFBValue(new MillInputEFBModel { ID = m.ID, MillAssessmentID = maId, Value = m.ID == 2 ? 50 : m.ID == 3 ? 30 : 0 });
             foreach (var (id, v) in new[] { (1, 100.0), (2, 2.0) })
                 new MillInputCompostService().InsertCompostValue(new MillInputCompostModel { ID = id, MillAssessmentID = maId, Value = v });
-            // POME tab (DataInputPage.4): boxes 2-6, 11 (1, 7, 8 if measured), COD removed, tonnage.
+            // POME tab (DataInputPage.PksAndPome): boxes 2-6, 11 (1, 7, 8 if measured), COD removed, tonnage.
             var pf = new MillInputPOMEFormula();
             double ffbSum = new MillInputFFBService().GetFFBValue(maId).Rows.Cast<DataRow>().Sum(r => D(r["SupplierProduction"]));
             var pome = new Dictionary<int, double> { [2] = 0, [3] = 100, [4] = pond, [5] = flare, [6] = electricity, [13] = 0 };
@@ -322,7 +322,7 @@ namespace WELVIRIO.Tests
 
         /// <summary>
         /// SupplierSummarySaver.saveSupplierSummaryata for one supplier list (the computation of
-        /// DataInputPage.9 tbItmS9_Selected): the summary rows, stored as T_GHG_FFBSummary 1..9.
+        /// DataInputPage.SequestrationAndSummaryTabs tbItmS9_Selected): the summary rows, stored as T_GHG_FFBSummary 1..9.
         /// </summary>
         void SaveSupplierSummary(int supplierId, int list)
         {
@@ -350,7 +350,7 @@ namespace WELVIRIO.Tests
                 sup.InsertSummary(new FFBSummaryModel { FFBSummaryID = sup.GetMaxFFBSummaryID() + 1, SupplierListID = list, SummaryID = i + 1, TotalEmission = Math.Round(rows[i], 2), TotalEmissionPerHa = full ? Math.Round(ffb.TotalEmissionPerHa(rows[i], ha), 2) : 0, TotalEmissionPerFFB = Math.Round(full ? ffb.TotalEmissionPerFFBProduced(rows[i], produced) : model.TotaltCO2etFFB, 2), TotalEmissionAllocated = Math.Round(ffb.TotalEmissionAllocated(rows[i], share), 2), PlantedHaAllocated = ha, FFBAllocated = produced });
         }
 
-        /// <summary>DataInputPage.12 getMillEFBGridData: EFB rows with IDs 1, 6 and 9 worked out, 7 and 8 left out.</summary>
+        /// <summary>DataInputPage.MillSummaryInformation getMillEFBGridData: EFB rows with IDs 1, 6 and 9 worked out, 7 and 8 left out.</summary>
         List<MillInputEFBModel> EfbGrid()
         {
             var d = MillDefaults();
@@ -368,7 +368,7 @@ namespace WELVIRIO.Tests
             return grid;
         }
 
-        /// <summary>DataInputPage.10 loadPOMEDataCalc: tCH4 from pond, capture for electricity and flaring, times 22.25.</summary>
+        /// <summary>DataInputPage.PomeSummary loadPOMEDataCalc: tCH4 from pond, capture for electricity and flaring, times 22.25.</summary>
         double PomeCO2e()
         {
             DataTable p = new MillInputPOMEService().GetPOMEValueByMillID(maId);
@@ -379,9 +379,9 @@ namespace WELVIRIO.Tests
         }
 
         /// <summary>
-        /// DataInputPage.9 tbItmSummary_Selected: DataInputPage.11 loadMillSummaryEmissionData (field
-        /// lines, credits, table 1), then DataInputPage.12 loadMillSummaryEmissionInformationData
-        /// (tables 6 and 2). Its first step, manualPomeSaver (DataInputPage.5), stores again the POME
+        /// DataInputPage.SequestrationAndSummaryTabs tbItmSummary_Selected: DataInputPage.MillSummaryEmission loadMillSummaryEmissionData (field
+        /// lines, credits, table 1), then DataInputPage.MillSummaryInformation loadMillSummaryEmissionInformationData
+        /// (tables 6 and 2). Its first step, manualPomeSaver (DataInputPage.ElectricityFuelAndEfb), stores again the POME
         /// figures MillInput saved, so it is left out.
         /// </summary>
         Dictionary<string, double> MillSummary()
@@ -423,7 +423,7 @@ namespace WELVIRIO.Tests
             // loadMillSummaryEmissionCredits: the EFB line is entry 6 of the EFB grid again.
             r["EFB"] = f2.cal_efbpower_credittco2e(EfbGrid()[6].DescriptionValue);
             r["Credits"] = f2.Total_tco2e_MillEmissionCredits(e, r["Fuel"], r["Grid"], r["Export"], r["PKS"], r["EFB"]);
-            save.InsertPieChat(byType[0], byType[1], byType[2], mill, maId);  // loadMillSummaryPieChart (DataInputPage.15)
+            save.InsertPieChat(byType[0], byType[1], byType[2], mill, maId);  // loadMillSummaryPieChart (DataInputPage.Charts)
             // loadMillSummaryEmissionInformationData with loadMIllSummaryFfbData
             var t6 = new List<MillSummaryFFBDataVM>();
             foreach (DataRow row in sup.GetSupplierMainDataByMillAssessment(maId).Rows)

@@ -15,7 +15,7 @@ namespace WELVIRIO.Tests
     /// <summary>
     /// FFB suppliers and their tabs (J24-J36). The WPF handlers do not run here, so each test makes
     /// the library calls its handler makes, in the handler's order and with the handler's own
-    /// arithmetic (DataInput.xaml.cs, DataInputPage.7/8/9/12, the supplier popups).
+    /// arithmetic (DataInput.xaml.cs, the DataInputPage parts, the supplier popups).
     /// </summary>
     [Collection("Database")]
     public class SupplierTests
@@ -65,7 +65,7 @@ namespace WELVIRIO.Tests
 
         int SupplierId(int listId) => service.GetListSupplierAsList(maId).Single(g => g.SupplierListId == listId).SupplierId;
 
-        /// <summary>DataInputPage.7 loadSupplierFFBData (J26): stores and returns the total FFB produced.</summary>
+        /// <summary>DataInputPage.SupplierFFBAndPlanting loadSupplierFFBData (J26): stores and returns the total FFB produced.</summary>
         double OpenWorkspace(int listId, out SupplierModel supplier)
         {
             supplier = service.GetDataSupplierByIDAsObject(SupplierId(listId), MillId);
@@ -111,14 +111,14 @@ namespace WELVIRIO.Tests
                 GrossHa = planted + conservation + 1, YearPlanted = year, UserSelectedLUC = luc, pPeat = peat, pMineral = 100 - peat
             };
 
-        /// <summary>DataInputPage.7 validateSupplierPlantingDataGridForm (J31).</summary>
+        /// <summary>DataInputPage.SupplierFFBAndPlanting validateSupplierPlantingDataGridForm (J31).</summary>
         bool Valid(SupplierPlantingDataVM row)
         {
             int assessmentYear = new AssessmentService().GetAssesmentYearById(assessmentId, MillId);
             return row.pMineral + row.pPeat == 100 && row.YearPlanted <= DateTime.Now.Year && row.YearPlanted >= assessmentYear - 100;
         }
 
-        /// <summary>DataInputPage.7 saveFfbPlantingData (J31).</summary>
+        /// <summary>DataInputPage.SupplierFFBAndPlanting saveFfbPlantingData (J31).</summary>
         void SavePlanting(int listId, params SupplierPlantingDataVM[] rows)
         {
             MillModel mill = new MillService().GetSelectedMill(UserId);
@@ -208,7 +208,7 @@ namespace WELVIRIO.Tests
             Assert.Equal(150, OpenWorkspace(listId, out SupplierModel supplier));
             Assert.Equal(new object[] { "Estate", 100.0, "150" }, new object[] { supplier.SupplierName, supplier.SupplierProduction, CropProduction(listId) });
 
-            // J27: DataInputPage.12 BtnFFBSave_Click stores the figure typed over the total.
+            // J27: DataInputPage.MillSummaryInformation BtnFFBSave_Click stores the figure typed over the total.
             service.UpdateFFBCropProduction(new FFBSupplierCropProductionModel { SupplierListID = listId, AssessmentID = assessmentId, FFBCropProduction = 175.5 });
             Assert.Equal("175.5", CropProduction(listId));
         }
@@ -302,7 +302,7 @@ namespace WELVIRIO.Tests
             // udateSupplierPlantingDataTotals: gross, planted, conservation, other; and the FFB tab's planted area.
             Assert.Equal(new[] { 34.0, 30.0, 2.0, 2.0, 30.0 }, new[] { read.Sum(r => r.GrossHa), read.Sum(r => r.PlantedArea), read.Sum(r => r.ConservationHa), read.Sum(r => r.OtherLU), service.GetPlantedArea(listId) });
 
-            // Delete key on a row (DataInputPage.14).
+            // Delete key on a row (DataInputPage.KeysAndCommentWindows).
             service.deletePlantingDataById(a.PlantingDataID);
             Assert.Equal(new[] { "B" }, LoadPlanting(listId).Select(r => r.FieldID));
         }
@@ -335,7 +335,7 @@ namespace WELVIRIO.Tests
             Assert.Equal(3L, LoadPlanting(listId).Single().PreviousLU);
         }
 
-        /// <summary>DataInputPage.8 saveFfbFertilizer, one grid row (J32).</summary>
+        /// <summary>DataInputPage.FertiliserFuelAndPeat saveFfbFertilizer, one grid row (J32).</summary>
         void SaveFertiliser(int listId, FFBSupplierFertiliserSourceModel source)
         {
             source.MillID = MillId;
@@ -384,7 +384,7 @@ namespace WELVIRIO.Tests
             row = service.GetFertiliserSourceAsList(MillId, listId).Single();
             Assert.Equal(new object[] { "Pasir Gudang", types[1], 20.0 }, new object[] { row.FertiliserSourceName, row.FertiliserType, row.FertiliserConsumptionValue });
 
-            // Delete key in the grid (DataInputPage.14) takes the consumption with it.
+            // Delete key in the grid (DataInputPage.KeysAndCommentWindows) takes the consumption with it.
             service.DeleteFFBFertilizer(row.FertiliserSourceID);
             Assert.Empty(service.GetFertiliserSourceAsList(MillId, listId));
             Assert.Empty(service.GetFertiliserConsumptionAsList(listId, 1));
@@ -401,7 +401,7 @@ namespace WELVIRIO.Tests
             Assert.Single(service.GetFertiliserSourceAsList(MillId, listId));
         }
 
-        /// <summary>DataInputPage.8 saveFfbFieldFuel, one grid row (J34).</summary>
+        /// <summary>DataInputPage.FertiliserFuelAndPeat saveFfbFieldFuel, one grid row (J34).</summary>
         void SaveFieldFuel(int listId, FFBSupplierFieldFuelModel fuel)
         {
             fuel.AssessmentID = assessmentId;
@@ -435,7 +435,7 @@ namespace WELVIRIO.Tests
             Assert.Equal(new[] { fuelTypes[1] }, service.GetFieldFuelAsList(listId).Select(f => f.FuelType));
         }
 
-        /// <summary>DataInputPage.8 loadSupplierPeatData (J35): the grid rows with their CO2.</summary>
+        /// <summary>DataInputPage.FertiliserFuelAndPeat loadSupplierPeatData (J35): the grid rows with their CO2.</summary>
         List<PeatManagementVM> LoadPeat(int listId, DataTable peatCombo)
         {
             List<PeatManagementVM> rows = PeatManagementMapper.convert(service.GetPeatManagementList(listId));
