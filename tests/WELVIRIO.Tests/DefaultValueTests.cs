@@ -12,7 +12,7 @@ using Xunit;
 namespace WELVIRIO.Tests
 {
     /// <summary>
-    /// Default values and custom values of a mill assessment (J55-J62). The WPF handlers do not run
+    /// Default values and custom values of a mill assessment. The WPF handlers do not run
     /// here, so each test makes the library calls its handler makes, in the handler's order and with
     /// the handler's own arithmetic (DefaultValuePage.xaml.cs and its popups).
     /// </summary>
@@ -42,15 +42,15 @@ namespace WELVIRIO.Tests
             return new MillService().GetMillAssessment(MillId, assessment.AssessmentID);
         }
 
-        /// <summary>DefaultValuePage.loadPlantationDefData (J55).</summary>
+        /// <summary>DefaultValuePage.loadPlantationDefData.</summary>
         List<DefPlantationVM> PlantationList(int ma) => new OMMapper<DefPlantationVM>().MapDataTableToObject(
             new DefaultValuePlantationService().GetDefaultValuePlantationForUser(MillId, Lang, ma), new DefPlantationVM());
 
-        /// <summary>DefaultValuePage.loadMillDefData (J56): rows 20 and 21 are left out.</summary>
+        /// <summary>DefaultValuePage.loadMillDefData: rows 20 and 21 are left out.</summary>
         List<DefMillVM> MillList(int ma) => new OMMapper<DefMillVM>().MapDataTableToObject(
             new DefaultValueMillService().GetDefaultValueMillForUser(MillId, Lang, ma), new DefMillVM()).Where(m => m.ID != 20 && m.ID != 21).ToList();
 
-        /// <summary>DefaultValuePage.loadDefFertilizerData (J57): the "%" columns are copied by hand.</summary>
+        /// <summary>DefaultValuePage.loadDefFertilizerData: the "%" columns are copied by hand.</summary>
         List<DefFertilizerVM> FertiliserList(int ma)
         {
             DataTable table = new DefaultValueFertiliserService().GetDefaultValueFertiliserForUser(ma);
@@ -63,7 +63,7 @@ namespace WELVIRIO.Tests
             return list;
         }
 
-        /// <summary>DefaultValuePage.loadDefLucData (J59).</summary>
+        /// <summary>DefaultValuePage.loadDefLucData.</summary>
         List<PreviousLucVM> LucList(int ma) => new DefaultValuePreviousLUCService().GetDefaultAndCustomValuePreviousLUCForUserAsList(MillId, Lang, ma);
 
         /// <summary>
@@ -96,7 +96,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void J55_PlantationCustomValue_ShownAfterSave_DefaultBackAfterRemoval()
+        public void PlantationCustomValue_ShownAfterSave_DefaultBackAfterRemoval()
         {
             var service = new DefaultValuePlantationService();
             DefPlantationVM row = PlantationList(maId).Single(r => r.ID == 5);
@@ -130,7 +130,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void J56_MillCustomValue_ShownForItsAssessmentOnly_DefaultBackAfterRemoval()
+        public void MillCustomValue_ShownForItsAssessmentOnly_DefaultBackAfterRemoval()
         {
             var service = new DefaultValueMillService();
             List<DefMillVM> before = MillList(maId);
@@ -161,7 +161,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void J57_CustomFertiliser_AddedEditedAndDeleted()
+        public void CustomFertiliser_AddedEditedAndDeleted()
         {
             var service = new DefaultValueFertiliserService();
             int admin = FertiliserList(maId).Count;
@@ -195,7 +195,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void J58_CustomFertilisersCopiedFromAnotherYearOfTheMill()
+        public void CustomFertilisersCopiedFromAnotherYearOfTheMill()
         {
             AddFertiliser(FertiliserForm("Granular urea", "GU", "46", "", urea: true, tsp: false), otherMaId);
             var service = new DefaultValueFertiliserService();
@@ -234,7 +234,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void J59_CustomLandUseCategory_AddedEditedDeleted_DefaultOneKept()
+        public void CustomLandUseCategory_AddedEditedDeleted_DefaultOneKept()
         {
             var service = new DefaultValuePreviousLUCService();
             var formula = new DefaultValuePreviousLUCFormula();
@@ -283,7 +283,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void J59_OnlyTheUsersOwnCategoriesOfferEditAndDelete()
+        public void OnlyTheUsersOwnCategoriesOfferEditAndDelete()
         {
             var service = new DefaultValuePreviousLUCService();
             var model = new DefaultValuePreviousLUCModel { Type = "Swamp forest", tCHa = 10, tCO2Ha = 36.67, Reference = "Survey", MillAssessmentId = maId };
@@ -295,7 +295,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void J60_DefaultProfiles_ListedAndViewedWithBiomassPerYear()
+        public void DefaultProfiles_ListedAndViewedWithBiomassPerYear()
         {
             var service = new DefaultValueCropSequestrationService();
 
@@ -311,7 +311,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void J61_MillCustomProfile_SavedWithBiomassAndCo2PerYear_ThenUpdated()
+        public void MillCustomProfile_SavedWithBiomassAndCo2PerYear_ThenUpdated()
         {
             var service = new DefaultValueCropSequestrationService();
             Assert.Equal(0, service.GetCustomValueProfileByMill(MillId).Rows.Count);
@@ -362,7 +362,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void J62_PeatValuesSavedForTheAssessment_AndReadBack()
+        public void PeatValuesSavedForTheAssessment_AndReadBack()
         {
             var service = new DefaultValuePeatService();
             var formula = new DefaultValuePeatFormula();

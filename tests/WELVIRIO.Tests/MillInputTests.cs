@@ -13,7 +13,7 @@ using Xunit;
 namespace WELVIRIO.Tests
 {
     /// <summary>
-    /// A mill's data input tabs and their comments (J12-J23, J37-J41): each test makes the calls the
+    /// A mill's data input tabs and their comments: each test makes the calls the
     /// tab's handlers make (DataInput.xaml.cs, the DataInputPage parts and the mill popups), saves,
     /// reads back and checks what the tab would show.
     /// </summary>
@@ -126,7 +126,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void WorkspaceOpensOnTheMillAssessmentAndItsYear() // J12
+        public void WorkspaceOpensOnTheMillAssessmentAndItsYear()
         {
             var page = new MillService().GetMillAssessment(MillId, assessmentId);
             Assert.Equal(MillId, page.MillID);
@@ -134,7 +134,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void FfbTabTotalsSuppliersByType() // J13
+        public void FfbTabTotalsSuppliersByType()
         {
             AddSupplier("Group estate", 2, 500);
             AddSupplier("Outgrower", 3, 250);
@@ -145,7 +145,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void ProductionSavedTwiceReloadsTheLastValuesWithOerAndKer() // J14
+        public void ProductionSavedTwiceReloadsTheLastValuesWithOerAndKer()
         {
             SaveProduction(200, 50);
             SaveProduction(210, 50);
@@ -159,7 +159,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void PkCrushingReloadsItsFieldsAndPercentages() // J15
+        public void PkCrushingReloadsItsFieldsAndPercentages()
         {
             SaveProduction(200, 50);
             SavePKCrushing(40, 60, 0.2, 45, 50);
@@ -177,7 +177,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void PkCrushingSavedYesAfterNoReadsYesWithOneStatusRow() // J15, status before values
+        public void PkCrushingSavedYesAfterNoReadsYesWithOneStatusRow() // status before values
         {
             var service = new MillInputPKCrushingService();
             service.DeletePKCrushingValue(new MillInputPKCrushingModel { MillAssessmentID = ma });
@@ -188,7 +188,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void PkCrushingSaveWithANonNumberIsRefusedAndKeepsTheStoredValues() // J15
+        public void PkCrushingSaveWithANonNumberIsRefusedAndKeepsTheStoredValues()
         {
             SavePKCrushing(40, 60, 0.2, 45, 50);
             Assert.False(SavePKCrushing("40", "6o", "0.3", "45", "50"));
@@ -197,7 +197,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void PkoAndPkeRatesTheSaveComparesWithOneHundred() // J15 rule: PKO% + PKE% <= 100
+        public void PkoAndPkeRatesTheSaveComparesWithOneHundred() // PKO% + PKE% <= 100
         {
             var formula = new MillInputPKCrushingFormula();
             double total = formula.TotalPKCrushed(80, 120);
@@ -206,7 +206,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void PksSoldIsReloadedWithShareOfFfbAndIncinerated() // J16
+        public void PksSoldIsReloadedWithShareOfFfbAndIncinerated()
         {
             SaveProduction(200, 50);
             var service = new MillInputPKSService();
@@ -225,7 +225,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void PksDescriptionIsSavedAndShownAgain() // J17
+        public void PksDescriptionIsSavedAndShownAgain()
         {
             var service = new MillInputPKSService();
             service.UpdatePKSValue(new MillInputPKSModel { DescInfo = "Shell sold to a boiler plant" });
@@ -233,7 +233,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void PomeMeasuredBranchReloadsInputsAndCh4AndN2o() // J18, status 1 ("Yes")
+        public void PomeMeasuredBranchReloadsInputsAndCh4AndN2o() // status 1 ("Yes")
         {
             //              box: 0  1      2   3   4   5   6   7      8      9  10 11
             double[] boxes = { 0, 10000, 20, 80, 50, 30, 20, 50000, 10000, 0, 0, 41.12 };
@@ -254,7 +254,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void PomeEstimatedBranchUsesThisAssessmentsDilutionRatio() // J18, status 0 ("No")
+        public void PomeEstimatedBranchUsesThisAssessmentsDilutionRatio() // status 0 ("No")
         {
             SetCustomMillValue(1, 0.65);
             var d = MillDefaults();
@@ -275,7 +275,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void ElectricityReloadsWithGridUseAndExportCredit() // J19
+        public void ElectricityReloadsWithGridUseAndExportCredit()
         {
             SetCustomMillValue(12, 0.5);
             var service = new MillInputElectricityService();
@@ -296,7 +296,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void MillFuelListFollowsAddEditAndDelete() // J20
+        public void MillFuelListFollowsAddEditAndDelete()
         {
             var service = new MillInputMillFuelService();
             Assert.Equal(new[] { 1, 2 }, service.GetDescriptionMillFuel().Tables[0].Rows.Cast<DataRow>().Select(r => (int)r["ID"]));
@@ -316,7 +316,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void EfbReloadsSharesAndCreditFromThisAssessmentsValues() // J21
+        public void EfbReloadsSharesAndCreditFromThisAssessmentsValues()
         {
             foreach (var custom in new[] { Tuple.Create(4, 0.22), Tuple.Create(12, 0.5), Tuple.Create(13, 8.0), Tuple.Create(14, 50.0), Tuple.Create(15, 20.0) })
                 SetCustomMillValue(custom.Item1, custom.Item2);
@@ -341,7 +341,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void EfbDescriptionIsSavedAndShownAgain() // J22
+        public void EfbDescriptionIsSavedAndShownAgain()
         {
             var service = new MillInputEFBService();
             service.UpdateDescriptionEFB("EFB given to smallholders");
@@ -349,7 +349,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void CompostReloadsWithAppliedNAndN2o() // J23
+        public void CompostReloadsWithAppliedNAndN2o()
         {
             var service = new MillInputCompostService();
             foreach (double total in new[] { 400.0, 500 })
@@ -377,7 +377,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void TabCommentIsAddedAndListedUnderTheUsersName() // J37
+        public void TabCommentIsAddedAndListedUnderTheUsersName()
         {
             new WIGroupService().InsertUser(new GarveLin.Data.DataModel.WebIntegration.User { id = 7, login = "jdoe", email = "j@example.org", firstName = "Jo", lastName = "Doe", randomPassword = "pw" });
             for (int i = 1; i <= 4; i++) AddComment("MILL_POME_TAB", "note " + i);
@@ -389,14 +389,14 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void ViewAllListsEveryCommentOfTheTabNewestFirst() // J38
+        public void ViewAllListsEveryCommentOfTheTabNewestFirst()
         {
             for (int i = 1; i <= 4; i++) AddComment("MILL_CPOMPOST_TAB", "c" + i);
             Assert.Equal(new[] { "c4", "c3", "c2", "c1" }, new UserComments().getByMillAssessmentAndConstant(ma, "MILL_CPOMPOST_TAB").Select(c => c.jhi_comment));
         }
 
         [Fact]
-        public void SummaryLineCommentsAreFoundByTheLinesName() // J39
+        public void SummaryLineCommentsAreFoundByTheLinesName()
         {
             var comments = new UserComments();
             AddComment(comments.getCOmmentConstantByName("OER"), "OER checked");
@@ -407,7 +407,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void FieldCommentToggleListsOnlyThatFieldsComments() // J40
+        public void FieldCommentToggleListsOnlyThatFieldsComments()
         {
             AddComment("MILL_POME_TAB", "tab level");
             AddComment("MILL_POME_TAB", "on field 3", 3);
@@ -415,7 +415,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void AuditorApprovalSetsTheAssessmentStatus() // J41
+        public void AuditorApprovalSetsTheAssessmentStatus()
         {
             new MillService().UpdateMillAssessment(new MillModel { MillAssessmentID = ma, AssessmentYear = year, AssessmentStatus = 3 });
             Assert.Equal(3, new MillService().GetMillAssessment(MillId, assessmentId).AssessmentStatus);

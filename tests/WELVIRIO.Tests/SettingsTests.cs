@@ -12,8 +12,8 @@ using Xunit;
 namespace WELVIRIO.Tests
 {
     /// <summary>
-    /// Settings page jobs (J63-J66), converting an old database (J71) and the local schema upgrade
-    /// (J72). The WPF handlers cannot run here, so each test makes the library calls they make.
+    /// Settings page jobs, converting an old database and the local schema upgrade. The WPF
+    /// handlers cannot run here, so each test makes the library calls they make.
     /// </summary>
     [Collection("Database")]
     public class SettingsTests

@@ -11,8 +11,8 @@ using Xunit;
 namespace WELVIRIO.Tests
 {
     /// <summary>
-    /// Login (J2), main menu mill tree (J6), choosing the working mill (J8), the mill page (J9, J10)
-    /// and the assessment-year page (J11). The WPF handlers cannot run here, so each test makes the
+    /// Login, main menu mill tree, choosing the working mill, the mill page
+    /// and the assessment-year page. The WPF handlers cannot run here, so each test makes the
     /// library calls they make, in their order.
     /// </summary>
     [Collection("Database")]

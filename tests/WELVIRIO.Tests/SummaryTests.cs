@@ -13,7 +13,7 @@ using Xunit;
 namespace WELVIRIO.Tests
 {
     /// <summary>
-    /// Supplier and mill emission summaries and calculation sheets (J51-J54), through the library
+    /// Supplier and mill emission summaries and calculation sheets, through the library
     /// calls the WPF handlers make, in their order. Seeded defaults: transport 1, diesel 2.68 kg/l,
     /// GWP N2O 298, N2O factors 1, peat N2O 16, urea carbon 1, peat 60 cm x 0.91, profile 1 all 1
     /// (TotalBiomass 4), UREA 46 %N / 1518 kg, AS 21 %N / 567 kg (losses 30 / 10 %), mill defaults 1.

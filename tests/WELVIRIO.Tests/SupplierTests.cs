@@ -13,7 +13,7 @@ using Xunit;
 namespace WELVIRIO.Tests
 {
     /// <summary>
-    /// FFB suppliers and their tabs (J24-J36). The WPF handlers do not run here, so each test makes
+    /// FFB suppliers and their tabs. The WPF handlers do not run here, so each test makes
     /// the library calls its handler makes, in the handler's order and with the handler's own
     /// arithmetic (DataInput.xaml.cs, the DataInputPage parts, the supplier popups).
     /// </summary>
@@ -37,13 +37,13 @@ namespace WELVIRIO.Tests
             maId = int.Parse(row["MillAssessmentID"].ToString());
         }
 
-        /// <summary>A mill of the user with its assessment years (J8).</summary>
+        /// <summary>A mill of the user with its assessment years.</summary>
         static void AddMill(int id, int palmGhgOption) => new MillService().InsertMill(TestDatabase.Blank(new MillModel
         {
             MillID = id, MillName = "Mill", GroupName = "Group", PalmGHGOption = palmGhgOption, UpdatedUserId = UserId, AssessmentYear = Year, LastModifiedAt = DateTime.Now
         }));
 
-        /// <summary>FFBSupplierInfoFormWindow.BtnSave_Click, new supplier (J24); returns the supplier list ID.</summary>
+        /// <summary>FFBSupplierInfoFormWindow.BtnSave_Click, new supplier; returns the supplier list ID.</summary>
         int AddSupplier(string name, int type, double supplied)
         {
             var model = new SupplierModel
@@ -65,7 +65,7 @@ namespace WELVIRIO.Tests
 
         int SupplierId(int listId) => service.GetListSupplierAsList(maId).Single(g => g.SupplierListId == listId).SupplierId;
 
-        /// <summary>DataInputPage.SupplierFFBAndPlanting loadSupplierFFBData (J26): stores and returns the total FFB produced.</summary>
+        /// <summary>DataInputPage.SupplierFFBAndPlanting loadSupplierFFBData: stores and returns the total FFB produced.</summary>
         double OpenWorkspace(int listId, out SupplierModel supplier)
         {
             supplier = service.GetDataSupplierByIDAsObject(SupplierId(listId), MillId);
@@ -78,7 +78,7 @@ namespace WELVIRIO.Tests
 
         string CropProduction(int listId) => service.GetFFBCropProduction(listId).Rows[0]["FFBCropProduction"].ToString();
 
-        /// <summary>PalmOilMillFormWindow.BtnSave_Click, new oil mill (J29).</summary>
+        /// <summary>PalmOilMillFormWindow.BtnSave_Click, new oil mill.</summary>
         int AddOilMill(int listId, string name, double value)
         {
             var model = TestDatabase.Blank(new FFBSupplierOilMillModel
@@ -91,7 +91,7 @@ namespace WELVIRIO.Tests
             return model.FFBOilMillID;
         }
 
-        /// <summary>CollectionCenterFormWindow.BtnSave_Click, new centre (J30).</summary>
+        /// <summary>CollectionCenterFormWindow.BtnSave_Click, new centre.</summary>
         int AddCentre(int listId, string name, double value)
         {
             var model = TestDatabase.Blank(new FFBSupplierCollectionCenterModel
@@ -111,14 +111,14 @@ namespace WELVIRIO.Tests
                 GrossHa = planted + conservation + 1, YearPlanted = year, UserSelectedLUC = luc, pPeat = peat, pMineral = 100 - peat
             };
 
-        /// <summary>DataInputPage.SupplierFFBAndPlanting validateSupplierPlantingDataGridForm (J31).</summary>
+        /// <summary>DataInputPage.SupplierFFBAndPlanting validateSupplierPlantingDataGridForm.</summary>
         bool Valid(SupplierPlantingDataVM row)
         {
             int assessmentYear = new AssessmentService().GetAssesmentYearById(assessmentId, MillId);
             return row.pMineral + row.pPeat == 100 && row.YearPlanted <= DateTime.Now.Year && row.YearPlanted >= assessmentYear - 100;
         }
 
-        /// <summary>DataInputPage.SupplierFFBAndPlanting saveFfbPlantingData (J31).</summary>
+        /// <summary>DataInputPage.SupplierFFBAndPlanting saveFfbPlantingData.</summary>
         void SavePlanting(int listId, params SupplierPlantingDataVM[] rows)
         {
             MillModel mill = new MillService().GetSelectedMill(UserId);
@@ -139,7 +139,7 @@ namespace WELVIRIO.Tests
         List<SupplierPlantingDataVM> LoadPlanting(int listId) => PlantingDataMapper.Convert(service.GetPlantingDataList(listId, Year));
 
         [Fact]
-        public void J24_SuppliersOfEachTypeAreListedWithProductionAndPlantedAreaAndEdited()
+        public void SuppliersOfEachTypeAreListedWithProductionAndPlantedAreaAndEdited()
         {
             int own = AddSupplier("Own estate", 1, 100);
             int scheme = AddSupplier("Scheme", 2, 200);
@@ -168,7 +168,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void J24_SupplierGridShowsTypeAndCertificationAsText()
+        public void SupplierGridShowsTypeAndCertificationAsText()
         {
             AddSupplier("Own estate", 1, 100);
             AddSupplier("Group estate", 2, 200);
@@ -181,7 +181,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void J25_DeletedSupplierLeavesTheFfbTabWithItsData()
+        public void DeletedSupplierLeavesTheFfbTabWithItsData()
         {
             int keep = AddSupplier("Keep", 1, 100);
             int gone = AddSupplier("Gone", 1, 50);
@@ -199,7 +199,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void J26_J27_WorkspaceTotalsOwnSupplyAndFfbSuppliedElsewhereAndStoresIt()
+        public void WorkspaceTotalsOwnSupplyAndFfbSuppliedElsewhereAndStoresIt()
         {
             int listId = AddSupplier("Estate", 1, 100);
             AddOilMill(listId, "Other mill", 40);
@@ -208,13 +208,13 @@ namespace WELVIRIO.Tests
             Assert.Equal(150, OpenWorkspace(listId, out SupplierModel supplier));
             Assert.Equal(new object[] { "Estate", 100.0, "150" }, new object[] { supplier.SupplierName, supplier.SupplierProduction, CropProduction(listId) });
 
-            // J27: DataInputPage.MillSummaryInformation BtnFFBSave_Click stores the figure typed over the total.
+            // DataInputPage.MillSummaryInformation BtnFFBSave_Click stores the figure typed over the total.
             service.UpdateFFBCropProduction(new FFBSupplierCropProductionModel { SupplierListID = listId, AssessmentID = assessmentId, FFBCropProduction = 175.5 });
             Assert.Equal("175.5", CropProduction(listId));
         }
 
         [Fact]
-        public void J28_OutgrowerDeclaredIncompleteKeepsItsEstimateAndHidesTheDetailTabs()
+        public void OutgrowerDeclaredIncompleteKeepsItsEstimateAndHidesTheDetailTabs()
         {
             int listId = AddSupplier("Outgrower", 3, 300);
             // A new supplier list starts complete (tbItmS2_Selected checks radio1).
@@ -231,7 +231,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void J29_OilMillsAreAddedEditedTotalledAndDeleted()
+        public void OilMillsAreAddedEditedTotalledAndDeleted()
         {
             int listId = AddSupplier("Estate", 1, 100);
             int first = AddOilMill(listId, "Mill A", 40);
@@ -257,7 +257,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void J30_CollectionCentresAreAddedEditedTotalledAndDeleted()
+        public void CollectionCentresAreAddedEditedTotalledAndDeleted()
         {
             int listId = AddSupplier("Estate", 1, 100);
             int centre = AddCentre(listId, "Centre", 10);
@@ -279,7 +279,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void J31_PlantingRowsAreSavedAndReadBackWithTheirTotals()
+        public void PlantingRowsAreSavedAndReadBackWithTheirTotals()
         {
             int listId = AddSupplier("Estate", 1, 100);
             // tbItmS3_Selected runs the ALTER on every visit: it adds the column to an older database
@@ -308,7 +308,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void J31_MineralPlusPeatMustBe100AndThePlantedYearWithin100YearsOfTheAssessment()
+        public void MineralPlusPeatMustBe100AndThePlantedYearWithin100YearsOfTheAssessment()
         {
             Assert.Equal(Year, new AssessmentService().GetAssesmentYearById(assessmentId, MillId));
             Assert.True(Valid(Field("A", 1, Year - 100, 1, peat: 30)));
@@ -320,7 +320,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void J31_FieldsPlantedIn2005OrEarlierGetPreviousLandUse8UnlessTheMillUsesOption1()
+        public void FieldsPlantedIn2005OrEarlierGetPreviousLandUse8UnlessTheMillUsesOption1()
         {
             int listId = AddSupplier("Estate", 1, 100);
             SavePlanting(listId, Field("Old", 5, 2005, 3), Field("New", 5, 2006, 3));
@@ -335,7 +335,7 @@ namespace WELVIRIO.Tests
             Assert.Equal(3L, LoadPlanting(listId).Single().PreviousLU);
         }
 
-        /// <summary>DataInputPage.FertiliserFuelAndPeat saveFfbFertilizer, one grid row (J32).</summary>
+        /// <summary>DataInputPage.FertiliserFuelAndPeat saveFfbFertilizer, one grid row.</summary>
         void SaveFertiliser(int listId, FFBSupplierFertiliserSourceModel source)
         {
             source.MillID = MillId;
@@ -367,7 +367,7 @@ namespace WELVIRIO.Tests
         };
 
         [Fact]
-        public void J32_FertiliserSourcesAreSavedEditedAndDeletedWithTheirQuantities()
+        public void FertiliserSourcesAreSavedEditedAndDeletedWithTheirQuantities()
         {
             int listId = AddSupplier("Estate", 1, 100);
             decimal[] types = new DefaultValueFertiliserService().GetFertiliserListForComboBox().Rows.Cast<DataRow>().Select(r => decimal.Parse(r["ID"].ToString())).ToArray();
@@ -391,7 +391,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void J33_ConsumptionTabReadsTheQuantitiesTheSourceTabSaved()
+        public void ConsumptionTabReadsTheQuantitiesTheSourceTabSaved()
         {
             int listId = AddSupplier("Estate", 1, 100);
             SaveFertiliser(listId, Source(decimal.Parse(new DefaultValueFertiliserService().GetFertiliserListForComboBox().Rows[0]["ID"].ToString())));
@@ -401,7 +401,7 @@ namespace WELVIRIO.Tests
             Assert.Single(service.GetFertiliserSourceAsList(MillId, listId));
         }
 
-        /// <summary>DataInputPage.FertiliserFuelAndPeat saveFfbFieldFuel, one grid row (J34).</summary>
+        /// <summary>DataInputPage.FertiliserFuelAndPeat saveFfbFieldFuel, one grid row.</summary>
         void SaveFieldFuel(int listId, FFBSupplierFieldFuelModel fuel)
         {
             fuel.AssessmentID = assessmentId;
@@ -418,7 +418,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void J34_FieldFuelIsSavedEditedAndDeleted()
+        public void FieldFuelIsSavedEditedAndDeleted()
         {
             int listId = AddSupplier("Estate", 1, 100);
             int[] fuelTypes = new DefaultValuePlantationService().GetFuelTypeListForComboBox(maId).Rows.Cast<DataRow>().Select(r => int.Parse(r["ID"].ToString())).ToArray();
@@ -435,7 +435,7 @@ namespace WELVIRIO.Tests
             Assert.Equal(new[] { fuelTypes[1] }, service.GetFieldFuelAsList(listId).Select(f => f.FuelType));
         }
 
-        /// <summary>DataInputPage.FertiliserFuelAndPeat loadSupplierPeatData (J35): the grid rows with their CO2.</summary>
+        /// <summary>DataInputPage.FertiliserFuelAndPeat loadSupplierPeatData: the grid rows with their CO2.</summary>
         List<PeatManagementVM> LoadPeat(int listId, DataTable peatCombo)
         {
             List<PeatManagementVM> rows = PeatManagementMapper.convert(service.GetPeatManagementList(listId));
@@ -449,10 +449,10 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void J35_PeatWaterManagementIsSavedAndItsCO2Computed()
+        public void PeatWaterManagementIsSavedAndItsCO2Computed()
         {
             int listId = AddSupplier("Estate", 1, 100);
-            // The mill assessment's peat parameters (default-value page, J62).
+            // The mill assessment's peat parameters (default-value page).
             new DefaultValuePeatService().InsertDefaultValuePeatUser(new DefaultValuePeatModel { defValue = 0.5, Remarks = "", MillAssessmentId = maId });
             DataTable peatCombo = new DefaultValuePeatService().GetDefaultValuePeatForComboBox(maId);
             SavePlanting(listId, Field("P", 12.5, 2015, 3, peat: 40), Field("M", 10, 2015, 3));
@@ -469,13 +469,13 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void J36_ChosenCustomProfileGivesTheCropSequestrationPerPlantingYear()
+        public void ChosenCustomProfileGivesTheCropSequestrationPerPlantingYear()
         {
             int listId = AddSupplier("Estate", 1, 100);
             SavePlanting(listId, Field("A", 10, Year - 9, 3), Field("B", 5, Year - 9, 3), Field("C", 20, Year - 4, 3));
             Assert.Equal("", service.GetSequestrationProfile(listId));
 
-            // A custom profile of 25 planting years (CropSequestrationProfileFormWindow, J61: new, then saved again).
+            // A custom profile of 25 planting years (CropSequestrationProfileFormWindow: new, then saved again).
             var cropSeq = new DefaultValueCropSequestrationService();
             var profile = new DefaultValueCropSequestrationModel { ProfileName = "Own", Criteria = "c", SourceReference = "s", MillID = MillId, tCO2eHaYear25Avg = 18.33 };
             profile.ProfileID = cropSeq.GetMaxCustomValueProfileID() + 1;
@@ -497,7 +497,7 @@ namespace WELVIRIO.Tests
         }
 
         [Fact]
-        public void J36_ForestedConservationAreaAndMeanSequestrationAreSavedAndTotalled()
+        public void ForestedConservationAreaAndMeanSequestrationAreSavedAndTotalled()
         {
             int listId = AddSupplier("Estate", 1, 100);
             SavePlanting(listId, Field("A", 10, 2015, 3, conservation: 4, conservationType: 1), Field("B", 10, 2015, 3, conservation: 3, conservationType: 2));

@@ -15,7 +15,7 @@ using Xunit;
 namespace WELVIRIO.Tests
 {
     /// <summary>
-    /// The library part of the web sync (J68 pull, J69/J70 push, J2/J3/J67 passwords): a mill
+    /// The library part of the web sync (pull, push, passwords): a mill
     /// assessment is inserted as DataSyncer's pull inserts it, read back as its push reads it, and
     /// pulled again into a second database.
     /// </summary>
