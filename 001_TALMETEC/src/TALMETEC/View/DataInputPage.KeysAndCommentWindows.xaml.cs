@@ -39,16 +39,16 @@ namespace TALMETEC.View
                         if (e.Key == Key.Delete)
                         {
                             // Every selected row is deleted; the new-row placeholder is skipped.
-                            foreach (var syn in SupplierPlantationDataGrid.SelectedItems.OfType<SupplierPlantingDataVM>())
+                            foreach (var row in SupplierPlantationDataGrid.SelectedItems.OfType<SupplierPlantingDataVM>())
                             {
                                 // Rows with a null or zero ID are skipped and no service call is made
                                 // for them.
-                                if (syn.PlantingDataID != null && syn.PlantingDataID != 0)
+                                if (row.PlantingDataID != null && row.PlantingDataID != 0)
                                 {
                                     supplierService = new SupplierService();
                                     // e.Handled is left false, so the grid's own Delete handling still
                                     // runs after this call.
-                                    supplierService.deletePlantingDataById(syn.PlantingDataID);
+                                    supplierService.deletePlantingDataById(row.PlantingDataID);
                                 }
                             }
                         }
@@ -84,12 +84,12 @@ namespace TALMETEC.View
                         // check, then key test, then each selected row.
                         if (e.Key == Key.Delete)
                         {
-                            foreach (var syn in GridSupFertilizerSource.SelectedItems.OfType<FFBSupplierFertiliserSourceModel>())
+                            foreach (var row in GridSupFertilizerSource.SelectedItems.OfType<FFBSupplierFertiliserSourceModel>())
                             {
-                                if (syn.FertiliserSourceID != null && syn.FertiliserSourceID != 0)
+                                if (row.FertiliserSourceID != null && row.FertiliserSourceID != 0)
                                 {
                                     supplierService = new SupplierService();
-                                    supplierService.DeleteFFBFertilizer(syn.FertiliserSourceID);
+                                    supplierService.DeleteFFBFertilizer(row.FertiliserSourceID);
                                 }
                             }
                         }
@@ -121,15 +121,15 @@ namespace TALMETEC.View
                     {
                         if (e.Key == Key.Delete)
                         {
-                            foreach (var syn in GridSupFieldFuel.SelectedItems.OfType<FFBSupplierFieldFuelModel>())
+                            foreach (var row in GridSupFieldFuel.SelectedItems.OfType<FFBSupplierFieldFuelModel>())
                             {
-                                if (syn.FieldFuelID != null && syn.FieldFuelID != 0)
+                                if (row.FieldFuelID != null && row.FieldFuelID != 0)
                                 {
                                     supplierService = new SupplierService();
                                     // This delete takes the whole model, while the other two grids
                                     // pass only the ID.
-                                    supplierService.DeleteFieldFuel(syn);
-                                    supplierService.DeleteFieldFuelValue(syn);
+                                    supplierService.DeleteFieldFuel(row);
+                                    supplierService.DeleteFieldFuelValue(row);
                                 }
                             }
                         }
