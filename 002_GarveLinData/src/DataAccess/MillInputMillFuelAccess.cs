@@ -130,7 +130,8 @@ namespace GarveLin.Data.DataAccess
         }
 
         /// <summary>
-        /// Returns the highest stored fuel id, or 0 when the table is empty.
+        /// Returns the next free fuel id (the highest stored one plus one), or 0 when the table is
+        /// empty.
         /// </summary>
         public int GetMaxMillFuelID()
         {
@@ -239,7 +240,7 @@ namespace GarveLin.Data.DataAccess
 
         /// <summary>
         /// MillFuelID is supplied by the caller rather than generated, typically from
-        /// GetMaxMillFuelID plus one, so two concurrent inserts could pick the same id.
+        /// GetMaxMillFuelID, so two concurrent inserts could pick the same id.
         /// </summary>
         public void InsertMillFuelValues(MillInputMillFuelModel millInputMillFuelModel)
         {
