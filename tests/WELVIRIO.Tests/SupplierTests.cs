@@ -159,12 +159,25 @@ namespace WELVIRIO.Tests
             model.SupplierName = "Renamed";
             model.SupplierProduction = 150;
             model.Type = 1;
+            model.AssessmentID = assessmentId;
             service.UpdateTableSupplier(model);
             service.UpdateTableSupplierList(model);
             service.UpdateTableSupplierProductionValue(model);
             service.UpdateFFBCropProduction(new FFBSupplierCropProductionModel { SupplierListID = scheme, AssessmentID = assessmentId, FFBCropProduction = 150 });
             model = service.GetDataSupplierByIDAsObject(model.SupplierID, MillId);
             Assert.Equal(new object[] { scheme, "Renamed", 1, 150.0, "150" }, new object[] { model.SupplierListID, model.SupplierName, model.Type, model.SupplierProduction, CropProduction(scheme) });
+            // A second edit leaves the year before, as a converted database holds it, with its own figures.
+            int before = int.Parse(new AssessmentService().GetAssessmentYear(MillId).Rows.Cast<DataRow>().First(r => r["AssessmentYear"].ToString() == (Year - 1).ToString())["AssessmentID"].ToString());
+            service.InsertTableSupplierProductionValue(new SupplierModel { SupplierListID = scheme, AssessmentID = before, SupplierProduction = 180 });
+            service.InsertFFBCropProduction(new FFBSupplierCropProductionModel { SupplierListID = scheme, AssessmentID = before, FFBCropProduction = 190 });
+            service.UpdateTableSupplierProductionValue(model);
+            service.UpdateFFBCropProduction(new FFBSupplierCropProductionModel { SupplierListID = scheme, AssessmentID = assessmentId, FFBCropProduction = 150 });
+            using (var sqlite = new SqliteConnection("Data Source=" + database))
+            {
+                sqlite.Open();
+                Assert.Equal(new object[] { 180.0, 190.0 }, new[] { "SupplierProduction from T_GHG_SupplierProductionValue", "FFBCropProduction from T_GHG_FFBCropProduction" }
+                    .Select(t => new SqliteCommand("select " + t + " where SupplierListID = " + scheme + " and AssessmentID = " + before, sqlite).ExecuteScalar()));
+            }
         }
 
         [Fact]

@@ -1706,6 +1706,7 @@ namespace GarveLin.Data.DataAccess
                 command.CommandText = SupplierScript.sqlUpdateTableSupplierProductionValue;
                 command.Parameters.AddWithValue("@MillAmount", supplierModel.SupplierProduction);
                 command.Parameters.AddWithValue("@SupplierListID", supplierModel.SupplierListID);
+                command.Parameters.AddWithValue("@AssessmentID", supplierModel.AssessmentID);
 
                 command.Connection.Open();
                 command.ExecuteNonQuery();
@@ -1835,6 +1836,7 @@ namespace GarveLin.Data.DataAccess
                 command.CommandText = SupplierScript.sqlUpdateFFBCropProduction;
                 command.Parameters.AddWithValue("@FFBCropProduction", model.FFBCropProduction);
                 command.Parameters.AddWithValue("@SupplierListID", model.SupplierListID);
+                command.Parameters.AddWithValue("@AssessmentID", model.AssessmentID);
 
                 command.Connection.Open();
                 command.ExecuteNonQuery();

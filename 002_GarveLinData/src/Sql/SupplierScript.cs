@@ -572,7 +572,7 @@ where ffbfuel.fieldfuelid=ffbfuelvalue.fieldfuelid) ffbVals,  (select IIF(b.Cust
         public static readonly string sqlUpdateTableSupplierList = @"Update T_GHG_SupplierList set Type = @Association where SupplierID = @SupplierID and MillID = @MillID";
 
         // T_GHG_SupplierProductionValue
-        public static readonly string sqlUpdateTableSupplierProductionValue = @"Update T_GHG_SupplierProductionValue set SupplierProduction = @MillAmount where SupplierListID = @SupplierListID ";
+        public static readonly string sqlUpdateTableSupplierProductionValue = @"Update T_GHG_SupplierProductionValue set SupplierProduction = @MillAmount where SupplierListID = @SupplierListID and AssessmentID = @AssessmentID";
 
         // T_GHG_MillSupplier
         public static readonly string sqlUpdateTableMillSupplier = @"Update T_GHG_MillSupplier set Type = @Association where SupplierID = @SupplierID";
@@ -681,11 +681,7 @@ where ffbfuel.fieldfuelid=ffbfuelvalue.fieldfuelid) ffbVals,  (select IIF(b.Cust
         public static readonly string sqlUpdateFFBCollectionCenterValue = @"Update T_GHG_FFBCollectionCenterValue set FFBCollectionCenterValue=@FFBCollectionCenterValue where FFBCollectionCenterID=@FFBCollectionCenterID and AssessmentID=@AssessmentID";
 
 
-        /// <summary>
-        /// This update has no assessment filter, so every assessment's crop production for the list
-        /// entry is overwritten.
-        /// </summary>
-        public static readonly string sqlUpdateFFBCropProduction = @"Update T_GHG_FFBCropProduction set FFBCropProduction=@FFBCropProduction where SupplierListID=@SupplierListID ";
+        public static readonly string sqlUpdateFFBCropProduction = @"Update T_GHG_FFBCropProduction set FFBCropProduction=@FFBCropProduction where SupplierListID=@SupplierListID and AssessmentID=@AssessmentID";
         public static readonly string sqlReadFFBCropProduction = @"select * from T_GHG_FFBCropProduction  where SupplierListID=@SupplierListID ";
 
 
