@@ -146,6 +146,10 @@ namespace WELVIRIO.Tests
             Assert.Equal(10, assessmentService.GetAllAssessmentYear().Rows.Count);
             Assert.Equal(9, assessmentService.GetMillAssessmentListByMillID(beta).Rows.Count);
             Assert.Equal(2, new GroupService().GetGroupDetail().Rows.Count);
+            // An edited group changes alone.
+            var groups = new GroupService();
+            groups.UpdateGroup(new GroupModel { GroupID = int.Parse(groups.GetGroupDetail().Rows[0]["GroupID"].ToString()), GroupName = "Renamed", AssessmentYear = Year, Type = "" });
+            Assert.Equal(new[] { "Beta Group", "Renamed" }, groups.GetGroupDetail().Rows.Cast<System.Data.DataRow>().Select(g => g["GroupName"].ToString()).OrderBy(n => n));
         }
 
         [Fact]

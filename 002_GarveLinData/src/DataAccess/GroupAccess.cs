@@ -66,9 +66,6 @@ namespace GarveLin.Data.DataAccess
             }
         }
 
-        /// <summary>
-        /// Binds no group ID, so the statement's own filter, if any, decides which rows change.
-        /// </summary>
         public void UpdateGroup(GroupModel groupModel)
         {
             using (OleDbCommand cmd = new OleDbCommand())
@@ -79,6 +76,7 @@ namespace GarveLin.Data.DataAccess
                 cmd.Parameters.AddWithValue("@GroupName", groupModel.GroupName);
                 cmd.Parameters.AddWithValue("@AssessmentYear", groupModel.AssessmentYear);
                 cmd.Parameters.AddWithValue("@Type", groupModel.Type ?? "");
+                cmd.Parameters.AddWithValue("@GroupID", groupModel.GroupID);
 
                 cmd.Connection.Open();
                 cmd.ExecuteNonQuery();

@@ -15,10 +15,7 @@ namespace GarveLin.Data.Sql
 
         public static readonly string sqlInsertGroup = @"Insert into T_GHG_Group (GroupID, GroupName, AssessmentYear, Type) values (@GroupID, @GroupName, @AssessmentYear, @Type)";
 
-        /// <summary>
-        /// Has no WHERE clause, so every row in T_GHG_Group takes the new values.
-        /// </summary>
-        public static readonly string sqlUpdateGroup = @"Update T_GHG_Group set GroupName=@GroupName, AssessmentYear=@AssessmentYear, Type=@Type";
+        public static readonly string sqlUpdateGroup = @"Update T_GHG_Group set GroupName=@GroupName, AssessmentYear=@AssessmentYear, Type=@Type where GroupID=@GroupID";
 
         /// <summary>
         /// Has no WHERE clause, so it removes every group row.
