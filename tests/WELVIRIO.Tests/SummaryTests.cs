@@ -123,6 +123,15 @@ namespace WELVIRIO.Tests
             var pie = save.getPieChart(maId);
             Assert.Equal(new double?[] { 5460.64, 0, 50, 196.175 }, new[] { pie.ownEmission, pie.groupEmission, pie.outGrowerEmmission, pie.millEmission }.Select(v => (double?)Math.Round(v.Value, 3)));
             Assert.Equal(new[] { "Estate A 500 400 80", "Outgrower B 400 200 50" }, save.getTable6(maId).Select(s => s.supplierName + " " + s.ffbProductionByEstatePlantation + " " + s.ffbSupplierByEstatePlantation + " " + s.percentageOfFfbSuppliedByEstatePlantation));
+
+            // The crusher's carried-forward emission counts 10 t of kernel purchased at 0.5 tCO2e/t as 5 t.
+            Func<double> carried = () => f2.cal_crusher_carried_forward(maId, Lang, true, 1, 20, 5, 1, millId, assessmentId);
+            double without = carried();
+            var pkc = new MillInputPKCrushingService();
+            pkc.DeletePKCrushingValue(new MillInputPKCrushingModel { MillAssessmentID = maId });
+            foreach (var (id, v) in new[] { (2, 30.0), (4, 10.0), (5, 0.5), (7, 13.5), (9, 15.0) })
+                pkc.InsertPKCrushingValue(new MillInputPKCrushingModel { ID = id, MillAssessmentID = maId, Value = v, Status = 1 });
+            Assert.Equal(5, carried() - without, 9);
         }
 
         [Fact]

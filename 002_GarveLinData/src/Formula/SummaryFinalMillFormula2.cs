@@ -2342,8 +2342,8 @@ namespace GarveLin.Data.Formula
         }
 
         /// <summary>
-        /// Returns the row ID 4 text only when the row ID 5 text parses as a number, and "0"
-        /// otherwise. The row ID 4 text is returned as is, so the caller parses it again.
+        /// Returns, as text for the caller to parse, the kernel purchased (row ID 4) times its
+        /// emission factor (row ID 5) when the row ID 5 text parses as a number, and "0" otherwise.
         /// </summary>
         private string cal_mill_carried_forward_other(int millAssessmentID)
         {
@@ -2370,8 +2370,7 @@ namespace GarveLin.Data.Formula
 
             if (double.TryParse(val_Mill_Carried_Forward_4_1_1_2_2_val.ToString(), out val))
             {
-                pk_fromother(double.Parse(val_Mill_Carried_Forward_4_1_1_1_2_val), double.Parse(val_Mill_Carried_Forward_4_1_1_2_2_val));
-                _return = val_Mill_Carried_Forward_4_1_1_1_2_val.ToString();
+                _return = pk_fromother(double.Parse(val_Mill_Carried_Forward_4_1_1_1_2_val), double.Parse(val_Mill_Carried_Forward_4_1_1_2_2_val)).ToString();
             }
             else
             {
