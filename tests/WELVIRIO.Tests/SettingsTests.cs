@@ -64,7 +64,7 @@ namespace WELVIRIO.Tests
         public void SavedLanguageIsActiveAndTranslatesText()
         {
             Exec(db, "INSERT INTO T_GHG_Language (LanguageCode, LanguageName, active) VALUES ('ID', 'Bahasa Indonesia', 0);" +
-                     "INSERT INTO T_GHG_LanguageDefault (DefaultLanguageCode, PageID, DefaultLanguage) VALUES (901, 1, 'Settings were saved successfully');");
+                     "INSERT INTO T_GHG_LanguageDefault (DefaultLanguageCode, PageID, DefaultLanguage) VALUES (901, 1, 'Settings were saved successfully'), (902, 2, 'Delete');");
             var service = new LanguageTranslationService();
             service.InsertTranslation(new LanguageTranslationModel { DefaultLanguageCode = 901, LanguageCode = "ID", Translation = "Pengaturan<br/>disimpan" });
 
@@ -73,6 +73,8 @@ namespace WELVIRIO.Tests
             DataTable languages = service.GetListLanguage();
             Assert.Equal(new[] { "ID" }, languages.Rows.Cast<DataRow>().Where(r => r["active"].ToString() == "1").Select(r => r["LanguageCode"].ToString()));
             Assert.Equal("Pengaturan" + Environment.NewLine + "disimpan", service.TranslateString("Settings were saved successfully"));
+            // The page's list holds that page's texts alone, with their translations.
+            Assert.Equal(new[] { "901 Pengaturan<br/>disimpan" }, service.GetListTranslationByPage(1, "ID").Rows.Cast<DataRow>().Select(r => r["DefaultLanguageCode"] + " " + r["Translation"]));
 
             // Back in English the text has no translation and stays as written.
             service.UpdateSelectedLanguage("EN");

@@ -16,7 +16,7 @@ namespace GarveLin.Data.Sql
 
         public static readonly string sqlGetListLanguage = @"Select * from T_GHG_Language";
 
-        public static readonly string sqlGetListTranslationByPage = @"Select a.[PageID], a.[DefaultLanguage] , b.[ID], a.[DefaultLanguageCode], b.[Translation] from T_GHG_LanguageDefault as a left join ( select b.[ID], b.[Translation], b.DefaultLanguageCode from T_GHG_LanguageTranslation b where b.LanguageCode = @LanguageCode ) as b on b.[DefaultLanguageCode] = a.[DefaultLanguageCode]";
+        public static readonly string sqlGetListTranslationByPage = @"Select a.[PageID], a.[DefaultLanguage] , b.[ID], a.[DefaultLanguageCode], b.[Translation] from (select * from T_GHG_LanguageDefault where [PageID] = @PageCode) as a left join ( select b.[ID], b.[Translation], b.DefaultLanguageCode from T_GHG_LanguageTranslation b where b.LanguageCode = @LanguageCode ) as b on b.[DefaultLanguageCode] = a.[DefaultLanguageCode]";
 
         public static readonly string sqlGetListTranslation = @"Select a.[PageID], a.[DefaultLanguage], b.[ID], a.[DefaultLanguageCode], b.[Translation] from T_GHG_LanguageDefault as a left join ( select b.[ID], b.[Translation], b.DefaultLanguageCode from T_GHG_LanguageTranslation b where b.LanguageCode = @LanguageCode ) as b on b.[DefaultLanguageCode] = a.[DefaultLanguageCode]";
 
