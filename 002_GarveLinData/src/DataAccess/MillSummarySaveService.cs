@@ -161,8 +161,7 @@ namespace GarveLin.Data.DataAccess
         }
         /// <summary>
         /// The delete and the insert run on separate connections with no transaction. If the insert
-        /// fails, the old row is already gone, and the empty catch hides the failure from the
-        /// caller.
+        /// fails, the old row is already gone, and the failure is passed on to the caller.
         /// </summary>
         public void InsertPieChat(double own, double group, double outgrower, double mill, int millAssessmentId)
         {
@@ -198,6 +197,7 @@ namespace GarveLin.Data.DataAccess
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
         /// <summary>
@@ -217,8 +217,8 @@ namespace GarveLin.Data.DataAccess
             }
         }
         /// <summary>
-        /// Replaces the assessment's table 1 row: a delete followed by an insert, with all errors
-        /// swallowed.
+        /// Replaces the assessment's table 1 row: a delete followed by an insert, with any error
+        /// passed on to the caller.
         /// </summary>
         public void InsertTable1(MillSummaryTable1 millSummaryTable1)
         {
@@ -252,6 +252,7 @@ namespace GarveLin.Data.DataAccess
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
         /// <summary>
@@ -296,6 +297,7 @@ namespace GarveLin.Data.DataAccess
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
         /// <summary>
@@ -341,6 +343,7 @@ namespace GarveLin.Data.DataAccess
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
         /// <summary>

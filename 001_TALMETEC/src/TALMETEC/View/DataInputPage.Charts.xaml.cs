@@ -21,7 +21,14 @@ namespace TALMETEC.View
                 new string[] { "Own", "Group", "3rd Party", "Mill" },
                 new double[] { own, group, thirdParty, total });
 
-            millSummarySaveService.InsertPieChat(own, group, thirdParty, total, millAssessmentModel.MillAssessmentID);
+            try
+            {
+                millSummarySaveService.InsertPieChat(own, group, thirdParty, total, millAssessmentModel.MillAssessmentID);
+            }
+            catch (Exception ex)
+            {
+                Xceed.Wpf.Toolkit.MessageBox.Show(languageTranslationService.TranslateString("Record was not saved due to an error " + ex.Message));
+            }
         }
 
         /// <summary>

@@ -529,8 +529,9 @@ namespace TALMETEC.View
                     };
                     millSummarySaveService.InsertTable1(ms1);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    Xceed.Wpf.Toolkit.MessageBox.Show(languageTranslationService.TranslateString("Record was not saved due to an error " + ex.Message));
                 }
 
                 /// end add to table 1 - summary emission

@@ -229,6 +229,7 @@ namespace TALMETEC.View
             }
             catch (Exception ex)
             {
+                MessageBox.Show(languageTranslationService.TranslateString("Record was not saved due to an error " + ex.Message));
             }
 
         }
@@ -269,6 +270,7 @@ namespace TALMETEC.View
             }
             catch (Exception ex)
             {
+                MessageBox.Show(languageTranslationService.TranslateString("Record was not saved due to an error " + ex.Message));
             }
 
         }
