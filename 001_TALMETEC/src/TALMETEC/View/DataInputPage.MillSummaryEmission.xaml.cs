@@ -406,10 +406,8 @@ namespace TALMETEC.View
                 double g1_3rd = dt_3rd.Rows[0]["TotalEmissionAllocated"].ToString() == "" ? 0 : double.Parse(dt_3rd.Rows[0]["TotalEmissionAllocated"].ToString());
 
                 double total_own_calculation_a = dt_own.Rows[0]["totalEmissionPerFfb"].ToString() == "" ? 0 : double.Parse(dt_own.Rows[0]["totalEmissionPerFfb"].ToString());
-                // An empty group per-FFB cell reads as 1, not 0, because this value divides group3
-                // in the Total row's Group3 cell. With 1 the division leaves group3 unchanged
-                // instead of giving infinity. Every other empty cell from these three queries
-                // reads as 0.
+                // An empty group per-FFB cell reads as 1, every other empty cell from these three
+                // queries as 0.
                 double total_group_calculation_a = dt_group.Rows[0]["totalEmissionPerFfb"].ToString() == "" ? 1 : double.Parse(dt_group.Rows[0]["totalEmissionPerFfb"].ToString());
                 double total_3rd_calculation_a = dt_3rd.Rows[0]["totalEmissionPerFfb"].ToString() == "" ? 0 : double.Parse(dt_3rd.Rows[0]["totalEmissionPerFfb"].ToString());
 
@@ -694,8 +692,7 @@ namespace TALMETEC.View
                     Outgrower3 = Math.Round(m9_field11_calculation, 2).ToString()
                 });
                 // Own1, Own2 and Own3 come from the running totals. Outgrower1 shows the allocated
-                // third-party total from the supplier query, not total2. Group3 is divided by the
-                // group per-FFB figure, which is 1 when that cell is empty.
+                // third-party total from the supplier query, not total2.
                 msedGrid.Add(new MillSummaryEmissionSinksGrid()
                 {
                     Description = languageTranslationService.TranslateString("Total"),
@@ -704,7 +701,7 @@ namespace TALMETEC.View
                     Own3 = Math.Round(own2, 2).ToString(),
                     Group1 = group1.ToString(),
                     Group2 = Math.Round(group2, 2).ToString(),
-                    Group3 = Math.Round(group3 / total_group_calculation_a, 2).ToString(),
+                    Group3 = Math.Round(group3, 2).ToString(),
                     Outgrower1 = g1_3rd.ToString(),
                     Outgrower2 = Math.Round(outgrower2, 2).ToString(),
                     Outgrower3 = Math.Round(outgrower3, 2).ToString()
