@@ -585,84 +585,90 @@ namespace TALMETEC.View
 
         private void BtnSupPalmOilMillDataUpload_Click(object sender, RoutedEventArgs e)
         {
-            supplierService = new SupplierService();
-
-            System.Windows.Forms.OpenFileDialog openFileDialog = new System.Windows.Forms.OpenFileDialog();
-            openFileDialog.DefaultExt = ".xlsx"; // Default file extension
-            openFileDialog.FileName = "";
-            openFileDialog.Filter = "Microsoft Excel 2007(*.xlsx)|*.xlsx";
-            if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            try
             {
-                string path = openFileDialog.FileName;
-                string[] name = path.Split('.');
-                // The extension check is case-sensitive. Anything other than exactly xls or xlsx
-                // leaves the provider empty, and opening the connection fails.
-                string extension = name[name.Length - 1];
-                string propvalueText = "";
-                string propvalueTitle = "";
-                DataTable FFB_Palm_Oil_Mill = new DataTable();
+                supplierService = new SupplierService();
 
-                if (extension == "xls")
+                System.Windows.Forms.OpenFileDialog openFileDialog = new System.Windows.Forms.OpenFileDialog();
+                openFileDialog.DefaultExt = ".xlsx"; // Default file extension
+                openFileDialog.FileName = "";
+                openFileDialog.Filter = "Microsoft Excel 2007(*.xlsx)|*.xlsx";
+                if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    propvalueText = "Microsoft.Jet.OLEDB.4.0";
-                    propvalueTitle = "Excel 8.0";
-                }
-                else if (extension == "xlsx")
-                {
-                    propvalueText = "Microsoft.ACE.OLEDB.12.0";
-                    propvalueTitle = "Excel 12.0 Xml";
-                }
+                    string path = openFileDialog.FileName;
+                    string[] name = path.Split('.');
+                    // The extension check is case-sensitive. Anything other than exactly xls or xlsx
+                    // leaves the provider empty, and opening the connection fails.
+                    string extension = name[name.Length - 1];
+                    string propvalueText = "";
+                    string propvalueTitle = "";
+                    DataTable FFB_Palm_Oil_Mill = new DataTable();
 
-                // HDR=Yes takes the first sheet row as column names, and IMEX=1 reads mixed-type
-                // columns as text.
-                OleDbConnection con = new OleDbConnection("Provider=" + propvalueText + ";Data Source='" + path + "';Extended Properties= '" + propvalueTitle + ";HDR=Yes;IMEX=1'");
-                String FFB_Palm_Oil_MillSheet = "FFB Palm Oil Mill";
-                // The sheet must be named exactly "FFB Palm Oil Mill". The $ suffix addresses a
-                // worksheet in Jet/ACE SQL. Fill opens and closes the connection itself.
-                OleDbDataAdapter adapter = new OleDbDataAdapter("Select * from [" + FFB_Palm_Oil_MillSheet + "$] ", con);
-                adapter.Fill(FFB_Palm_Oil_Mill);
+                    if (extension == "xls")
+                    {
+                        propvalueText = "Microsoft.Jet.OLEDB.4.0";
+                        propvalueTitle = "Excel 8.0";
+                    }
+                    else if (extension == "xlsx")
+                    {
+                        propvalueText = "Microsoft.ACE.OLEDB.12.0";
+                        propvalueTitle = "Excel 12.0 Xml";
+                    }
 
-                List<FFBSupplierOilMillModel> _ffbSupplierOilMillModelList = FfbSupplierMapper.ConvertToOilMill(FFB_Palm_Oil_Mill);
-                // Existing oil mill rows for the selected supplier list are deleted before the
-                // insert, so an import replaces rather than appends. This method has no try/catch,
-                // so a read or parse failure propagates.
-                supplierService.DeleteFFBOilMillBySupplierList(int.Parse(Application.Current.Properties[Constants.APP_PROPERTY_SELECTEDSUPPLIER_LIST_ID].ToString()));
-                for (int i = 0; i < _ffbSupplierOilMillModelList.Count; i++)
-                {
-                    FFBSupplierOilMillModel _ffbSupplierOilMillModel = _ffbSupplierOilMillModelList[i];
-                    FFBSupplierOilMillModel _insertValue = new FFBSupplierOilMillModel();
-                    _insertValue.SupplierListID = int.Parse(Application.Current.Properties[Constants.APP_PROPERTY_SELECTEDSUPPLIER_LIST_ID].ToString());
-                    _insertValue.Type = _ffbSupplierOilMillModel.Type;
-                    _insertValue.FFBOilMillName = _ffbSupplierOilMillModel.FFBOilMillName;
-                    _insertValue.FFBPurchaseLicense = "";
-                    _insertValue.Company = "";
-                    _insertValue.Group = "";
-                    _insertValue.MembershipNo = "";
-                    // Every imported mill is stored as ZENBERELCertified = 1, with blank contact and
-                    // location fields.
-                    _insertValue.ZENBERELCertified = 1;
-                    _insertValue.Street = "";
-                    _insertValue.District = "";
-                    _insertValue.State = "";
-                    _insertValue.Country = "";
-                    _insertValue.PostCode = "";
-                    _insertValue.Phone = "";
-                    _insertValue.Fax = "";
-                    _insertValue.ContactPerson = "";
-                    _insertValue.Email = "";
-                    _insertValue.CoordinateX = "";
-                    _insertValue.CoordinateY = "";
-                    _insertValue.AssessmentID = assessmentID;
-                    _insertValue.FFBOilMillValue = _ffbSupplierOilMillModel.FFBOilMillValue;
-                    // The max is queried on every pass, so each row's insert must finish before
-                    // the next query. Otherwise two rows would get the same ID. Both inserts below
-                    // use that same ID.
-                    _insertValue.FFBOilMillID = supplierService.GetMaxFFBOilMillID() + 1;
-                    supplierService.InsertFFBOilMill(_insertValue);
-                    supplierService.InsertFFBOilMillValue(_insertValue);
+                    // HDR=Yes takes the first sheet row as column names, and IMEX=1 reads mixed-type
+                    // columns as text.
+                    OleDbConnection con = new OleDbConnection("Provider=" + propvalueText + ";Data Source='" + path + "';Extended Properties= '" + propvalueTitle + ";HDR=Yes;IMEX=1'");
+                    String FFB_Palm_Oil_MillSheet = "FFB Palm Oil Mill";
+                    // The sheet must be named exactly "FFB Palm Oil Mill". The $ suffix addresses a
+                    // worksheet in Jet/ACE SQL. Fill opens and closes the connection itself.
+                    OleDbDataAdapter adapter = new OleDbDataAdapter("Select * from [" + FFB_Palm_Oil_MillSheet + "$] ", con);
+                    adapter.Fill(FFB_Palm_Oil_Mill);
 
+                    List<FFBSupplierOilMillModel> _ffbSupplierOilMillModelList = FfbSupplierMapper.ConvertToOilMill(FFB_Palm_Oil_Mill);
+                    // Existing oil mill rows for the selected supplier list are deleted before the
+                    // insert, so an import replaces rather than appends.
+                    supplierService.DeleteFFBOilMillBySupplierList(int.Parse(Application.Current.Properties[Constants.APP_PROPERTY_SELECTEDSUPPLIER_LIST_ID].ToString()));
+                    for (int i = 0; i < _ffbSupplierOilMillModelList.Count; i++)
+                    {
+                        FFBSupplierOilMillModel _ffbSupplierOilMillModel = _ffbSupplierOilMillModelList[i];
+                        FFBSupplierOilMillModel _insertValue = new FFBSupplierOilMillModel();
+                        _insertValue.SupplierListID = int.Parse(Application.Current.Properties[Constants.APP_PROPERTY_SELECTEDSUPPLIER_LIST_ID].ToString());
+                        _insertValue.Type = _ffbSupplierOilMillModel.Type;
+                        _insertValue.FFBOilMillName = _ffbSupplierOilMillModel.FFBOilMillName;
+                        _insertValue.FFBPurchaseLicense = "";
+                        _insertValue.Company = "";
+                        _insertValue.Group = "";
+                        _insertValue.MembershipNo = "";
+                        // Every imported mill is stored as ZENBERELCertified = 1, with blank contact and
+                        // location fields.
+                        _insertValue.ZENBERELCertified = 1;
+                        _insertValue.Street = "";
+                        _insertValue.District = "";
+                        _insertValue.State = "";
+                        _insertValue.Country = "";
+                        _insertValue.PostCode = "";
+                        _insertValue.Phone = "";
+                        _insertValue.Fax = "";
+                        _insertValue.ContactPerson = "";
+                        _insertValue.Email = "";
+                        _insertValue.CoordinateX = "";
+                        _insertValue.CoordinateY = "";
+                        _insertValue.AssessmentID = assessmentID;
+                        _insertValue.FFBOilMillValue = _ffbSupplierOilMillModel.FFBOilMillValue;
+                        // The max is queried on every pass, so each row's insert must finish before
+                        // the next query. Otherwise two rows would get the same ID. Both inserts below
+                        // use that same ID.
+                        _insertValue.FFBOilMillID = supplierService.GetMaxFFBOilMillID() + 1;
+                        supplierService.InsertFFBOilMill(_insertValue);
+                        supplierService.InsertFFBOilMillValue(_insertValue);
+
+                    }
+                    loadSupplierFFBData();
                 }
-                loadSupplierFFBData();
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show(@languageTranslationService.TranslateString("Something went wrong ") + exception.Message);
             }
         }
 
