@@ -200,11 +200,18 @@ namespace TALMETEC.View
 
         private void BtnFFBSupplierId_Click(object sender, RoutedEventArgs e)
         {
-            SupplierGrid selectedRow = (SupplierGrid)ffbSupplyGrid.SelectedItems[0];
-            int selectedSupplierID = selectedRow.SupplierId;
+            try
+            {
+                SupplierGrid selectedRow = (SupplierGrid)ffbSupplyGrid.SelectedItems[0];
+                int selectedSupplierID = selectedRow.SupplierId;
 
-            this.fFBSupplierInfoFormWindow = new FFBSupplierInfoFormWindow(this, this.assessmentID, selectedSupplierID, this.millAssessmentModel.MillAssessmentID);
-            this.fFBSupplierInfoFormWindow.Show();
+                this.fFBSupplierInfoFormWindow = new FFBSupplierInfoFormWindow(this, this.assessmentID, selectedSupplierID, this.millAssessmentModel.MillAssessmentID);
+                this.fFBSupplierInfoFormWindow.Show();
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex.Message);
+            }
         }
 
         private void tbItmExtraction_Selected(object sender, RoutedEventArgs e)
