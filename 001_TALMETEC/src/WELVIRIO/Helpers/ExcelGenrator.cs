@@ -13,8 +13,7 @@ namespace WELVIRIO.Helpers
         /// </summary>
         public void writeExcelFile(String path)
         {
-            // Any exception, e.g. Excel not being installed, ends the method without telling the
-            // caller.
+            // Any exception, e.g. Excel not being installed, is passed on to the caller.
             try
             {
                 // Each list becomes the source of an in-cell dropdown, with "Unknown" listed
@@ -86,7 +85,7 @@ namespace WELVIRIO.Helpers
             }
             catch (Exception ex)
             {
-
+                throw;
             }
 
         }
